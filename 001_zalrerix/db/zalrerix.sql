@@ -1,0 +1,255 @@
+-- The client's main database, zalrerix.wtb (an SQLite file standing in for the Access file):
+--   sqlite3 zalrerix.wtb < 001_zalrerix/db/zalrerix.sql
+-- Every table, view and stored query that the code names, their metadata, and one sample
+-- institution with one sheet of each level. Captions are as plain as the column names.
+PRAGMA encoding = 'UTF-8';
+
+-- Program settings and version (one row each). Colours are ARGB numbers.
+CREATE TABLE parameterek (ver_wtb TEXT, AutoVizsgalat BIT NOT NULL, MesterkepzesEng BIT NOT NULL,
+  Szin_UrlapHatter INT, Szin_UrlapFelirat INT, Szin_GridAktSorHatter INT, Szin_GridAktSorFelirat INT);
+INSERT INTO parameterek VALUES ('6.0.14', 0, 0, -986896, -16777216, -16777077, -1);
+CREATE TABLE mentve (ver_wtb TEXT, Mentve TEXT);
+INSERT INTO mentve VALUES ('6.0.14', NULL);
+
+-- Jet's stored queries, run by name (stubs/Jet); ? marks take the parameters in order.
+CREATE TABLE jet_Lekerdezesek (Nev TEXT PRIMARY KEY COLLATE NOCASE, SqlSzoveg TEXT NOT NULL);
+
+-- Sheet header tables: one row per sheet, linked to the parent sheet.
+CREATE TABLE sta1int (int_id INT NOT NULL, l_id INT PRIMARY KEY, szulo_l_id INT, Megnevezes TEXT COLLATE NOCASE, Ellenorizve BIT NOT NULL DEFAULT 0, Hiba BIT NOT NULL DEFAULT 0);
+CREATE TABLE sta2kar (int_id INT NOT NULL, l_id INT PRIMARY KEY, szulo_l_id INT, Megnevezes TEXT COLLATE NOCASE, Ellenorizve BIT NOT NULL DEFAULT 0, Hiba BIT NOT NULL DEFAULT 0);
+CREATE TABLE sta3kep (int_id INT NOT NULL, l_id INT PRIMARY KEY, szulo_l_id INT, Megnevezes TEXT COLLATE NOCASE, Ellenorizve BIT NOT NULL DEFAULT 0, Hiba BIT NOT NULL DEFAULT 0);
+CREATE TABLE sta4tag (int_id INT NOT NULL, l_id INT PRIMARY KEY, szulo_l_id INT, Megnevezes TEXT COLLATE NOCASE, Ellenorizve BIT NOT NULL DEFAULT 0, Hiba BIT NOT NULL DEFAULT 0, a04g02c01 INT);
+CREATE TABLE sta4tagokl (int_id INT NOT NULL, l_id INT PRIMARY KEY, szulo_l_id INT, Megnevezes TEXT COLLATE NOCASE, Ellenorizve BIT NOT NULL DEFAULT 0, Hiba BIT NOT NULL DEFAULT 0);
+CREATE VIEW LajstromUnion AS
+  SELECT int_id, l_id, szulo_l_id, 'sta1int' AS LapTipNev, Megnevezes, Ellenorizve, Hiba FROM sta1int
+  UNION ALL SELECT int_id, l_id, szulo_l_id, 'sta2kar', Megnevezes, Ellenorizve, Hiba FROM sta2kar
+  UNION ALL SELECT int_id, l_id, szulo_l_id, 'sta3kep', Megnevezes, Ellenorizve, Hiba FROM sta3kep
+  UNION ALL SELECT int_id, l_id, szulo_l_id, 'sta4tag', Megnevezes, Ellenorizve, Hiba FROM sta4tag
+  UNION ALL SELECT int_id, l_id, szulo_l_id, 'sta4tagokl', Megnevezes, Ellenorizve, Hiba FROM sta4tagokl;
+CREATE VIEW lajstrom_report AS SELECT l_id, LapTipNev, Megnevezes, Ellenorizve, Hiba FROM LajstromUnion;
+
+-- Reference tables.
+CREATE TABLE intezmenyek (Azonosito INT PRIMARY KEY, Azonosito_OM TEXT, Tipus TEXT, Szint TEXT, Rovid_nev TEXT,
+  Rnint TEXT, Rnkar TEXT, Fennt1 TEXT, Fennt2 TEXT, Fennt3 TEXT, Tudter TEXT, Megye TEXT, Nev TEXT, Vezeto TEXT,
+  Irsz TEXT, Szekhely TEXT, Kozterulet TEXT, Hazszam TEXT, Telefon_01 TEXT, Telefon_02 TEXT, Telefon_03 TEXT,
+  Fax TEXT, UtolagFelvett BIT, OM_fin INT);
+CREATE TABLE szakok (Sorszam INT PRIMARY KEY, SzakHiv INT, KepzesSzint TEXT COLLATE NOCASE, Szak TEXT COLLATE NOCASE,
+  TanarSzak TEXT COLLATE NOCASE, KepzesIdoOECD INT, VegzHiv INT, Vegzettseg TEXT COLLATE NOCASE);
+CREATE TABLE KepzesSzintek (Azonosito INT PRIMARY KEY, Megnevezes TEXT, TablaOszlopKod INT);
+INSERT INTO KepzesSzintek VALUES (1, 'Felsőfokú szakképzés', 1), (2, 'Főiskolai képzés', 2), (3, 'Egyetemi képzés', 3),
+  (4, 'Alapképzés', 4), (5, 'Szakirányú továbbképzés', NULL), (6, 'Doktori képzés', NULL), (7, 'Mesterképzés', 5),
+  (8, 'Osztatlan képzés', 6), (9, 'Osztatlan képzés 2006-tól', 7), (10, 'Egyéb', NULL);
+CREATE VIEW ne_KepzSzintSorrend AS SELECT Azonosito, TablaOszlopKod FROM KepzesSzintek WHERE TablaOszlopKod IS NOT NULL;
+CREATE TABLE PHDfinanszirozasModok (Azonosito INT PRIMARY KEY, Megnevezes TEXT);
+INSERT INTO PHDfinanszirozasModok VALUES (1, 'Állami ösztöndíjas'), (2, 'Költségtérítéses'), (3, 'Egyéb'), (4, 'Nincs adat');
+
+-- Metadata of the sheet tables.
+CREATE TABLE def_Tablak (TablaNev TEXT PRIMARY KEY COLLATE NOCASE, Felirat TEXT, LapTipKod INT, TablaSzerkezet INT,
+  OsszSorrend INT, Sorok INT, Oszlopok INT, FixOszlop INT DEFAULT 1, FixSor INT DEFAULT 0, KezdoSor INT DEFAULT 1,
+  KezdoOszlop INT DEFAULT 1, IrasVedett BIT DEFAULT 0, Bovitheto BIT NOT NULL DEFAULT 0, SorSzamlalo BIT DEFAULT 1,
+  NyomtatasiPozicio INT DEFAULT 0, NyomtatasiNagyitas REAL DEFAULT 1, OszlopSzelesseg INT DEFAULT 60,
+  SorMagassag INT DEFAULT 18, oldalGridOszlopSzelesseg INT DEFAULT 60, fejGridSorMagassag INT DEFAULT 18,
+  FixOszlopFejlec BIT DEFAULT 0);
+CREATE TABLE def_Feliratok (TablaNev TEXT COLLATE NOCASE, Container TINYINT, KezdoSor INT, KezdoOszlop INT,
+  SorEgyesites INT, OszlopEgyesites INT, Igazitas TINYINT DEFAULT 1, Forgatas TINYINT DEFAULT 0,
+  Felirat TEXT, TeljesFelirat TEXT);
+CREATE TABLE def_CalcMezok (TablaNev TEXT COLLATE NOCASE, Mezo TEXT COLLATE NOCASE, Keplet TEXT,
+  OszlopCalc BIT NOT NULL DEFAULT 0, MezoSorrend INT);
+CREATE TABLE def_OsszesitoMezok (TablaNev TEXT COLLATE NOCASE, SQLForras TEXT, SQLCel TEXT, OsszSorrend INT,
+  CsereGyerekLapKod BIT NOT NULL DEFAULT 0, LapTipKod INT, TablaSorrend INT);
+CREATE TABLE def_HdefGlob (ID TEXT PRIMARY KEY COLLATE NOCASE, LapNev TEXT COLLATE NOCASE, ErintettTablak TEXT,
+  ValtY TEXT, ValtY2 TEXT, SQLParancs TEXT, Allitas BIT NOT NULL, Kritikus BIT NOT NULL, HibaUzenet TEXT, Verzio INT);
+
+-- The error list, written through the stored query ne_HibalistaMentes.
+CREATE TABLE hibalista (HibaKod TEXT, Kritikus BIT, int_id INT, Lapok TEXT, MezoLista TEXT, ErintettTablak TEXT, HibaLeiras TEXT);
+CREATE VIEW ne_HibaListaNyomtatas AS SELECT HibaKod, Kritikus, int_id, Lapok, MezoLista, ErintettTablak, HibaLeiras FROM hibalista;
+INSERT INTO jet_Lekerdezesek VALUES ('ne_HibalistaMentes',
+  'INSERT INTO hibalista (HibaKod, Kritikus, int_id, Lapok, MezoLista, ErintettTablak, HibaLeiras) VALUES (?, ?, ?, ?, ?, ?, ?)');
+CREATE VIEW ne_roviditesek AS SELECT DISTINCT Felirat, TeljesFelirat FROM def_Feliratok
+  WHERE Felirat IS NOT NULL AND TeljesFelirat IS NOT NULL ORDER BY Felirat;
+
+-- The sheet tables: key (int_id, l_id, s_id), then the columns o01..oNN.
+CREATE TABLE a01t24 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a01t24_e (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a01t24_u (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a02t22 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a02t22_e (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a02t22_u (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t26 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t26_e (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t26_u (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a01t25 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a02t23 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t27 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a01t34 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a02t36 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t38 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t15 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t18 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t17 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 DOUBLE DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t19 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 DOUBLE DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 DOUBLE DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a03t20 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 DOUBLE DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t01 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 TEXT COLLATE NOCASE, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, o15 INT DEFAULT 0, o16 INT DEFAULT 0, o17 INT DEFAULT 0, o18 INT DEFAULT 0, o19 INT DEFAULT 0, o20 INT DEFAULT 0, o21 INT DEFAULT 0, o22 INT DEFAULT 0, o23 INT DEFAULT 0, o24 INT DEFAULT 0, o25 INT DEFAULT 0, sorparID INT, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t01_ö (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, o15 INT DEFAULT 0, o16 INT DEFAULT 0, o17 INT DEFAULT 0, o18 INT DEFAULT 0, o19 INT DEFAULT 0, o20 INT DEFAULT 0, o21 INT DEFAULT 0, o22 INT DEFAULT 0, o23 INT DEFAULT 0, o24 INT DEFAULT 0, o25 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t02 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t02_ö (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t03 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, o15 INT DEFAULT 0, o16 INT DEFAULT 0, o17 INT DEFAULT 0, o18 INT DEFAULT 0, o19 INT DEFAULT 0, o20 INT DEFAULT 0, o21 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t04 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, o15 INT DEFAULT 0, o16 INT DEFAULT 0, o17 INT DEFAULT 0, o18 INT DEFAULT 0, o19 INT DEFAULT 0, o20 INT DEFAULT 0, o21 INT DEFAULT 0, o22 INT DEFAULT 0, o23 INT DEFAULT 0, o24 INT DEFAULT 0, o25 INT DEFAULT 0, o26 INT DEFAULT 0, o27 INT DEFAULT 0, o28 INT DEFAULT 0, o29 INT DEFAULT 0, o30 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t04_e (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, o15 INT DEFAULT 0, o16 INT DEFAULT 0, o17 INT DEFAULT 0, o18 INT DEFAULT 0, o19 INT DEFAULT 0, o20 INT DEFAULT 0, o21 INT DEFAULT 0, o22 INT DEFAULT 0, o23 INT DEFAULT 0, o24 INT DEFAULT 0, o25 INT DEFAULT 0, o26 INT DEFAULT 0, o27 INT DEFAULT 0, o28 INT DEFAULT 0, o29 INT DEFAULT 0, o30 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t04_u (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, o15 INT DEFAULT 0, o16 INT DEFAULT 0, o17 INT DEFAULT 0, o18 INT DEFAULT 0, o19 INT DEFAULT 0, o20 INT DEFAULT 0, o21 INT DEFAULT 0, o22 INT DEFAULT 0, o23 INT DEFAULT 0, o24 INT DEFAULT 0, o25 INT DEFAULT 0, o26 INT DEFAULT 0, o27 INT DEFAULT 0, o28 INT DEFAULT 0, o29 INT DEFAULT 0, o30 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t05 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t06 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t08 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t08_e (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t08_u (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t09 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t10 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t11 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t12 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t13 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 TEXT COLLATE NOCASE, o06 TEXT COLLATE NOCASE, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, sorparID INT, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t13_ö (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t14 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t28 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t29 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t30 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t32 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t31 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t33 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t35 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+CREATE TABLE a04t37 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, o15 INT DEFAULT 0, o16 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
+
+-- One sample institution with one sheet of each level, parent to child.
+INSERT INTO intezmenyek (Azonosito, Azonosito_OM, Tipus, Szint, Rovid_nev, Rnint, Rnkar, Nev, Szekhely, UtolagFelvett, OM_fin)
+  VALUES (10001, 'FI00001', 'H', 'E', 'MINTA', 'MINTA', '', 'Minta Egyetem', 'Budapest', 0, NULL);
+INSERT INTO sta1int (int_id, l_id, szulo_l_id, Megnevezes) VALUES (10001, 1, NULL, 'Minta Egyetem');
+INSERT INTO sta2kar (int_id, l_id, szulo_l_id, Megnevezes) VALUES (10001, 2, 1, 'Minta Kar');
+INSERT INTO sta3kep (int_id, l_id, szulo_l_id, Megnevezes) VALUES (10001, 3, 2, 'Minta képzési hely');
+INSERT INTO sta4tag (int_id, l_id, szulo_l_id, Megnevezes, a04g02c01) VALUES (10001, 4, 3, 'Minta tagozat', 1);
+INSERT INTO sta4tagokl (int_id, l_id, szulo_l_id, Megnevezes) VALUES (10001, 5, 4, 'Minta tagozat oklevelei');
+
+-- Table definitions: name, sheet type, structure (1 data, 2 summary), summary order, rows, columns,
+-- expandable, fixed leading rows of an expandable table.
+CREATE TEMP TABLE spec (TablaNev TEXT, LapTipKod INT, Sorok INT, Oszlopok INT, Bovitheto INT, TablaSzerkezet INT, FixSor INT, OsszSorrend INT);
+INSERT INTO spec VALUES
+  ('a01t24_e', 1, 33, 9, 0, 2, 0, 1),
+  ('a01t24_u', 1, 33, 9, 0, 2, 0, 2),
+  ('a01t24', 1, 33, 9, 0, 2, 0, 3),
+  ('a01t25', 1, 4, 1, 0, 2, 0, 4),
+  ('a01t34', 1, 1, 6, 0, 2, 0, 5),
+  ('a02t22_e', 2, 33, 9, 0, 2, 0, 1),
+  ('a02t22_u', 2, 33, 9, 0, 2, 0, 2),
+  ('a02t22', 2, 33, 9, 0, 2, 0, 3),
+  ('a02t23', 2, 4, 1, 0, 2, 0, 4),
+  ('a02t36', 2, 1, 6, 0, 2, 0, 5),
+  ('a03t15', 3, 5, 14, 0, 1, 0, 0),
+  ('a03t17', 3, 2, 6, 1, 1, 2, 0),
+  ('a03t18', 3, 12, 3, 0, 2, 0, 1),
+  ('a03t19', 3, 2, 12, 1, 1, 2, 0),
+  ('a03t20', 3, 2, 6, 1, 1, 2, 0),
+  ('a03t26_e', 3, 33, 9, 0, 2, 0, 2),
+  ('a03t26_u', 3, 33, 9, 0, 2, 0, 3),
+  ('a03t26', 3, 33, 9, 0, 2, 0, 4),
+  ('a03t27', 3, 4, 1, 0, 2, 0, 5),
+  ('a03t38', 3, 1, 6, 0, 1, 0, 0),
+  ('a04t01', 4, 0, 25, 1, 1, 0, 0),
+  ('a04t01_ö', 4, 22, 25, 0, 2, 0, 1),
+  ('a04t02', 4, 0, 14, 1, 1, 0, 0),
+  ('a04t02_ö', 4, 12, 14, 0, 2, 0, 2),
+  ('a04t03', 4, 5, 21, 1, 2, 5, 3),
+  ('a04t04_e', 4, 19, 30, 0, 2, 0, 4),
+  ('a04t04_u', 4, 19, 30, 0, 2, 0, 5),
+  ('a04t04', 4, 19, 30, 0, 2, 0, 6),
+  ('a04t05', 4, 19, 5, 0, 2, 0, 7),
+  ('a04t06', 4, 24, 14, 0, 2, 0, 8),
+  ('a04t08_e', 4, 16, 9, 0, 2, 0, 9),
+  ('a04t08_u', 4, 16, 9, 0, 2, 0, 10),
+  ('a04t08', 4, 16, 9, 0, 2, 0, 11),
+  ('a04t09', 4, 16, 11, 0, 1, 0, 0),
+  ('a04t10', 4, 1, 5, 1, 1, 1, 0),
+  ('a04t11', 4, 15, 10, 0, 1, 0, 0),
+  ('a04t12', 4, 5, 9, 0, 2, 0, 12),
+  ('a04t13', 5, 0, 13, 1, 1, 0, 0),
+  ('a04t13_ö', 5, 10, 13, 0, 2, 0, 1),
+  ('a04t14', 5, 18, 4, 0, 2, 0, 2),
+  ('a04t28', 5, 18, 8, 0, 2, 0, 3),
+  ('a04t29', 5, 18, 8, 0, 2, 0, 4),
+  ('a04t30', 5, 18, 2, 0, 2, 0, 5),
+  ('a04t31', 5, 18, 4, 0, 2, 0, 6),
+  ('a04t32', 5, 18, 2, 0, 2, 0, 7),
+  ('a04t33', 5, 18, 4, 0, 2, 0, 8),
+  ('a04t35', 5, 18, 4, 0, 2, 0, 9),
+  ('a04t37', 5, 16, 16, 0, 2, 0, 10),
+  ('sta1int', 1, 1, 1, 0, 1, 0, 0),
+  ('sta2kar', 2, 1, 1, 0, 1, 0, 0),
+  ('sta3kep', 3, 1, 1, 0, 1, 0, 0),
+  ('sta4tag', 4, 1, 1, 0, 1, 0, 0),
+  ('sta4tagokl', 5, 1, 1, 0, 1, 0, 0);
+CREATE TEMP TABLE szamok (n INT);
+WITH RECURSIVE s(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM s WHERE n < 40) INSERT INTO szamok SELECT n FROM s;
+
+INSERT INTO def_Tablak (TablaNev, Felirat, LapTipKod, TablaSzerkezet, OsszSorrend, Sorok, Oszlopok, Bovitheto, FixSor)
+  SELECT TablaNev, TablaNev, LapTipKod, TablaSzerkezet, OsszSorrend, Sorok, Oszlopok, Bovitheto, FixSor FROM spec;
+-- Header labels: one per column above the data (container 1), one per row of a fixed table on
+-- the left (container 0), and the row-number header of an expandable table (container 2).
+INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
+  SELECT TablaNev, 1, 0, n - 1, 1, 1, printf('o%02d', n), printf('o%02d', n) FROM spec, szamok WHERE n <= Oszlopok AND TablaNev NOT LIKE 'sta%';
+INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
+  SELECT TablaNev, 0, n - 1, 0, 1, 1, printf('%d.', n), printf('%d.', n) FROM spec, szamok WHERE n <= Sorok AND Bovitheto = 0 AND TablaNev NOT LIKE 'sta%';
+INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
+  SELECT TablaNev, 2, 0, 0, 1, 1, 's_id', 's_id' FROM spec WHERE Bovitheto = 1;
+
+-- Formula cells: the totals row of a04t09 and the row totals of a04t11.
+INSERT INTO def_CalcMezok (TablaNev, Mezo, Keplet, OszlopCalc, MezoSorrend)
+  SELECT 'a04t09', printf('s16o%02d', n), printf('+s01o%02d,+s03o%02d,+s05o%02d,+s07o%02d,+s09o%02d,+s11o%02d,+s13o%02d', n, n, n, n, n, n, n), 0, n
+  FROM szamok WHERE n BETWEEN 2 AND 11;
+INSERT INTO def_CalcMezok (TablaNev, Mezo, Keplet, OszlopCalc, MezoSorrend)
+  SELECT 'a04t11', printf('s%02do10', n), printf('+s%02do01,+s%02do02,+s%02do03,+s%02do04,+s%02do05,+s%02do06,+s%02do07', n, n, n, n, n, n, n), 0, n
+  FROM szamok WHERE n <= 15;
+
+-- The rows of the fixed tables, and the fixed leading rows of the expandable ones, for every
+-- sheet of their type.
+INSERT INTO a01t24_e (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta1int' AND n<=33;
+INSERT INTO a01t24_u (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta1int' AND n<=33;
+INSERT INTO a01t24 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta1int' AND n<=33;
+INSERT INTO a01t25 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta1int' AND n<=4;
+INSERT INTO a01t34 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta1int' AND n<=1;
+INSERT INTO a02t22_e (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta2kar' AND n<=33;
+INSERT INTO a02t22_u (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta2kar' AND n<=33;
+INSERT INTO a02t22 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta2kar' AND n<=33;
+INSERT INTO a02t23 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta2kar' AND n<=4;
+INSERT INTO a02t36 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta2kar' AND n<=1;
+INSERT INTO a03t15 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=5;
+INSERT INTO a03t17 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=2;
+INSERT INTO a03t18 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=12;
+INSERT INTO a03t19 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=2;
+INSERT INTO a03t20 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=2;
+INSERT INTO a03t26_e (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=33;
+INSERT INTO a03t26_u (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=33;
+INSERT INTO a03t26 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=33;
+INSERT INTO a03t27 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=4;
+INSERT INTO a03t38 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta3kep' AND n<=1;
+INSERT INTO a04t01_ö (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=22;
+INSERT INTO a04t02_ö (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=12;
+INSERT INTO a04t03 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=5;
+INSERT INTO a04t04_e (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=19;
+INSERT INTO a04t04_u (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=19;
+INSERT INTO a04t04 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=19;
+INSERT INTO a04t05 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=19;
+INSERT INTO a04t06 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=24;
+INSERT INTO a04t08_e (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=16;
+INSERT INTO a04t08_u (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=16;
+INSERT INTO a04t08 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=16;
+INSERT INTO a04t09 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=16;
+INSERT INTO a04t10 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=1;
+INSERT INTO a04t11 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=15;
+INSERT INTO a04t12 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tag' AND n<=5;
+INSERT INTO a04t13_ö (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=10;
+INSERT INTO a04t14 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
+INSERT INTO a04t28 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
+INSERT INTO a04t29 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
+INSERT INTO a04t30 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
+INSERT INTO a04t31 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
+INSERT INTO a04t32 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
+INSERT INTO a04t33 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
+INSERT INTO a04t35 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
+INSERT INTO a04t37 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=16;

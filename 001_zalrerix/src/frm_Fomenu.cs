@@ -1,0 +1,176 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using zalrerix.Komponensek;
+
+namespace zalrerix
+{
+	/// <summary>
+	/// The main MDI window: the toolbar, and on the left the register (lajstrom) of the
+	/// institution's sheets with the tables of the chosen sheet.
+	/// </summary>
+	public class frm_Fomenu : System.Windows.Forms.Form
+	{
+		public System.Windows.Forms.ToolBar tb_Eszkoztar;
+		private System.Windows.Forms.Panel pnl_Lajstrom;
+		private System.Windows.Forms.Splitter spl_Lajstrom;
+		public System.Windows.Forms.ListView lvw_Lapok;
+		public System.Windows.Forms.ListView lvw_Tablak;
+		private System.Windows.Forms.ColumnHeader col_Lap;
+		private System.Windows.Forms.ColumnHeader col_LapTip;
+		private System.Windows.Forms.ColumnHeader col_Megnevezes;
+		private System.Windows.Forms.ColumnHeader col_Allapot;
+		private System.Windows.Forms.ColumnHeader col_Tabla;
+
+		private int int_id;
+
+		/// <summary>The institution whose sheets zalrerix.wtb holds.</summary>
+		public int Int_id
+		{
+			get { return int_id; }
+		}
+
+		public frm_Fomenu()
+		{
+			InitializeComponent();
+			int_id = Altalanos.Konv_int(new DB().SkalarErtekStrSQL("SELECT int_id FROM sta1int"));
+			LajstromFrissites(true);
+		}
+
+		private void InitializeComponent()
+		{
+			this.tb_Eszkoztar = new System.Windows.Forms.ToolBar();
+			this.pnl_Lajstrom = new System.Windows.Forms.Panel();
+			this.spl_Lajstrom = new System.Windows.Forms.Splitter();
+			this.lvw_Lapok = new System.Windows.Forms.ListView();
+			this.lvw_Tablak = new System.Windows.Forms.ListView();
+			this.col_Lap = new System.Windows.Forms.ColumnHeader();
+			this.col_LapTip = new System.Windows.Forms.ColumnHeader();
+			this.col_Megnevezes = new System.Windows.Forms.ColumnHeader();
+			this.col_Allapot = new System.Windows.Forms.ColumnHeader();
+			this.col_Tabla = new System.Windows.Forms.ColumnHeader();
+			this.pnl_Lajstrom.SuspendLayout();
+			this.SuspendLayout();
+			//
+			// tb_Eszkoztar
+			//
+			this.tb_Eszkoztar.Appearance = System.Windows.Forms.ToolBarAppearance.Flat;
+			this.tb_Eszkoztar.ButtonSize = new System.Drawing.Size(90, 22);
+			this.tb_Eszkoztar.Dock = System.Windows.Forms.DockStyle.Top;
+			this.tb_Eszkoztar.Name = "tb_Eszkoztar";
+			this.tb_Eszkoztar.ShowToolTips = true;
+			this.tb_Eszkoztar.TextAlign = System.Windows.Forms.ToolBarTextAlign.Right;
+			//
+			// pnl_Lajstrom
+			//
+			this.pnl_Lajstrom.Controls.Add(this.lvw_Tablak);
+			this.pnl_Lajstrom.Controls.Add(this.lvw_Lapok);
+			this.pnl_Lajstrom.Dock = System.Windows.Forms.DockStyle.Left;
+			this.pnl_Lajstrom.Name = "pnl_Lajstrom";
+			this.pnl_Lajstrom.Width = 330;
+			//
+			// lvw_Lapok
+			//
+			this.lvw_Lapok.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.col_Lap, this.col_LapTip, this.col_Megnevezes, this.col_Allapot });
+			this.lvw_Lapok.Dock = System.Windows.Forms.DockStyle.Top;
+			this.lvw_Lapok.FullRowSelect = true;
+			this.lvw_Lapok.HideSelection = false;
+			this.lvw_Lapok.Height = 220;
+			this.lvw_Lapok.MultiSelect = false;
+			this.lvw_Lapok.Name = "lvw_Lapok";
+			this.lvw_Lapok.View = System.Windows.Forms.View.Details;
+			this.lvw_Lapok.SelectedIndexChanged += new System.EventHandler(this.lvw_Lapok_SelectedIndexChanged);
+			this.col_Lap.Text = "Lap";
+			this.col_Lap.Width = 40;
+			this.col_LapTip.Text = "Típus";
+			this.col_LapTip.Width = 70;
+			this.col_Megnevezes.Text = "Megnevezés";
+			this.col_Megnevezes.Width = 130;
+			this.col_Allapot.Text = "Állapot";
+			this.col_Allapot.Width = 80;
+			//
+			// lvw_Tablak
+			//
+			this.lvw_Tablak.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.col_Tabla });
+			this.lvw_Tablak.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.lvw_Tablak.FullRowSelect = true;
+			this.lvw_Tablak.HideSelection = false;
+			this.lvw_Tablak.MultiSelect = false;
+			this.lvw_Tablak.Name = "lvw_Tablak";
+			this.lvw_Tablak.View = System.Windows.Forms.View.Details;
+			this.col_Tabla.Text = "Tábla";
+			this.col_Tabla.Width = 300;
+			//
+			// spl_Lajstrom
+			//
+			this.spl_Lajstrom.Dock = System.Windows.Forms.DockStyle.Left;
+			this.spl_Lajstrom.Name = "spl_Lajstrom";
+			//
+			// frm_Fomenu
+			//
+			this.ClientSize = new System.Drawing.Size(1000, 700);
+			this.Controls.Add(this.spl_Lajstrom);
+			this.Controls.Add(this.pnl_Lajstrom);
+			this.Controls.Add(this.tb_Eszkoztar);
+			this.IsMdiContainer = true;
+			this.Name = "frm_Fomenu";
+			this.Text = "Statisztikai adatlapok";
+			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this.pnl_Lajstrom.ResumeLayout(false);
+			this.ResumeLayout(false);
+		}
+
+		/// <summary>The sheet selected in the register; 0 when none is.</summary>
+		public int Lapkod
+		{
+			get { return lvw_Lapok.SelectedItems.Count == 0 ? 0 : (int)lvw_Lapok.SelectedItems[0].Tag; }
+		}
+
+		/// <summary>
+		/// Reloads the register from LajstromUnion. elsoLap: select the first sheet instead of
+		/// keeping the selected one.
+		/// </summary>
+		public void LajstromFrissites(bool elsoLap)
+		{
+			int lapkod = Lapkod;
+			ParameterLista p = new ParameterLista();
+			p.Add("int_id", int_id);
+			DataTable dt = new DB().ListaStrSql("SELECT l_id, LapTipNev, Megnevezes, Ellenorizve, Hiba FROM LajstromUnion WHERE int_id=? ORDER BY l_id", p);
+			lvw_Lapok.BeginUpdate();
+			lvw_Lapok.Items.Clear();
+			foreach (DataRow sor in dt.Rows)
+			{
+				string allapot = Altalanos.Konv_bool(sor["Hiba"]) ? "Hibás" : (Altalanos.Konv_bool(sor["Ellenorizve"]) ? "Ellenőrizve" : "Nem ellenőrzött");
+				ListViewItem elem = new ListViewItem(new string[] { sor["l_id"].ToString(), sor["LapTipNev"].ToString(), sor["Megnevezes"].ToString(), allapot });
+				elem.Tag = Altalanos.Konv_int(sor["l_id"]);
+				lvw_Lapok.Items.Add(elem);
+				if (elem.Tag.Equals(lapkod) && !elsoLap) elem.Selected = true;
+			}
+			if (lvw_Lapok.SelectedItems.Count == 0 && lvw_Lapok.Items.Count > 0) lvw_Lapok.Items[0].Selected = true;
+			lvw_Lapok.EndUpdate();
+			TablakFrissites();
+		}
+
+		private void lvw_Lapok_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			TablakFrissites();
+		}
+
+		/// <summary>Lists the tables of the selected sheet's type from def_Tablak.</summary>
+		private void TablakFrissites()
+		{
+			lvw_Tablak.Items.Clear();
+			if (Lapkod == 0) return;
+			ParameterLista p = new ParameterLista();
+			p.Add("LapTipKod", AdatlapMuveletek.AdatLapTipusSzam(Lapkod));
+			DataTable dt = new DB().ListaStrSql("SELECT TablaNev, Felirat, Bovitheto FROM def_Tablak WHERE LapTipKod=? AND TablaSzerkezet IN (1,2) ORDER BY TablaNev", p);
+			foreach (DataRow sor in dt.Rows)
+			{
+				ListViewItem elem = new ListViewItem(sor["TablaNev"].ToString());
+				elem.Tag = sor;
+				lvw_Tablak.Items.Add(elem);
+			}
+		}
+	}
+}

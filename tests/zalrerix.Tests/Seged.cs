@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace zalrerix.Tests
+{
+	/// <summary>
+	/// A fresh zalrerix.wtb made by the README's command in a folder of its own, which becomes the
+	/// working directory, as when the client starts there.
+	/// </summary>
+	public class Adatbazis : IDisposable
+	{
+		public static readonly string Gyoker = GyokerKereses();
+		public readonly string Mappa;
+		private readonly string regiMappa = Directory.GetCurrentDirectory();
+
+		public Adatbazis()
+		{
+			Mappa = Path.Combine(Path.GetTempPath(), "zalrerix_teszt_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Mappa);
+			Sqlite3("zalrerix.wtb", "001_zalrerix/db/zalrerix.sql");
+			Directory.SetCurrentDirectory(Mappa);
+		}
+
+		/// <summary>Runs a script of the project into a database file of this folder.</summary>
+		public void Sqlite3(string fajl, string szkript)
+		{
+			Futtat("sqlite3", Path.Combine(Mappa, fajl), File.ReadAllText(Path.Combine(Gyoker, szkript)));
+		}
+
+		/// <summary>Runs SQL of the test itself on zalrerix.wtb.</summary>
+		public void Sql(string sql)
+		{
+			Futtat("sqlite3", Path.Combine(Mappa, "zalrerix.wtb"), sql);
+		}
+
+		public string Lekerdez(string sql)
+		{
+			return Futtat("sqlite3", Path.Combine(Mappa, "zalrerix.wtb"), sql).Trim();
+		}
+
+		private static string Futtat(string program, string argumentum, string bemenet)
+		{
+			ProcessStartInfo psi = new ProcessStartInfo(program, "\"" + argumentum + "\"");
+			psi.UseShellExecute = false;
+			psi.RedirectStandardInput = true;
+			psi.RedirectStandardOutput = true;
+			psi.RedirectStandardError = true;
+			using (Process p = Process.Start(psi))
+			{
+				p.StandardInput.Write(bemenet);
+				p.StandardInput.Close();
+				string ki = p.StandardOutput.ReadToEnd();
+				string hiba = p.StandardError.ReadToEnd();
+				p.WaitForExit();
+				Assert.True(p.ExitCode == 0 && hiba == "", hiba);
+				return ki;
+			}
+		}
+
+		private static string GyokerKereses()
+		{
+			string mappa = Path.GetDirectoryName(typeof(Adatbazis).Assembly.Location);
+			while (!File.Exists(Path.Combine(mappa, "zalrerix.sln"))) mappa = Path.GetDirectoryName(mappa);
+			return mappa;
+		}
+
+		public void Dispose()
+		{
+			Directory.SetCurrentDirectory(regiMappa);
+			try { Directory.Delete(Mappa, true); } catch (IOException) { }
+		}
+	}
+
+	/// <summary>
+	/// Answers the message boxes that the code under test shows, as a user would, and keeps their
+	/// texts.
+	/// </summary>
+	public class Valaszolo : IDisposable
+	{
+		public readonly List<string> Uzenetek = new List<string>();
+		private readonly Timer idozito = new Timer();
+		private readonly DialogResult valasz;
+
+		public Valaszolo(DialogResult valasz)
+		{
+			this.valasz = valasz;
+			idozito.Interval = 50;
+			idozito.Tick += delegate { Valaszol(); };
+			idozito.Start();
+		}
+
+		private void Valaszol()
+		{
+			foreach (Form f in new List<Form>(FormLista()))
+			{
+				if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+				FieldInfo szoveg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+				Uzenetek.Add(f.Text + ": " + szoveg.GetValue(f));
+				Button gomb = null;
+				foreach (Control c in f.Controls)
+					if (c is Button && (((Button)c).DialogResult == valasz || gomb == null)) gomb = (Button)c;
+				gomb.PerformClick();
+			}
+		}
+
+		private static IEnumerable<Form> FormLista()
+		{
+			foreach (Form f in Application.OpenForms) yield return f;
+		}
+
+		public void Dispose()
+		{
+			idozito.Dispose();
+		}
+	}
+}
