@@ -60,6 +60,11 @@ CREATE TABLE def_OsszesitoMezok (TablaNev TEXT COLLATE NOCASE, SQLForras TEXT, S
 CREATE TABLE def_HdefGlob (ID TEXT PRIMARY KEY COLLATE NOCASE, LapNev TEXT COLLATE NOCASE, ErintettTablak TEXT,
   ValtY TEXT, ValtY2 TEXT, SQLParancs TEXT, Allitas BIT NOT NULL, Kritikus BIT NOT NULL, HibaUzenet TEXT, Verzio INT);
 
+-- Field types of the expandable tables' entry forms, by control name.
+CREATE TABLE tip_GumiMezok (TablaNev TEXT COLLATE NOCASE, VezElemNev TEXT COLLATE NOCASE, Tipus INT);
+INSERT INTO tip_GumiMezok VALUES ('a04t01', 'tbx_s1o05', 1), ('a04t01', 'tbx_s2o05', 1), ('a04t13', 'tbx_s1o03', 1),
+  ('a04t13', 'tbx_s2o03', 1), ('a04t02', 'tbx_o01', 1);
+
 -- The error list, written through the stored query ne_HibalistaMentes.
 CREATE TABLE hibalista (HibaKod TEXT, Kritikus BIT, int_id INT, Lapok TEXT, MezoLista TEXT, ErintettTablak TEXT, HibaLeiras TEXT);
 CREATE VIEW ne_HibaListaNyomtatas AS SELECT HibaKod, Kritikus, int_id, Lapok, MezoLista, ErintettTablak, HibaLeiras FROM hibalista;

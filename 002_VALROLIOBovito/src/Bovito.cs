@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
+using zalrerix;
+using zalrerix.Komponensek;
 
 namespace VALROLIO_Bovito
 {

@@ -15,6 +15,7 @@ namespace Jet
         public static string Fordit(string sql)
         {
             sql = Regex.Replace(sql, @"^\s*DELETE\s+\*\s+FROM\b", "DELETE FROM", RegexOptions.IgnoreCase);
+            sql = TobbTablasUpdate(sql);
             StringBuilder ki = new StringBuilder();
             int i = 0;
             while (i < sql.Length)
@@ -32,6 +33,35 @@ namespace Jet
                 i = kovetkezo;
             }
             return ki.ToString();
+        }
+
+        /// <summary>
+        /// Jet's UPDATE (a INNER JOIN b ON x) INNER JOIN c ON y SET a.o=... WHERE w becomes
+        /// UPDATE a SET o=... FROM b, c WHERE (x) AND (y) AND (w). Only inner joins occur.
+        /// </summary>
+        private static string TobbTablasUpdate(string sql)
+        {
+            Match m = Regex.Match(sql, @"^\s*UPDATE\s+(.*?\bINNER\s+JOIN\b.*?)\bSET\b(.*?)(\bWHERE\b(.*))?$",
+                RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!m.Success) return sql;
+            string[] reszek = Regex.Split(m.Groups[1].Value, @"\bINNER\s+JOIN\b", RegexOptions.IgnoreCase);
+            string cel = reszek[0].Trim().TrimStart('(').Trim();
+            StringBuilder tablak = new StringBuilder();
+            StringBuilder feltetelek = new StringBuilder();
+            for (int i = 1; i < reszek.Length; i++)
+            {
+                Match on = Regex.Match(reszek[i], @"^\s*(\S+)\s+ON\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                string feltetel = on.Groups[2].Value.Trim();
+                while (feltetel.EndsWith(")") && feltetel.Split('(').Length < feltetel.Split(')').Length)
+                    feltetel = feltetel.Substring(0, feltetel.Length - 1).Trim();
+                tablak.Append(i > 1 ? ", " : "").Append(on.Groups[1].Value);
+                feltetelek.Append(i > 1 ? " AND " : "").Append("(").Append(feltetel).Append(")");
+            }
+            if (m.Groups[3].Success)
+                feltetelek.Append(" AND (").Append(m.Groups[4].Value).Append(")");
+            // The target of an assignment stands without its table name in SQLite.
+            string beallitas = Regex.Replace(m.Groups[2].Value, @"(^|,)\s*\[?\w+\]?\.\[?(\w+)\]?\s*=", "$1 $2=");
+            return "UPDATE " + cel + " SET " + beallitas + " FROM " + tablak + " WHERE " + feltetelek;
         }
 
         /// <summary>Index just past the literal that starts at kezdet ('' stays inside).</summary>

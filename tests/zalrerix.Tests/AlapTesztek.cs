@@ -64,7 +64,7 @@ namespace zalrerix.Tests
 				p.Add("pErtek", 42);
 				p.Add("pSor", 2);
 				adatok.Futtat("ne_Proba", p);
-				Assert.Equal("0|42", db.Lekerdez("SELECT o03 FROM a03t17 ORDER BY s_id").Replace("\n", "|"));
+				Assert.Equal("0|42", db.Lekerdez("SELECT o03 FROM a03t17 ORDER BY s_id"));
 
 				Assert.Equal("(1,5,1)", adatok.SkalarErtekStrSQL("SELECT '(1,'+CStr(5)+',1)'"));
 			}

@@ -38,9 +38,10 @@ namespace zalrerix.Tests
 			Futtat("sqlite3", Path.Combine(Mappa, "zalrerix.wtb"), sql);
 		}
 
-		public string Lekerdez(string sql)
+		/// <summary>The result's lines joined by |.</summary>
+		public string Lekerdez(string sql, string fajl = "zalrerix.wtb")
 		{
-			return Futtat("sqlite3", Path.Combine(Mappa, "zalrerix.wtb"), sql).Trim();
+			return Futtat("sqlite3", Path.Combine(Mappa, fajl), sql).Trim().Replace("\n", "|");
 		}
 
 		private static string Futtat(string program, string argumentum, string bemenet)
@@ -98,13 +99,26 @@ namespace zalrerix.Tests
 		{
 			foreach (Form f in new List<Form>(FormLista()))
 			{
-				if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+				if ((f.GetType().Name != "MessageBoxForm" && f.GetType().Name != "MsgBox") || !f.Visible) continue;
 				FieldInfo szoveg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-				Uzenetek.Add(f.Text + ": " + szoveg.GetValue(f));
+				string uzenet = szoveg == null ? "" : (string)szoveg.GetValue(f);
 				Button gomb = null;
-				foreach (Control c in f.Controls)
+				foreach (Control c in Vezerlok(f))
+				{
+					if (c is Label) uzenet += c.Text;
 					if (c is Button && (((Button)c).DialogResult == valasz || gomb == null)) gomb = (Button)c;
+				}
+				Uzenetek.Add(f.Text + ": " + uzenet);
 				gomb.PerformClick();
+			}
+		}
+
+		private static IEnumerable<Control> Vezerlok(Control szulo)
+		{
+			foreach (Control c in szulo.Controls)
+			{
+				yield return c;
+				foreach (Control gyerek in Vezerlok(c)) yield return gyerek;
 			}
 		}
 
