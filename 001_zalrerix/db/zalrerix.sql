@@ -59,6 +59,13 @@ CREATE TABLE def_OsszesitoMezok (TablaNev TEXT COLLATE NOCASE, SQLForras TEXT, S
   CsereGyerekLapKod BIT NOT NULL DEFAULT 0, LapTipKod INT, TablaSorrend INT);
 CREATE TABLE def_HdefGlob (ID TEXT PRIMARY KEY COLLATE NOCASE, LapNev TEXT COLLATE NOCASE, ErintettTablak TEXT,
   ValtY TEXT, ValtY2 TEXT, SQLParancs TEXT, Allitas BIT NOT NULL, Kritikus BIT NOT NULL, HibaUzenet TEXT, Verzio INT);
+-- Rules: a total of a04t03 that differs from its parts (run per column by ValtY), and an
+-- institution-wide rule that the institution sheet has a name.
+INSERT INTO def_HdefGlob VALUES ('0401', 'a04t03', 'a04t03', '3,4,5,6,9,10', '',
+  'SELECT ''0401'' AS ID, a04t03.int_id, a04t03.l_id AS lapok, ''(3,1,*y*)'' AS bal, ''(3,2,*y*)+(3,3,*y*)'' AS jobb, '''' AS valami FROM (a04t03 INNER JOIN a04t03 AS r2 ON a04t03.int_id=r2.int_id AND a04t03.l_id=r2.l_id) INNER JOIN a04t03 AS r3 ON a04t03.int_id=r3.int_id AND a04t03.l_id=r3.l_id WHERE a04t03.s_id=1 AND r2.s_id=2 AND r3.s_id=3 AND a04t03.o*yy*<>r2.o*yy*+r3.o*yy*',
+  0, 1, 'Hiba! Az összesen (BAL) nem egyenlő a részek összegével (JOBB)!', 1);
+INSERT INTO def_HdefGlob VALUES ('9001', 'GLOB', 'sta1int', '', '',
+  'SELECT l_id FROM sta1int WHERE Megnevezes<>''''', 1, 0, 'Az intézmény lapjának nincs megnevezése!', 1);
 
 -- Field types of the expandable tables' entry forms, by control name.
 CREATE TABLE tip_GumiMezok (TablaNev TEXT COLLATE NOCASE, VezElemNev TEXT COLLATE NOCASE, Tipus INT);
@@ -169,9 +176,9 @@ INSERT INTO spec VALUES
   ('a04t08_e', 4, 16, 9, 0, 2, 0, 9),
   ('a04t08_u', 4, 16, 9, 0, 2, 0, 10),
   ('a04t08', 4, 16, 9, 0, 2, 0, 11),
-  ('a04t09', 4, 16, 11, 0, 1, 0, 0),
+  ('a04t09', 4, 16, 11, 0, 2, 0, 13),
   ('a04t10', 4, 1, 5, 1, 1, 1, 0),
-  ('a04t11', 4, 15, 10, 0, 1, 0, 0),
+  ('a04t11', 4, 15, 10, 0, 2, 0, 14),
   ('a04t12', 4, 5, 9, 0, 2, 0, 12),
   ('a04t13', 5, 0, 13, 1, 1, 0, 0),
   ('a04t13_ö', 5, 10, 13, 0, 2, 0, 1),

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using zalrerix.Ellenorzes;
 using zalrerix.Komponensek;
 
 namespace zalrerix
@@ -22,6 +23,16 @@ namespace zalrerix
 		private System.Windows.Forms.ColumnHeader col_Megnevezes;
 		private System.Windows.Forms.ColumnHeader col_Allapot;
 		private System.Windows.Forms.ColumnHeader col_Tabla;
+		private System.Windows.Forms.MainMenu mnu_Fomenu;
+		private System.Windows.Forms.MenuItem mnuEllenorzes;
+		public System.Windows.Forms.MenuItem mnuLapEllenorzes;
+		public System.Windows.Forms.MenuItem mnuOsszesLapEllenorzes;
+		public System.Windows.Forms.MenuItem mnuHibaLista;
+		public System.Windows.Forms.MenuItem mnuHibaListaUrites;
+		private System.Windows.Forms.MenuItem mnuOsszesites;
+		public System.Windows.Forms.MenuItem mnuOsszesLapOsszesites;
+		public System.Windows.Forms.MenuItem mnuLapOsszesites;
+		private frm_HibaLista hibaLista;
 
 		private int int_id;
 
@@ -50,7 +61,36 @@ namespace zalrerix
 			this.col_Megnevezes = new System.Windows.Forms.ColumnHeader();
 			this.col_Allapot = new System.Windows.Forms.ColumnHeader();
 			this.col_Tabla = new System.Windows.Forms.ColumnHeader();
+			this.mnu_Fomenu = new System.Windows.Forms.MainMenu();
+			this.mnuEllenorzes = new System.Windows.Forms.MenuItem();
+			this.mnuLapEllenorzes = new System.Windows.Forms.MenuItem();
+			this.mnuOsszesLapEllenorzes = new System.Windows.Forms.MenuItem();
+			this.mnuHibaLista = new System.Windows.Forms.MenuItem();
+			this.mnuHibaListaUrites = new System.Windows.Forms.MenuItem();
+			this.mnuOsszesites = new System.Windows.Forms.MenuItem();
+			this.mnuOsszesLapOsszesites = new System.Windows.Forms.MenuItem();
+			this.mnuLapOsszesites = new System.Windows.Forms.MenuItem();
 			this.pnl_Lajstrom.SuspendLayout();
+			//
+			// mnu_Fomenu
+			//
+			this.mnu_Fomenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuEllenorzes, this.mnuOsszesites });
+			this.mnuEllenorzes.Text = "&Ellenőrzés";
+			this.mnuEllenorzes.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuLapEllenorzes, this.mnuOsszesLapEllenorzes, this.mnuHibaLista, this.mnuHibaListaUrites });
+			this.mnuLapEllenorzes.Text = "A kijelölt lap ellenőrzése";
+			this.mnuLapEllenorzes.Click += new System.EventHandler(this.mnuLapEllenorzes_Click);
+			this.mnuOsszesLapEllenorzes.Text = "Összes lap ellenőrzése";
+			this.mnuOsszesLapEllenorzes.Click += new System.EventHandler(this.mnuOsszesLapEllenorzes_Click);
+			this.mnuHibaLista.Text = "Hibalista";
+			this.mnuHibaLista.Click += new System.EventHandler(this.mnuHibaLista_Click);
+			this.mnuHibaListaUrites.Text = "A hibalista törlése";
+			this.mnuHibaListaUrites.Click += new System.EventHandler(this.mnuHibaListaUrites_Click);
+			this.mnuOsszesites.Text = "Ö&sszesítés";
+			this.mnuOsszesites.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuOsszesLapOsszesites, this.mnuLapOsszesites });
+			this.mnuOsszesLapOsszesites.Text = "Összes lap összesítése";
+			this.mnuOsszesLapOsszesites.Click += new System.EventHandler(this.mnuOsszesLapOsszesites_Click);
+			this.mnuLapOsszesites.Text = "A kijelölt lap összesítése";
+			this.mnuLapOsszesites.Click += new System.EventHandler(this.mnuLapOsszesites_Click);
 			this.SuspendLayout();
 			//
 			// tb_Eszkoztar
@@ -114,6 +154,7 @@ namespace zalrerix
 			this.Controls.Add(this.pnl_Lajstrom);
 			this.Controls.Add(this.tb_Eszkoztar);
 			this.IsMdiContainer = true;
+			this.Menu = this.mnu_Fomenu;
 			this.Name = "frm_Fomenu";
 			this.Text = "Statisztikai adatlapok";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
@@ -171,6 +212,73 @@ namespace zalrerix
 				elem.Tag = sor;
 				lvw_Tablak.Items.Add(elem);
 			}
+		}
+
+		/// <summary>Checks a sheet (every sheet when lapkod is 0) and tells the result.</summary>
+		private void LapEllenorzes(int lapkod)
+		{
+			HibaListaBezaras();
+			frm_VizsgFolyamat vizsgalat = new frm_VizsgFolyamat(Int_id, lapkod, "", this);
+			vizsgalat.ShowDialog(this);
+			LajstromFrissites(false);
+			if (vizsgalat.Vizsgalat.Hibatlan)
+			{
+				Uzen.Info("A vizsgálat nem talált hibát.");
+			}
+			else if (!vizsgalat.Vizsgalat.Megszakitas)
+			{
+				mnuHibaLista_Click(null, null);
+				Uzen.Info("A vizsgálat hibákat talált.");
+			}
+			else
+			{
+				Uzen.Figyelmeztet("A vizsgálat megszakítva.");
+			}
+		}
+
+		private void mnuLapEllenorzes_Click(object sender, EventArgs e)
+		{
+			if (Lapkod > 0) LapEllenorzes(Lapkod);
+		}
+
+		private void mnuOsszesLapEllenorzes_Click(object sender, EventArgs e)
+		{
+			LapEllenorzes(0);
+		}
+
+		/// <summary>Opens the error list; an open one is shown anew.</summary>
+		public void mnuHibaLista_Click(object sender, EventArgs e)
+		{
+			HibaListaBezaras();
+			hibaLista = new frm_HibaLista();
+			hibaLista.MdiParent = this;
+			hibaLista.Show();
+		}
+
+		/// <summary>Closes the error list window if it is open.</summary>
+		public void HibaListaBezaras()
+		{
+			if (hibaLista != null && !hibaLista.IsDisposed) hibaLista.Close();
+			hibaLista = null;
+		}
+
+		private void mnuHibaListaUrites_Click(object sender, EventArgs e)
+		{
+			HibaListaBezaras();
+			HibaLista.Urit();
+		}
+
+		private void mnuOsszesLapOsszesites_Click(object sender, EventArgs e)
+		{
+			new Osszesitesek().OsszesitesBazisban(Int_id, 0, "");
+			LajstromFrissites(false);
+		}
+
+		private void mnuLapOsszesites_Click(object sender, EventArgs e)
+		{
+			if (Lapkod == 0) return;
+			new Osszesitesek().OsszesitesBazisban(Int_id, Lapkod, "");
+			LajstromFrissites(false);
 		}
 	}
 }

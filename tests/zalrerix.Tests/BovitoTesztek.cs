@@ -31,7 +31,7 @@ namespace zalrerix.Tests
 				Assert.Equal("6|Idegennyelvi Továbbképző Központ|1|", db.Lekerdez("SELECT count(*) FROM intezmenyek WHERE Azonosito<>10001; SELECT Nev, UtolagFelvett, OM_fin FROM intezmenyek WHERE Azonosito=47000"));
 				Assert.Equal("6|57", db.Lekerdez("SELECT count(*) FROM intezmenyek; SELECT count(*) FROM szakok", "valrolio_hallgatoi.mdb"));
 				Assert.Equal("57|1820||biblikumok", db.Lekerdez("SELECT count(*) FROM szakok; SELECT Sorszam, SzakHiv, Szak FROM szakok WHERE Sorszam=1820"));
-				Assert.Equal("0112|0|1|1907|0|1", db.Lekerdez("SELECT ID, Allitas, Kritikus FROM def_HdefGlob ORDER BY ID"));
+				Assert.Equal("0112|0|1|1907|0|1", db.Lekerdez("SELECT ID, Allitas, Kritikus FROM def_HdefGlob WHERE ID IN ('0112', '1907') ORDER BY ID"));
 				Assert.Equal("1|t|2|", db.Lekerdez("SELECT s_id, o06 FROM a04t01 ORDER BY s_id"));
 				Assert.Equal("36|84", db.Lekerdez("SELECT o11 FROM a04t03 WHERE s_id IN (4,5) ORDER BY s_id"));
 				Assert.Equal("5|8", db.Lekerdez("SELECT o01, o30 FROM a04t04 WHERE s_id=1"));

@@ -163,6 +163,11 @@ namespace zalrerix.Ellenorzes
                                 OsszesitesFixSzamitasok(int_kod, lapkod, tablaNev, db);
 
                                 //Adatok a folyamatinformációhoz
+                                folyParam.FolyamatLeiras = "Összesítő mezők számítása folyamatban. (2/3)";
+
+                                OsszesitesSQLek(db);
+
+                                //Adatok a folyamatinformációhoz
                                 folyParam.FolyamatLeiras = "Összesítő mezők számítása folyamatban. (3/3)";
 
                                 OsszesitesBazisbanCalcMezok(int_kod, lapkod, tablaNev,db);
