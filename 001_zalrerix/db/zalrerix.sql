@@ -53,6 +53,10 @@ CREATE TABLE def_Tablak (TablaNev TEXT PRIMARY KEY COLLATE NOCASE, Felirat TEXT,
 CREATE TABLE def_Feliratok (TablaNev TEXT COLLATE NOCASE, Container TINYINT, KezdoSor INT, KezdoOszlop INT,
   SorEgyesites INT, OszlopEgyesites INT, Igazitas TINYINT DEFAULT 1, Forgatas TINYINT DEFAULT 0,
   Felirat TEXT, TeljesFelirat TEXT);
+-- Cell types of the fixed tables where a cell (sRRoCC) differs from an enabled whole number not
+-- below zero. Tipus: 0 whole, 1 not negative, 2 text, 3 yes/no; a limit of 0 does not hold.
+CREATE TABLE tip_FixMezok (TablaNev TEXT COLLATE NOCASE, Mezo TEXT COLLATE NOCASE, Engedelyezett BIT NOT NULL,
+  Kotelezo BIT NOT NULL, Tipus SMALLINT, MinErtek INT, MaxErtek INT, MezoLeiras TEXT);
 CREATE TABLE def_CalcMezok (TablaNev TEXT COLLATE NOCASE, Mezo TEXT COLLATE NOCASE, Keplet TEXT,
   OszlopCalc BIT NOT NULL DEFAULT 0, MezoSorrend INT);
 CREATE TABLE def_OsszesitoMezok (TablaNev TEXT COLLATE NOCASE, SQLForras TEXT, SQLCel TEXT, OsszSorrend INT,
@@ -130,6 +134,14 @@ CREATE TABLE a04t33 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, 
 CREATE TABLE a04t35 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
 CREATE TABLE a04t37 (int_id INT NOT NULL, l_id INT NOT NULL, s_id INT NOT NULL, o01 INT DEFAULT 0, o02 INT DEFAULT 0, o03 INT DEFAULT 0, o04 INT DEFAULT 0, o05 INT DEFAULT 0, o06 INT DEFAULT 0, o07 INT DEFAULT 0, o08 INT DEFAULT 0, o09 INT DEFAULT 0, o10 INT DEFAULT 0, o11 INT DEFAULT 0, o12 INT DEFAULT 0, o13 INT DEFAULT 0, o14 INT DEFAULT 0, o15 INT DEFAULT 0, o16 INT DEFAULT 0, PRIMARY KEY (int_id, l_id, s_id));
 
+-- The two printed halves of the a04t04 tables (columns 1-15 and 16-30).
+CREATE VIEW a04t04a AS SELECT int_id, l_id, s_id, o01, o02, o03, o04, o05, o06, o07, o08, o09, o10, o11, o12, o13, o14, o15 FROM a04t04;
+CREATE VIEW a04t04b AS SELECT int_id, l_id, s_id, o16 AS o01, o17 AS o02, o18 AS o03, o19 AS o04, o20 AS o05, o21 AS o06, o22 AS o07, o23 AS o08, o24 AS o09, o25 AS o10, o26 AS o11, o27 AS o12, o28 AS o13, o29 AS o14, o30 AS o15 FROM a04t04;
+CREATE VIEW a04t04_ea AS SELECT int_id, l_id, s_id, o01, o02, o03, o04, o05, o06, o07, o08, o09, o10, o11, o12, o13, o14, o15 FROM a04t04_e;
+CREATE VIEW a04t04_eb AS SELECT int_id, l_id, s_id, o16 AS o01, o17 AS o02, o18 AS o03, o19 AS o04, o20 AS o05, o21 AS o06, o22 AS o07, o23 AS o08, o24 AS o09, o25 AS o10, o26 AS o11, o27 AS o12, o28 AS o13, o29 AS o14, o30 AS o15 FROM a04t04_e;
+CREATE VIEW a04t04_ua AS SELECT int_id, l_id, s_id, o01, o02, o03, o04, o05, o06, o07, o08, o09, o10, o11, o12, o13, o14, o15 FROM a04t04_u;
+CREATE VIEW a04t04_ub AS SELECT int_id, l_id, s_id, o16 AS o01, o17 AS o02, o18 AS o03, o19 AS o04, o20 AS o05, o21 AS o06, o22 AS o07, o23 AS o08, o24 AS o09, o25 AS o10, o26 AS o11, o27 AS o12, o28 AS o13, o29 AS o14, o30 AS o15 FROM a04t04_u;
+
 -- One sample institution with one sheet of each level, parent to child.
 INSERT INTO intezmenyek (Azonosito, Azonosito_OM, Tipus, Szint, Rovid_nev, Rnint, Rnkar, Nev, Szekhely, UtolagFelvett, OM_fin)
   VALUES (10001, 'FI00001', 'H', 'E', 'MINTA', 'MINTA', '', 'Minta Egyetem', 'Budapest', 0, NULL);
@@ -171,6 +183,12 @@ INSERT INTO spec VALUES
   ('a04t04_e', 4, 19, 30, 0, 2, 0, 4),
   ('a04t04_u', 4, 19, 30, 0, 2, 0, 5),
   ('a04t04', 4, 19, 30, 0, 2, 0, 6),
+  ('a04t04a', 4, 19, 15, 0, 3, 0, 0),
+  ('a04t04b', 4, 19, 15, 0, 3, 0, 0),
+  ('a04t04_ea', 4, 19, 15, 0, 3, 0, 0),
+  ('a04t04_eb', 4, 19, 15, 0, 3, 0, 0),
+  ('a04t04_ua', 4, 19, 15, 0, 3, 0, 0),
+  ('a04t04_ub', 4, 19, 15, 0, 3, 0, 0),
   ('a04t05', 4, 19, 5, 0, 2, 0, 7),
   ('a04t06', 4, 24, 14, 0, 2, 0, 8),
   ('a04t08_e', 4, 16, 9, 0, 2, 0, 9),
@@ -201,6 +219,9 @@ WITH RECURSIVE s(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM s WHERE n < 40) INS
 
 INSERT INTO def_Tablak (TablaNev, Felirat, LapTipKod, TablaSzerkezet, OsszSorrend, Sorok, Oszlopok, Bovitheto, FixSor)
   SELECT TablaNev, TablaNev, LapTipKod, TablaSzerkezet, OsszSorrend, Sorok, Oszlopok, Bovitheto, FixSor FROM spec;
+-- The summary tables are computed, not typed in; a04t09 and a04t11 are typed in and only their
+-- formula cells are computed by the summary run.
+UPDATE def_Tablak SET IrasVedett = 1 WHERE TablaSzerkezet = 2 AND Bovitheto = 0 AND TablaNev NOT IN ('a04t09', 'a04t11');
 -- Header labels: one per column above the data (container 1), one per row of a fixed table on
 -- the left (container 0), and the row-number header of an expandable table (container 2).
 INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
@@ -209,6 +230,11 @@ INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesi
   SELECT TablaNev, 0, n - 1, 0, 1, 1, printf('%d.', n), printf('%d.', n) FROM spec, szamok WHERE n <= Sorok AND Bovitheto = 0 AND TablaNev NOT LIKE 'sta%';
 INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
   SELECT TablaNev, 2, 0, 0, 1, 1, 's_id', 's_id' FROM spec WHERE Bovitheto = 1;
+
+-- The side headers of a03t15 take no data; its row 1 holds at most 9999 in each column.
+INSERT INTO tip_FixMezok (TablaNev, Mezo, Engedelyezett, Kotelezo, Tipus, MinErtek, MaxErtek, MezoLeiras)
+  SELECT 'a03t15', printf('s01o%02d', n), 1, 0, 1, 0, 9999, 'legfeljebb 9999' FROM szamok WHERE n <= 14;
+INSERT INTO tip_FixMezok VALUES ('a03t15', 's05o01', 0, 0, 1, 0, 0, 'nem kitöltendő');
 
 -- Formula cells: the totals row of a04t09 and the row totals of a04t11.
 INSERT INTO def_CalcMezok (TablaNev, Mezo, Keplet, OszlopCalc, MezoSorrend)

@@ -27,6 +27,7 @@ namespace zalrerix
 		private System.Windows.Forms.MenuItem mnuEllenorzes;
 		public System.Windows.Forms.MenuItem mnuLapEllenorzes;
 		public System.Windows.Forms.MenuItem mnuOsszesLapEllenorzes;
+		public System.Windows.Forms.MenuItem mnuTablaEllenorzes;
 		public System.Windows.Forms.MenuItem mnuHibaLista;
 		public System.Windows.Forms.MenuItem mnuHibaListaUrites;
 		private System.Windows.Forms.MenuItem mnuOsszesites;
@@ -65,6 +66,7 @@ namespace zalrerix
 			this.mnuEllenorzes = new System.Windows.Forms.MenuItem();
 			this.mnuLapEllenorzes = new System.Windows.Forms.MenuItem();
 			this.mnuOsszesLapEllenorzes = new System.Windows.Forms.MenuItem();
+			this.mnuTablaEllenorzes = new System.Windows.Forms.MenuItem();
 			this.mnuHibaLista = new System.Windows.Forms.MenuItem();
 			this.mnuHibaListaUrites = new System.Windows.Forms.MenuItem();
 			this.mnuOsszesites = new System.Windows.Forms.MenuItem();
@@ -76,7 +78,9 @@ namespace zalrerix
 			//
 			this.mnu_Fomenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuEllenorzes, this.mnuOsszesites });
 			this.mnuEllenorzes.Text = "&Ellenőrzés";
-			this.mnuEllenorzes.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuLapEllenorzes, this.mnuOsszesLapEllenorzes, this.mnuHibaLista, this.mnuHibaListaUrites });
+			this.mnuEllenorzes.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuTablaEllenorzes, this.mnuLapEllenorzes, this.mnuOsszesLapEllenorzes, this.mnuHibaLista, this.mnuHibaListaUrites });
+			this.mnuTablaEllenorzes.Text = "Az aktív tábla ellenőrzése";
+			this.mnuTablaEllenorzes.Click += new System.EventHandler(this.mnuTablaEllenorzes_Click);
 			this.mnuLapEllenorzes.Text = "A kijelölt lap ellenőrzése";
 			this.mnuLapEllenorzes.Click += new System.EventHandler(this.mnuLapEllenorzes_Click);
 			this.mnuOsszesLapEllenorzes.Text = "Összes lap ellenőrzése";
@@ -139,6 +143,7 @@ namespace zalrerix
 			this.lvw_Tablak.MultiSelect = false;
 			this.lvw_Tablak.Name = "lvw_Tablak";
 			this.lvw_Tablak.View = System.Windows.Forms.View.Details;
+			this.lvw_Tablak.DoubleClick += new System.EventHandler(this.lvw_Tablak_DoubleClick);
 			this.col_Tabla.Text = "Tábla";
 			this.col_Tabla.Width = 300;
 			//
@@ -234,6 +239,25 @@ namespace zalrerix
 			{
 				Uzen.Figyelmeztet("A vizsgálat megszakítva.");
 			}
+		}
+
+		/// <summary>Opens the table chosen in the register for the selected sheet.</summary>
+		public void lvw_Tablak_DoubleClick(object sender, EventArgs e)
+		{
+			if (lvw_Tablak.SelectedItems.Count == 0) return;
+			DataRow sor = (DataRow)lvw_Tablak.SelectedItems[0].Tag;
+			string tablaNev = sor["TablaNev"].ToString();
+			// The sheet header tables (st...) have no form.
+			if (tablaNev.StartsWith("st")) return;
+			Form urlap = new frm_FixTabla(this, tablaNev, Int_id, Lapkod);
+			urlap.MdiParent = this;
+			urlap.Show();
+		}
+
+		/// <summary>Checks the table of the active table window.</summary>
+		private void mnuTablaEllenorzes_Click(object sender, EventArgs e)
+		{
+			if (ActiveMdiChild is frm_FixTabla) ((frm_FixTabla)ActiveMdiChild).TablaEllenorzes();
 		}
 
 		private void mnuLapEllenorzes_Click(object sender, EventArgs e)

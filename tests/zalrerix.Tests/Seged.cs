@@ -78,6 +78,46 @@ namespace zalrerix.Tests
 	}
 
 	/// <summary>
+	/// The PDFs that the CUPS PDF queue (nyomtato.sh) writes into ~/PDF.
+	/// </summary>
+	public class Nyomtato
+	{
+		private static readonly string Mappa = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+		private readonly List<string> elotte = new List<string>(Fajlok());
+
+		private static string[] Fajlok()
+		{
+			return Directory.Exists(Mappa) ? Directory.GetFiles(Mappa, "*.pdf") : new string[0];
+		}
+
+		/// <summary>The text of the next PDFs that land (darab of them), joined.</summary>
+		public string Pdf(int darab = 1)
+		{
+			for (int i = 0; i < 300; i++)
+			{
+				List<string> ujak = new List<string>(Fajlok());
+				ujak.RemoveAll(f => elotte.Contains(f));
+				if (ujak.Count >= darab)
+				{
+					System.Threading.Thread.Sleep(500);
+					string szoveg = "";
+					foreach (string f in ujak)
+					{
+						ProcessStartInfo psi = new ProcessStartInfo("pdftotext", "-layout \"" + f + "\" -");
+						psi.UseShellExecute = false;
+						psi.RedirectStandardOutput = true;
+						using (Process p = Process.Start(psi)) { szoveg += p.StandardOutput.ReadToEnd(); p.WaitForExit(); }
+					}
+					elotte.AddRange(ujak);
+					return szoveg;
+				}
+				System.Threading.Thread.Sleep(100);
+			}
+			throw new TimeoutException("Nem érkezett PDF.");
+		}
+	}
+
+	/// <summary>
 	/// Answers the message boxes that the code under test shows, as a user would, and keeps their
 	/// texts.
 	/// </summary>
@@ -106,7 +146,10 @@ namespace zalrerix.Tests
 				foreach (Control c in Vezerlok(f))
 				{
 					if (c is Label) uzenet += c.Text;
-					if (c is Button && (((Button)c).DialogResult == valasz || gomb == null)) gomb = (Button)c;
+					// Mono's message box names its buttons in English and does not set every
+					// button's DialogResult; the updater's MsgBox sets them.
+					if (c is Button && (gomb == null || c.Text.Replace("&", "") == valasz.ToString()
+						|| (f.GetType().Name == "MsgBox" && ((Button)c).DialogResult == valasz))) gomb = (Button)c;
 				}
 				Uzenetek.Add(f.Text + ": " + uzenet);
 				gomb.PerformClick();
