@@ -142,6 +142,16 @@ CREATE VIEW a04t04_eb AS SELECT int_id, l_id, s_id, o16 AS o01, o17 AS o02, o18 
 CREATE VIEW a04t04_ua AS SELECT int_id, l_id, s_id, o01, o02, o03, o04, o05, o06, o07, o08, o09, o10, o11, o12, o13, o14, o15 FROM a04t04_u;
 CREATE VIEW a04t04_ub AS SELECT int_id, l_id, s_id, o16 AS o01, o17 AS o02, o18 AS o03, o19 AS o04, o20 AS o05, o21 AS o06, o22 AS o07, o23 AS o08, o24 AS o09, o25 AS o10, o26 AS o11, o27 AS o12, o28 AS o13, o29 AS o14, o30 AS o15 FROM a04t04_u;
 
+-- What the expandable tables' reports print.
+CREATE VIEW ne_a03t17 AS SELECT * FROM a03t17;
+CREATE VIEW ne_a03t19 AS SELECT * FROM a03t19;
+CREATE VIEW ne_a03t20 AS SELECT * FROM a03t20;
+CREATE VIEW ne_a04t01 AS SELECT * FROM a04t01;
+CREATE VIEW ne_a04t02 AS SELECT * FROM a04t02;
+CREATE VIEW ne_a04t03 AS SELECT * FROM a04t03;
+CREATE VIEW ne_a04t10 AS SELECT * FROM a04t10;
+CREATE VIEW ne_a04t13 AS SELECT * FROM a04t13;
+
 -- One sample institution with one sheet of each level, parent to child.
 INSERT INTO intezmenyek (Azonosito, Azonosito_OM, Tipus, Szint, Rovid_nev, Rnint, Rnkar, Nev, Szekhely, UtolagFelvett, OM_fin)
   VALUES (10001, 'FI00001', 'H', 'E', 'MINTA', 'MINTA', '', 'Minta Egyetem', 'Budapest', 0, NULL);
@@ -230,6 +240,11 @@ INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesi
   SELECT TablaNev, 0, n - 1, 0, 1, 1, printf('%d.', n), printf('%d.', n) FROM spec, szamok WHERE n <= Sorok AND Bovitheto = 0 AND TablaNev NOT LIKE 'sta%';
 INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
   SELECT TablaNev, 2, 0, 0, 1, 1, 's_id', 's_id' FROM spec WHERE Bovitheto = 1;
+
+-- Abbreviated captions with their full form (ne_roviditesek lists them).
+UPDATE def_Feliratok SET Felirat = 'Össz.', TeljesFelirat = 'Összesen' WHERE TablaNev = 'a04t03' AND Container = 1 AND KezdoOszlop = 10;
+UPDATE def_Feliratok SET Felirat = 'Nő', TeljesFelirat = 'Nő' WHERE TablaNev = 'a04t03' AND Container = 1 AND KezdoOszlop = 11;
+UPDATE def_Feliratok SET Felirat = 'Külf.&áll.', TeljesFelirat = 'Külf. áll.' WHERE TablaNev = 'a04t03' AND Container = 1 AND KezdoOszlop = 12;
 
 -- The side headers of a03t15 take no data; its row 1 holds at most 9999 in each column.
 INSERT INTO tip_FixMezok (TablaNev, Mezo, Engedelyezett, Kotelezo, Tipus, MinErtek, MaxErtek, MezoLeiras)

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using zalrerix.Ellenorzes;
 using zalrerix.Komponensek;
+using zalrerix.Nyomtatas;
 
 namespace zalrerix
 {
@@ -33,6 +34,12 @@ namespace zalrerix
 		private System.Windows.Forms.MenuItem mnuOsszesites;
 		public System.Windows.Forms.MenuItem mnuOsszesLapOsszesites;
 		public System.Windows.Forms.MenuItem mnuLapOsszesites;
+		private System.Windows.Forms.MenuItem mnuNyomtatas;
+		public System.Windows.Forms.MenuItem mnuHibaListaNyomtatas;
+		public System.Windows.Forms.MenuItem mnuRoviditesNyomtatas;
+		public System.Windows.Forms.MenuItem mnuLajstromNyomtatas;
+		public System.Windows.Forms.MenuItem mnuLapNyomtatas;
+		public System.Windows.Forms.MenuItem mnuIntezmenyNyomtatas;
 		private frm_HibaLista hibaLista;
 
 		private int int_id;
@@ -72,11 +79,17 @@ namespace zalrerix
 			this.mnuOsszesites = new System.Windows.Forms.MenuItem();
 			this.mnuOsszesLapOsszesites = new System.Windows.Forms.MenuItem();
 			this.mnuLapOsszesites = new System.Windows.Forms.MenuItem();
+			this.mnuNyomtatas = new System.Windows.Forms.MenuItem();
+			this.mnuHibaListaNyomtatas = new System.Windows.Forms.MenuItem();
+			this.mnuRoviditesNyomtatas = new System.Windows.Forms.MenuItem();
+			this.mnuLajstromNyomtatas = new System.Windows.Forms.MenuItem();
+			this.mnuLapNyomtatas = new System.Windows.Forms.MenuItem();
+			this.mnuIntezmenyNyomtatas = new System.Windows.Forms.MenuItem();
 			this.pnl_Lajstrom.SuspendLayout();
 			//
 			// mnu_Fomenu
 			//
-			this.mnu_Fomenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuEllenorzes, this.mnuOsszesites });
+			this.mnu_Fomenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuEllenorzes, this.mnuOsszesites, this.mnuNyomtatas });
 			this.mnuEllenorzes.Text = "&Ellenőrzés";
 			this.mnuEllenorzes.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuTablaEllenorzes, this.mnuLapEllenorzes, this.mnuOsszesLapEllenorzes, this.mnuHibaLista, this.mnuHibaListaUrites });
 			this.mnuTablaEllenorzes.Text = "Az aktív tábla ellenőrzése";
@@ -95,6 +108,18 @@ namespace zalrerix
 			this.mnuOsszesLapOsszesites.Click += new System.EventHandler(this.mnuOsszesLapOsszesites_Click);
 			this.mnuLapOsszesites.Text = "A kijelölt lap összesítése";
 			this.mnuLapOsszesites.Click += new System.EventHandler(this.mnuLapOsszesites_Click);
+			this.mnuNyomtatas.Text = "&Nyomtatás";
+			this.mnuNyomtatas.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuLapNyomtatas, this.mnuIntezmenyNyomtatas, this.mnuLajstromNyomtatas, this.mnuHibaListaNyomtatas, this.mnuRoviditesNyomtatas });
+			this.mnuLapNyomtatas.Text = "A kijelölt lap táblái";
+			this.mnuLapNyomtatas.Click += new System.EventHandler(this.mnuLapNyomtatas_Click);
+			this.mnuIntezmenyNyomtatas.Text = "Az intézmény összes lapja";
+			this.mnuIntezmenyNyomtatas.Click += new System.EventHandler(this.mnuIntezmenyNyomtatas_Click);
+			this.mnuLajstromNyomtatas.Text = "Lajstrom";
+			this.mnuLajstromNyomtatas.Click += new System.EventHandler(this.mnuLajstromNyomtatas_Click);
+			this.mnuHibaListaNyomtatas.Text = "Hibalista";
+			this.mnuHibaListaNyomtatas.Click += new System.EventHandler(this.mnuHibaListaNyomtatas_Click);
+			this.mnuRoviditesNyomtatas.Text = "Rövidítések";
+			this.mnuRoviditesNyomtatas.Click += new System.EventHandler(this.mnuRoviditesNyomtatas_Click);
 			this.SuspendLayout();
 			//
 			// tb_Eszkoztar
@@ -303,6 +328,32 @@ namespace zalrerix
 			if (Lapkod == 0) return;
 			new Osszesitesek().OsszesitesBazisban(Int_id, Lapkod, "");
 			LajstromFrissites(false);
+		}
+
+		private void mnuLapNyomtatas_Click(object sender, EventArgs e)
+		{
+			if (Lapkod == 0) return;
+			NyomtatasHivasok.AdatlapNyomtatas(this, false, "-", Int_id, Lapkod, AdatlapMuveletek.AdatLapTipusSzam(Lapkod));
+		}
+
+		private void mnuIntezmenyNyomtatas_Click(object sender, EventArgs e)
+		{
+			NyomtatasHivasok.IntezmenyNyomtatas(this);
+		}
+
+		private void mnuLajstromNyomtatas_Click(object sender, EventArgs e)
+		{
+			NyomtatasHivasok.AdatlapNyomtatas(this, true, "-", Int_id, 0, 0);
+		}
+
+		private void mnuHibaListaNyomtatas_Click(object sender, EventArgs e)
+		{
+			NyomtatasHivasok.HibaListaNyomtas(Int_id);
+		}
+
+		private void mnuRoviditesNyomtatas_Click(object sender, EventArgs e)
+		{
+			NyomtatasHivasok.RoviditesNyomtas();
 		}
 	}
 }
