@@ -35,10 +35,18 @@ CREATE TABLE intezmenyek (Azonosito INT PRIMARY KEY, Azonosito_OM TEXT, Tipus TE
   Fax TEXT, UtolagFelvett BIT, OM_fin INT);
 CREATE TABLE szakok (Sorszam INT PRIMARY KEY, SzakHiv INT, KepzesSzint TEXT COLLATE NOCASE, Szak TEXT COLLATE NOCASE,
   TanarSzak TEXT COLLATE NOCASE, KepzesIdoOECD INT, VegzHiv INT, Vegzettseg TEXT COLLATE NOCASE);
-CREATE TABLE KepzesSzintek (Azonosito INT PRIMARY KEY, Megnevezes TEXT, TablaOszlopKod INT);
-INSERT INTO KepzesSzintek VALUES (1, 'Felsőfokú szakképzés', 1), (2, 'Főiskolai képzés', 2), (3, 'Egyetemi képzés', 3),
-  (4, 'Alapképzés', 4), (5, 'Szakirányú továbbképzés', NULL), (6, 'Doktori képzés', NULL), (7, 'Mesterképzés', 5),
-  (8, 'Osztatlan képzés', 6), (9, 'Osztatlan képzés 2006-tól', 7), (10, 'Egyéb', NULL);
+-- Levels of training; KepzesSzintKod is the letter szakok.KepzesSzint gives the level.
+CREATE TABLE KepzesSzintek (Azonosito INT PRIMARY KEY, Megnevezes TEXT, TablaOszlopKod INT, KepzesSzintKod TEXT);
+INSERT INTO KepzesSzintek VALUES (1, 'Felsőfokú szakképzés', 1, 'a'), (2, 'Főiskolai képzés', 2, 'f'), (3, 'Egyetemi képzés', 3, 'e'),
+  (4, 'Alapképzés', 4, 'b'), (5, 'Szakirányú továbbképzés', NULL, 's'), (6, 'Doktori képzés', NULL, NULL), (7, 'Mesterképzés', 5, 'm'),
+  (8, 'Osztatlan képzés', 6, 'o'), (9, 'Osztatlan képzés 2006-tól', 7, NULL), (10, 'Egyéb', NULL, NULL);
+-- Lists of the entry forms.
+CREATE TABLE Hallg_IgenNemTabla (Azonosito SMALLINT PRIMARY KEY, Megnevezes TEXT);
+INSERT INTO Hallg_IgenNemTabla VALUES (0, 'Nem'), (1, 'Igen');
+CREATE TABLE Hallg_ElovegzMunkarendek (Azonosito SMALLINT PRIMARY KEY, Megnevezes TEXT);
+INSERT INTO Hallg_ElovegzMunkarendek VALUES (1, 'nappali'), (2, 'esti'), (3, 'levelező'), (4, 'távoktatás');
+CREATE TABLE Nyelvek (Azonosito INT PRIMARY KEY, Megnevezes TEXT COLLATE NOCASE);
+INSERT INTO Nyelvek VALUES (18, 'magyar'), (2, 'angol'), (7, 'német'), (12, 'francia');
 CREATE VIEW ne_KepzSzintSorrend AS SELECT Azonosito, TablaOszlopKod FROM KepzesSzintek WHERE TablaOszlopKod IS NOT NULL;
 CREATE TABLE PHDfinanszirozasModok (Azonosito INT PRIMARY KEY, Megnevezes TEXT);
 INSERT INTO PHDfinanszirozasModok VALUES (1, 'Állami ösztöndíjas'), (2, 'Költségtérítéses'), (3, 'Egyéb'), (4, 'Nincs adat');
@@ -71,10 +79,10 @@ INSERT INTO def_HdefGlob VALUES ('0401', 'a04t03', 'a04t03', '3,4,5,6,9,10', '',
 INSERT INTO def_HdefGlob VALUES ('9001', 'GLOB', 'sta1int', '', '',
   'SELECT l_id FROM sta1int WHERE Megnevezes<>''''', 1, 0, 'Az intézmény lapjának nincs megnevezése!', 1);
 
--- Field types of the expandable tables' entry forms, by control name.
-CREATE TABLE tip_GumiMezok (TablaNev TEXT COLLATE NOCASE, VezElemNev TEXT COLLATE NOCASE, Tipus INT);
-INSERT INTO tip_GumiMezok VALUES ('a04t01', 'tbx_s1o05', 1), ('a04t01', 'tbx_s2o05', 1), ('a04t13', 'tbx_s1o03', 1),
-  ('a04t13', 'tbx_s2o03', 1), ('a04t02', 'tbx_o01', 1);
+-- The fields of the expandable tables' entry forms, by control name (tbx_oNN, or tbx_s1oNN and
+-- tbx_s2oNN for the two rows of a pair). Tipus: 0 whole number, 1 number not below zero, 2 text,
+-- 3 programme number (szakok), others a number not below zero.
+CREATE TABLE tip_GumiMezok (TablaNev TEXT COLLATE NOCASE, VezElemNev TEXT COLLATE NOCASE, Felirat TEXT, Tipus INT, Sorrend INT);
 
 -- The error list, written through the stored query ne_HibalistaMentes.
 CREATE TABLE hibalista (HibaKod TEXT, Kritikus BIT, int_id INT, Lapok TEXT, MezoLista TEXT, ErintettTablak TEXT, HibaLeiras TEXT);
@@ -155,6 +163,8 @@ CREATE VIEW ne_a04t13 AS SELECT * FROM a04t13;
 -- One sample institution with one sheet of each level, parent to child.
 INSERT INTO intezmenyek (Azonosito, Azonosito_OM, Tipus, Szint, Rovid_nev, Rnint, Rnkar, Nev, Szekhely, UtolagFelvett, OM_fin)
   VALUES (10001, 'FI00001', 'H', 'E', 'MINTA', 'MINTA', '', 'Minta Egyetem', 'Budapest', 0, NULL);
+INSERT INTO szakok VALUES (9001, 9001, 'b', 'minta alapszak', NULL, 3, 9001, 'minta alapfokozat'),
+  (9002, 9002, 'm', 'minta tanári mesterszak', 'T', 2, 9002, 'minta tanár'), (9003, 9003, 'F', 'minta főiskolai szak', NULL, 4, NULL, NULL);
 INSERT INTO sta1int (int_id, l_id, szulo_l_id, Megnevezes) VALUES (10001, 1, NULL, 'Minta Egyetem');
 INSERT INTO sta2kar (int_id, l_id, szulo_l_id, Megnevezes) VALUES (10001, 2, 1, 'Minta Kar');
 INSERT INTO sta3kep (int_id, l_id, szulo_l_id, Megnevezes) VALUES (10001, 3, 2, 'Minta képzési hely');
@@ -235,11 +245,23 @@ UPDATE def_Tablak SET IrasVedett = 1 WHERE TablaSzerkezet = 2 AND Bovitheto = 0 
 -- Header labels: one per column above the data (container 1), one per row of a fixed table on
 -- the left (container 0), and the row-number header of an expandable table (container 2).
 INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
-  SELECT TablaNev, 1, 0, n - 1, 1, 1, printf('o%02d', n), printf('o%02d', n) FROM spec, szamok WHERE n <= Oszlopok AND TablaNev NOT LIKE 'sta%';
+  SELECT TablaNev, 1, 0, n - 1 - Bovitheto, 1, 1, printf('o%02d', n), printf('o%02d', n) FROM spec, szamok
+  WHERE n <= Oszlopok AND n > Bovitheto AND TablaNev NOT LIKE 'sta%';
 INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
   SELECT TablaNev, 0, n - 1, 0, 1, 1, printf('%d.', n), printf('%d.', n) FROM spec, szamok WHERE n <= Sorok AND Bovitheto = 0 AND TablaNev NOT LIKE 'sta%';
+-- An expandable table's first column stays in place beside the row number (container 2).
 INSERT INTO def_Feliratok (TablaNev, Container, KezdoSor, KezdoOszlop, SorEgyesites, OszlopEgyesites, Felirat, TeljesFelirat)
-  SELECT TablaNev, 2, 0, 0, 1, 1, 's_id', 's_id' FROM spec WHERE Bovitheto = 1;
+  SELECT TablaNev, 2, 0, 0, 1, 1, 'sor', 'sorszám' FROM spec WHERE Bovitheto = 1
+  UNION ALL SELECT TablaNev, 2, 0, 1, 1, 1, 'o01', 'o01' FROM spec WHERE Bovitheto = 1;
+-- The entry forms' fields: every column of a row; a04t13 comes in pairs whose o01 (the row's own
+-- number) and o02 (1 or 2) the form fills in, and whose o05 and o06 are text.
+INSERT INTO tip_GumiMezok (TablaNev, VezElemNev, Felirat, Tipus, Sorrend)
+  SELECT TablaNev, printf('tbx_o%02d', n), printf('o%02d', n), 1, n FROM spec, szamok
+  WHERE Bovitheto = 1 AND TablaNev NOT IN ('a04t01', 'a04t13') AND n <= Oszlopok;
+INSERT INTO tip_GumiMezok (TablaNev, VezElemNev, Felirat, Tipus, Sorrend)
+  SELECT 'a04t13', printf('tbx_s%do%02d', s.n, n.n), printf('%d. sor o%02d', s.n, n.n), CASE WHEN n.n IN (5, 6) THEN 2 ELSE 1 END, s.n * 100 + n.n
+  FROM szamok s, szamok n WHERE s.n <= 2 AND n.n BETWEEN 3 AND 13;
+INSERT INTO tip_GumiMezok VALUES ('a04t01', 'tbx_s1o05', 'o05', 1, 5), ('a04t01', 'tbx_s2o05', 'o05', 1, 105);
 
 -- Abbreviated captions with their full form (ne_roviditesek lists them).
 UPDATE def_Feliratok SET Felirat = 'Össz.', TeljesFelirat = 'Összesen' WHERE TablaNev = 'a04t03' AND Container = 1 AND KezdoOszlop = 10;

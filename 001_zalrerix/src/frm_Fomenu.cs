@@ -274,7 +274,7 @@ namespace zalrerix
 			string tablaNev = sor["TablaNev"].ToString();
 			// The sheet header tables (st...) have no form.
 			if (tablaNev.StartsWith("st")) return;
-			Form urlap = new frm_FixTabla(this, tablaNev, Int_id, Lapkod);
+			Form urlap = (bool)sor["Bovitheto"] ? (Form)new frm_GumiTabla(this, tablaNev, Int_id, Lapkod) : new frm_FixTabla(this, tablaNev, Int_id, Lapkod);
 			urlap.MdiParent = this;
 			urlap.Show();
 		}
@@ -283,6 +283,7 @@ namespace zalrerix
 		private void mnuTablaEllenorzes_Click(object sender, EventArgs e)
 		{
 			if (ActiveMdiChild is frm_FixTabla) ((frm_FixTabla)ActiveMdiChild).TablaEllenorzes();
+			else if (ActiveMdiChild is frm_GumiTabla) ((frm_GumiTabla)ActiveMdiChild).TablaEllenorzes();
 		}
 
 		private void mnuLapEllenorzes_Click(object sender, EventArgs e)

@@ -927,6 +927,100 @@ namespace zalrerix
         }
         //==========================================================================================================
         /// <summary>
+        /// Lays the form out: the headers, the two grids and the button row, the largest size and
+        /// the grids' columns. The fixed-column grid shows the row number (with SorSzamlalo) and
+        /// the fixed columns; the data grid the rest, below the header panels.
+        /// </summary>
+        private void UrlapFormazas()
+        {
+            this.BackColor = urlapHatterSzin;
+            pnl_fej_alap.BackColor = urlapHatterSzin;
+            pnl_fej.BackColor = urlapHatterSzin;
+            pnl_fej2_alap.BackColor = urlapHatterSzin;
+            pnl_fej2.BackColor = urlapHatterSzin;
+            dgrd_adat.BackgroundColor = urlapHatterSzin;
+            dgrd_FixOszlopok.BackgroundColor = urlapHatterSzin;
+
+            this.Text = Tabla.Nev + " (lap:" + Tabla.L_id + ")";
+            lbl_TablaNev.Text = Tabla.Nev;
+            lbl_TablaNev.SetBounds(gombTavolsag, urlapMargoFennt, tblNevSzelesseg, tblNevMagassag);
+            lbl_TablaFelirat.SetBounds(gombTavolsag + tblNevSzelesseg + gombTavolsag, urlapMargoFennt, pnl_fej2.Width, tblNevMagassag);
+
+            // The side header sits at the left edge, the column header to its right; the grids
+            // start below them, the data grid filling the rest of the form.
+            int fejTeto = urlapMargoFennt + tblNevMagassag + gombTavolsag;
+            pnl_fej2_alap.SetBounds(gombTavolsag, fejTeto, pnl_fej2.Width, pnl_fej.Height);
+            pnl_fej2_alap.Visible = true;
+            pnl_fej_alap.SetBounds(pnl_fej2_alap.Left + pnl_fej2_alap.Width, fejTeto, pnl_fej.Width, pnl_fej.Height);
+            this.DockPadding.Left = pnl_fej_alap.Left;
+            this.DockPadding.Top = fejTeto + pnl_fej.Height;
+            this.DockPadding.Right = gombTavolsag;
+            this.DockPadding.Bottom = 40;
+            dgrd_FixOszlopok.SetBounds(gombTavolsag, this.DockPadding.Top, pnl_fej2.Width, dgrd_adat.Height - dgrd_adat.VGorditosavMagassag);
+            pnl_fej_alap.Width = dgrd_adat.Width - dgrd_adat.FGorditosavSzelesseg;
+
+            // The largest size shows every column and every row, with the scrollbars, margins,
+            // caption bar and border.
+            urlapMaxSzelesseg = pnl_fej_alap.Left + pnl_fej.Width + gombTavolsag + SystemInformation.VerticalScrollBarWidth + 10;
+            urlapMaxMagassag = this.DockPadding.Top + Math.Max(Tabla.TblAdatok.Rows.Count, 1) * tblSorMagassag + 40 +
+                SystemInformation.HorizontalScrollBarHeight + SystemInformation.CaptionHeight + 8;
+            this.MaximumSize = new Size(urlapMaxSzelesseg, urlapMaxMagassag);
+            UrlapMaxMeret();
+
+            dgrd_adat.ReadOnly = true;
+            dgrd_FixOszlopok.ReadOnly = true;
+            DataGridTableStyle ts = TablaStilus(dgrd_adat);
+            for (int oszlop = Tabla.FixOszlop + 1; oszlop <= Tabla.Oszlopok; oszlop++)
+            {
+                ts.GridColumnStyles.Add(Oszlop("o" + oszlop.ToString("00"), tblOszlopSzelesseg, Tabla.TortOszlopok[oszlop - 1]));
+            }
+            DataGridTableStyle ts2 = TablaStilus(dgrd_FixOszlopok);
+            // The widths of the side header's bottom-row labels, in side grid columns: the row
+            // number first (with SorSzamlalo), then the fixed columns.
+            string[] szelessegek = fixOszlopSzelessegek.Split(",".ToCharArray());
+            int index = 0;
+            if (Tabla.SorSzamlalo)
+            {
+                ts2.GridColumnStyles.Add(Oszlop("s_id", fej2GridOszlopSzelesseg * Altalanos.Konv_int(szelessegek[index++]), false));
+            }
+            for (int oszlop = Tabla.KezdoOszlop; oszlop <= Tabla.FixOszlop; oszlop++)
+            {
+                int szeles = index < szelessegek.Length ? Altalanos.Konv_int(szelessegek[index++]) : 1;
+                ts2.GridColumnStyles.Add(Oszlop("o" + oszlop.ToString("00"), fej2GridOszlopSzelesseg * szeles, Tabla.TortOszlopok[oszlop - 1]));
+            }
+            dgrd_adat.TableStyles.Clear();
+            dgrd_adat.TableStyles.Add(ts);
+            dgrd_FixOszlopok.TableStyles.Clear();
+            dgrd_FixOszlopok.TableStyles.Add(ts2);
+
+            GombIgazitas();
+        }
+
+        private DataGridTableStyle TablaStilus(DataGrid grid)
+        {
+            DataGridTableStyle ts = new DataGridTableStyle();
+            ts.MappingName = grid.DataMember;
+            ts.RowHeadersVisible = false;
+            ts.ColumnHeadersVisible = false;
+            ts.AllowSorting = false;
+            ts.PreferredRowHeight = tblSorMagassag;
+            ts.SelectionBackColor = PrgParameterek.Szin_GridAktSorHatter;
+            ts.SelectionForeColor = PrgParameterek.Szin_GridAktSorFelirat;
+            return ts;
+        }
+
+        private static DataGridTextBoxColumn Oszlop(string nev, int szelesseg, bool tort)
+        {
+            DataGridTextBoxColumn oszlop = new DataGridTextBoxColumn();
+            oszlop.MappingName = nev;
+            oszlop.HeaderText = nev;
+            oszlop.Width = szelesseg;
+            oszlop.NullText = "";
+            oszlop.Format = tort ? "0.##" : "";
+            return oszlop;
+        }
+        //==========================================================================================================
+        /// <summary>
         /// Gombok elhelyezése
         /// </summary>
         private void GombIgazitas()
@@ -1386,6 +1480,7 @@ namespace zalrerix
         /// </summary>
         private void dgrd_adat_CurrentCellChanged(object sender, System.EventArgs e)
         {
+            SorvezetoSzinezes();
             dgrd_adat.KijelolesMegszuntetes();
             dgrd_adat.Select(dgrd_adat.CurrentRowIndex);
             aktValasztottSorIndex = dgrd_adat.CurrentRowIndex;

@@ -30,7 +30,7 @@ namespace zalrerix.Tests
 				Assert.Contains("Az adatbázis frissítése befejeződött.", valaszolo.Uzenetek[1]);
 				Assert.Equal("6|Idegennyelvi Továbbképző Központ|1|", db.Lekerdez("SELECT count(*) FROM intezmenyek WHERE Azonosito<>10001; SELECT Nev, UtolagFelvett, OM_fin FROM intezmenyek WHERE Azonosito=47000"));
 				Assert.Equal("6|57", db.Lekerdez("SELECT count(*) FROM intezmenyek; SELECT count(*) FROM szakok", "valrolio_hallgatoi.mdb"));
-				Assert.Equal("57|1820||biblikumok", db.Lekerdez("SELECT count(*) FROM szakok; SELECT Sorszam, SzakHiv, Szak FROM szakok WHERE Sorszam=1820"));
+				Assert.Equal("60|1820||biblikumok", db.Lekerdez("SELECT count(*) FROM szakok; SELECT Sorszam, SzakHiv, Szak FROM szakok WHERE Sorszam=1820"));
 				Assert.Equal("0112|0|1|1907|0|1", db.Lekerdez("SELECT ID, Allitas, Kritikus FROM def_HdefGlob WHERE ID IN ('0112', '1907') ORDER BY ID"));
 				Assert.Equal("1|t|2|", db.Lekerdez("SELECT s_id, o06 FROM a04t01 ORDER BY s_id"));
 				Assert.Equal("36|84", db.Lekerdez("SELECT o11 FROM a04t03 WHERE s_id IN (4,5) ORDER BY s_id"));
@@ -38,7 +38,7 @@ namespace zalrerix.Tests
 				Assert.Equal("9|0", db.Lekerdez("SELECT o01 FROM a04t08 WHERE s_id IN (2,8) ORDER BY s_id"));
 				Assert.Equal("11", db.Lekerdez("SELECT o10 FROM a04t11 WHERE s_id=3"));
 				Assert.Equal("+s03o01,+s03o02,+s03o03,+s03o04,+s03o05,+s03o06,+s03o07,+s03o08", db.Lekerdez("SELECT Keplet FROM def_CalcMezok WHERE TablaNev='a04t11' AND Mezo='s03o10'"));
-				Assert.Equal("3|3|16", db.Lekerdez("SELECT Tipus FROM tip_GumiMezok WHERE VezElemNev IN ('tbx_s1o05','tbx_s2o03','tbx_o01') ORDER BY Tipus"));
+				Assert.Equal("3|3|16", db.Lekerdez("SELECT Tipus FROM tip_GumiMezok WHERE TablaNev || VezElemNev IN ('a04t01tbx_s1o05', 'a04t13tbx_s2o03', 'a04t02tbx_o01') ORDER BY Tipus"));
 				Assert.Equal("0|0|6.0.15|6.0.15", db.Lekerdez("SELECT sum(Ellenorizve), sum(Hiba) FROM LajstromUnion; SELECT ver_wtb FROM parameterek; SELECT ver_wtb FROM mentve"));
 			}
 		}
@@ -52,7 +52,7 @@ namespace zalrerix.Tests
 				new VALROLIO_Bovito.Bovito();
 				Assert.Equal(3, valaszolo.Uzenetek.Count);
 				Assert.Contains("valrolio_hallgatoi.mdb állomány nem található", valaszolo.Uzenetek[2]);
-				Assert.Equal("6.0.15|57", db.Lekerdez("SELECT ver_wtb FROM parameterek; SELECT count(*) FROM szakok"));
+				Assert.Equal("6.0.15|60", db.Lekerdez("SELECT ver_wtb FROM parameterek; SELECT count(*) FROM szakok"));
 				Assert.False(File.Exists("valrolio_hallgatoi.mdb"));
 			}
 		}
@@ -65,7 +65,7 @@ namespace zalrerix.Tests
 			{
 				new VALROLIO_Bovito.Bovito();
 				Assert.Contains("meg lett szakítva", valaszolo.Uzenetek[1]);
-				Assert.Equal("6.0.14|0", db.Lekerdez("SELECT ver_wtb FROM parameterek; SELECT count(*) FROM szakok"));
+				Assert.Equal("6.0.14|3", db.Lekerdez("SELECT ver_wtb FROM parameterek; SELECT count(*) FROM szakok"));
 			}
 		}
 

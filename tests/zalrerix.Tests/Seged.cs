@@ -124,6 +124,9 @@ namespace zalrerix.Tests
 	public class Valaszolo : IDisposable
 	{
 		public readonly List<string> Uzenetek = new List<string>();
+		/// <summary>Fills in and closes another modal window of the program (an entry form, a picker).</summary>
+		public Action<Form> Kezelo;
+		private readonly List<Form> kezeltek = new List<Form>();
 		private readonly Timer idozito = new Timer();
 		private readonly DialogResult valasz;
 
@@ -139,7 +142,21 @@ namespace zalrerix.Tests
 		{
 			foreach (Form f in new List<Form>(FormLista()))
 			{
-				if ((f.GetType().Name != "MessageBoxForm" && f.GetType().Name != "MsgBox") || !f.Visible) continue;
+				if (!f.Visible) continue;
+				if (f.GetType().Name != "MessageBoxForm" && f.GetType().Name != "MsgBox")
+				{
+					if (Kezelo != null && f.Modal && !kezeltek.Contains(f))
+					{
+						kezeltek.Add(f);
+						Form urlap = f;
+						f.BeginInvoke(new MethodInvoker(delegate
+						{
+							try { Kezelo(urlap); }
+							catch (Exception hiba) { Uzenetek.Add("Kezelő: " + hiba); urlap.Close(); }
+						}));
+					}
+					continue;
+				}
 				FieldInfo szoveg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				string uzenet = szoveg == null ? "" : (string)szoveg.GetValue(f);
 				Button gomb = null;
