@@ -28,25 +28,13 @@ CREATE VIEW LajstromUnion AS
   UNION ALL SELECT int_id, l_id, szulo_l_id, 'sta4tagokl', Megnevezes, Ellenorizve, Hiba FROM sta4tagokl;
 CREATE VIEW lajstrom_report AS SELECT l_id, LapTipNev, Megnevezes, Ellenorizve, Hiba FROM LajstromUnion;
 
--- Reference tables.
-CREATE TABLE intezmenyek (Azonosito INT PRIMARY KEY, Azonosito_OM TEXT, Tipus TEXT, Szint TEXT, Rovid_nev TEXT,
-  Rnint TEXT, Rnkar TEXT, Fennt1 TEXT, Fennt2 TEXT, Fennt3 TEXT, Tudter TEXT, Megye TEXT, Nev TEXT, Vezeto TEXT,
-  Irsz TEXT, Szekhely TEXT, Kozterulet TEXT, Hazszam TEXT, Telefon_01 TEXT, Telefon_02 TEXT, Telefon_03 TEXT,
-  Fax TEXT, UtolagFelvett BIT, OM_fin INT);
-CREATE TABLE szakok (Sorszam INT PRIMARY KEY, SzakHiv INT, KepzesSzint TEXT COLLATE NOCASE, Szak TEXT COLLATE NOCASE,
-  TanarSzak TEXT COLLATE NOCASE, KepzesIdoOECD INT, VegzHiv INT, Vegzettseg TEXT COLLATE NOCASE);
+-- Reference tables, and the student tables with their lists (as in the student database).
+.read 001_zalrerix/db/hallgatoi.sql
 -- Levels of training; KepzesSzintKod is the letter szakok.KepzesSzint gives the level.
 CREATE TABLE KepzesSzintek (Azonosito INT PRIMARY KEY, Megnevezes TEXT, TablaOszlopKod INT, KepzesSzintKod TEXT);
 INSERT INTO KepzesSzintek VALUES (1, 'Felsőfokú szakképzés', 1, 'a'), (2, 'Főiskolai képzés', 2, 'f'), (3, 'Egyetemi képzés', 3, 'e'),
   (4, 'Alapképzés', 4, 'b'), (5, 'Szakirányú továbbképzés', NULL, 's'), (6, 'Doktori képzés', NULL, NULL), (7, 'Mesterképzés', 5, 'm'),
   (8, 'Osztatlan képzés', 6, 'o'), (9, 'Osztatlan képzés 2006-tól', 7, NULL), (10, 'Egyéb', NULL, NULL);
--- Lists of the entry forms.
-CREATE TABLE Hallg_IgenNemTabla (Azonosito SMALLINT PRIMARY KEY, Megnevezes TEXT);
-INSERT INTO Hallg_IgenNemTabla VALUES (0, 'Nem'), (1, 'Igen');
-CREATE TABLE Hallg_ElovegzMunkarendek (Azonosito SMALLINT PRIMARY KEY, Megnevezes TEXT);
-INSERT INTO Hallg_ElovegzMunkarendek VALUES (1, 'nappali'), (2, 'esti'), (3, 'levelező'), (4, 'távoktatás');
-CREATE TABLE Nyelvek (Azonosito INT PRIMARY KEY, Megnevezes TEXT COLLATE NOCASE);
-INSERT INTO Nyelvek VALUES (18, 'magyar'), (2, 'angol'), (7, 'német'), (12, 'francia');
 CREATE VIEW ne_KepzSzintSorrend AS SELECT Azonosito, TablaOszlopKod FROM KepzesSzintek WHERE TablaOszlopKod IS NOT NULL;
 CREATE TABLE PHDfinanszirozasModok (Azonosito INT PRIMARY KEY, Megnevezes TEXT);
 INSERT INTO PHDfinanszirozasModok VALUES (1, 'Állami ösztöndíjas'), (2, 'Költségtérítéses'), (3, 'Egyéb'), (4, 'Nincs adat');
@@ -82,7 +70,10 @@ INSERT INTO def_HdefGlob VALUES ('9001', 'GLOB', 'sta1int', '', '',
 -- The fields of the expandable tables' entry forms, by control name (tbx_oNN, or tbx_s1oNN and
 -- tbx_s2oNN for the two rows of a pair). Tipus: 0 whole number, 1 number not below zero, 2 text,
 -- 3 programme number (szakok), others a number not below zero.
-CREATE TABLE tip_GumiMezok (TablaNev TEXT COLLATE NOCASE, VezElemNev TEXT COLLATE NOCASE, Felirat TEXT, Tipus INT, Sorrend INT);
+-- The rows of Hallgatok (TablaNev 'Hallgatok', a field by its column) say which fields a student's
+-- data must have (Kotelezo).
+CREATE TABLE tip_GumiMezok (TablaNev TEXT COLLATE NOCASE, VezElemNev TEXT COLLATE NOCASE, Felirat TEXT, Tipus INT, Sorrend INT,
+  Kotelezo BIT NOT NULL DEFAULT 0);
 
 -- The error list, written through the stored query ne_HibalistaMentes.
 CREATE TABLE hibalista (HibaKod TEXT, Kritikus BIT, int_id INT, Lapok TEXT, MezoLista TEXT, ErintettTablak TEXT, HibaLeiras TEXT);
@@ -261,7 +252,10 @@ INSERT INTO tip_GumiMezok (TablaNev, VezElemNev, Felirat, Tipus, Sorrend)
 INSERT INTO tip_GumiMezok (TablaNev, VezElemNev, Felirat, Tipus, Sorrend)
   SELECT 'a04t13', printf('tbx_s%do%02d', s.n, n.n), printf('%d. sor o%02d', s.n, n.n), CASE WHEN n.n IN (5, 6) THEN 2 ELSE 1 END, s.n * 100 + n.n
   FROM szamok s, szamok n WHERE s.n <= 2 AND n.n BETWEEN 3 AND 13;
-INSERT INTO tip_GumiMezok VALUES ('a04t01', 'tbx_s1o05', 'o05', 1, 5), ('a04t01', 'tbx_s2o05', 'o05', 1, 105);
+INSERT INTO tip_GumiMezok (TablaNev, VezElemNev, Felirat, Tipus, Sorrend) VALUES ('a04t01', 'tbx_s1o05', 'o05', 1, 5), ('a04t01', 'tbx_s2o05', 'o05', 1, 105);
+INSERT INTO tip_GumiMezok (TablaNev, VezElemNev, Felirat, Tipus, Sorrend, Kotelezo)
+  SELECT 'Hallgatok', name, name, CASE WHEN type = 'TEXT' THEN 2 ELSE 0 END, cid,
+    name IN ('HallgAzon', 'l_id', 'ElsoBeirEv', 'Neme', 'SzulEv', 'Kulfoldi1') FROM pragma_table_info('Hallgatok');
 
 -- Abbreviated captions with their full form (ne_roviditesek lists them).
 UPDATE def_Feliratok SET Felirat = 'Össz.', TeljesFelirat = 'Összesen' WHERE TablaNev = 'a04t03' AND Container = 1 AND KezdoOszlop = 10;
@@ -328,3 +322,133 @@ INSERT INTO a04t32 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM Lajstrom
 INSERT INTO a04t33 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
 INSERT INTO a04t35 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=18;
 INSERT INTO a04t37 (int_id, l_id, s_id) SELECT l.int_id, l.l_id, n FROM LajstromUnion l, szamok WHERE l.LapTipNev='sta4tagokl' AND n<=16;
+
+-- The checks of a student file before its import: each field (Tabla1.MezoNev1) must not be NULL;
+-- its code must be in Tabla2.MezoNev2 (unless '-'); rows matching WhereFelt hold a forbidden
+-- value; where KotelezoFelt holds it must be given, and with KotelezoFeltInv it must stay empty
+-- where KotelezoFelt does not hold.
+CREATE TABLE Hallg_Ellenorzes (Tabla1 TEXT, MezoNev1 TEXT, Tabla2 TEXT, MezoNev2 TEXT, WhereFelt TEXT,
+  KotelezoFelt TEXT, KotelezoFeltInv BIT NOT NULL DEFAULT 0);
+INSERT INTO Hallg_Ellenorzes VALUES
+  ('Hallgatok', 'Neme', 'Nemek', 'Azonosito', NULL, '1=1', 0),
+  ('Hallgatok', 'Kulfoldi1', 'Orszagok', 'oecdkod', NULL, '1=1', 0),
+  ('Hallgatok', 'SzulEv', '-', '-', 'Hallgatok.ElsoBeirEv<Hallgatok.SzulEv+15', '1=1', 0),
+  ('Hallgatok', 'KulfoldiOsztondijKateg', 'Hallg_KulfoldiOsztondij', 'Azonosito', NULL, 'Kulfoldi1<>348', 1),
+  ('Hallgatok', 'Szak_Tagozat', '-', '-', NULL, 'szak1_SzakKod>0', 0),
+  ('HallgatoVegzettsegek', 'Vegz1_VegzKod', 'szakok', 'Sorszam', NULL, '1=0', 0);
+
+-- The import copies each row of a student file's table through ne_<table>_Import, its values in
+-- column order.
+INSERT INTO jet_Lekerdezesek SELECT 'ne_Hallgatok_Import', 'INSERT INTO Hallgatok VALUES (' || group_concat('?', ', ') || ')' FROM pragma_table_info('Hallgatok');
+INSERT INTO jet_Lekerdezesek SELECT 'ne_HallgatoVegzettsegek_Import', 'INSERT INTO HallgatoVegzettsegek VALUES (' || group_concat('?', ', ') || ')' FROM pragma_table_info('HallgatoVegzettsegek');
+
+-- The sheets whose expandable tables the students' data fill.
+CREATE VIEW ne_Hallgatoi_FrissithetoLapok AS SELECT l_id FROM sta4tag UNION SELECT l_id FROM sta4tagokl;
+
+-- What the students' data give the expandable tables, per sheet (ElsoBeirEv: 1 for students
+-- admitted from 2006 on, 0 before). Every value is a number (the teacher flags text), none NULL.
+-- a04t01: students per programme, or pair of programmes.
+CREATE VIEW ne_Hallgatoi_a04t01 AS SELECT h.l_id, CASE WHEN h.ElsoBeirEv >= 2006 THEN 1 ELSE 0 END AS ElsoBeirEv, h.Szak_KepzesTipus,
+  sum(h.Neme = 2) AS no, sum(h.ElsoDiploma = 1) AS elsodiploma,
+  sum(h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348) AS kulfoldiOsszesen,
+  sum(h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348 AND h.LakhelyOrszag = 348) AS kulfoldiAllando,
+  h.szak1_ProgramTipus AS szak1_ProgramTipus,
+  h.szak1_SzakKod AS szak1_SzakKod,
+  CASE WHEN upper(s1.TanarSzak) = 'T' THEN 't' ELSE '' END AS szak1_TanarSzak,
+  ifnull(k1.Azonosito, 0) AS szakok_1_KepzesSzint,
+  h.szak1_KepzesNyelv AS szak1_KepzesNyelv,
+  sum(h.szak1_Evfolyam = 1) AS szak1_evfolyam1,
+  sum(h.szak1_Evfolyam = 2) AS szak1_evfolyam2,
+  sum(h.szak1_Evfolyam = 3) AS szak1_evfolyam3,
+  sum(h.szak1_Evfolyam = 4) AS szak1_evfolyam4,
+  sum(h.szak1_Evfolyam = 5) AS szak1_evfolyam5,
+  sum(h.szak1_Evfolyam = 6) AS szak1_evfolyam6,
+  sum(h.szak1_Evfolyam > 0) AS szak1_evfolyamossz,
+  sum(h.szak1_Allapot = 1) AS szak1_ujbelepo,
+  sum(h.szak1_Allapot = 2) AS szak1_visszalepo,
+  sum(h.szak1_Allapot = 3) AS szak1_folytato,
+  sum(h.szak1_UtolsoEves = 1) AS szak1_utolsoeves,
+  sum(h.szak1_AllamiFin = 1) AS szak1_allamilagtamogatott,
+  sum(h.szak1_AllamiFin = 1 AND h.szak1_Evfolyam = 1) AS szak1_elsoEvfAllamilagFin,
+  h.szak2_ProgramTipus AS szak2_ProgramTipus,
+  h.szak2_SzakKod AS szak2_SzakKod,
+  CASE WHEN upper(s2.TanarSzak) = 'T' THEN 't' ELSE '' END AS szak2_TanarSzak,
+  ifnull(k2.Azonosito, 0) AS szakok_2_KepzesSzint,
+  h.szak2_KepzesNyelv AS szak2_KepzesNyelv,
+  sum(h.szak2_Evfolyam = 1) AS szak2_evfolyam1,
+  sum(h.szak2_Evfolyam = 2) AS szak2_evfolyam2,
+  sum(h.szak2_Evfolyam = 3) AS szak2_evfolyam3,
+  sum(h.szak2_Evfolyam = 4) AS szak2_evfolyam4,
+  sum(h.szak2_Evfolyam = 5) AS szak2_evfolyam5,
+  sum(h.szak2_Evfolyam = 6) AS szak2_evfolyam6,
+  sum(h.szak2_Evfolyam > 0) AS szak2_evfolyamossz,
+  sum(h.szak2_Allapot = 1) AS szak2_ujbelepo,
+  sum(h.szak2_Allapot = 2) AS szak2_visszalepo,
+  sum(h.szak2_Allapot = 3) AS szak2_folytato,
+  sum(h.szak2_UtolsoEves = 1) AS szak2_utolsoeves,
+  sum(h.szak2_AllamiFin = 1) AS szak2_allamilagtamogatott,
+  sum(h.szak2_AllamiFin = 1 AND h.szak2_Evfolyam = 1) AS szak2_elsoEvfAllamilagFin
+FROM ((((Hallgatok h LEFT JOIN szakok s1 ON h.szak1_SzakKod = s1.Sorszam) LEFT JOIN KepzesSzintek k1 ON k1.KepzesSzintKod = s1.KepzesSzint)
+  LEFT JOIN szakok s2 ON h.szak2_SzakKod = s2.Sorszam) LEFT JOIN KepzesSzintek k2 ON k2.KepzesSzintKod = s2.KepzesSzint)
+WHERE h.szak1_SzakKod > 0
+GROUP BY h.l_id, 2, h.Szak_KepzesTipus, h.szak1_SzakKod, h.szak1_ProgramTipus, h.szak1_KepzesNyelv, h.szak2_SzakKod, h.szak2_ProgramTipus, h.szak2_KepzesNyelv;
+-- a04t02: doctoral students per field of science and funding.
+CREATE VIEW ne_Hallgatoi_a04t02 AS SELECT h.l_id, h.tud_AgKod AS tud_AgKod, h.tud_Finanszirozas AS tud_Finanszirozas, CASE WHEN h.ElsoBeirEv >= 2006 THEN 1 ELSE 0 END AS ElsoBeirEv,
+  sum(h.tud_Evfolyam = 1) AS tud_evfolyam1, sum(h.tud_Evfolyam = 2) AS tud_evfolyam2, sum(h.tud_Evfolyam = 3) AS tud_evfolyam3,
+  sum(h.tud_Evfolyam > 0) AS tud_evfolyamossz, sum(h.tud_Allapot = 1) AS tud_ujbelepo, sum(h.tud_Allapot = 2) AS tud_visszalepo,
+  sum(h.tud_Allapot = 3) AS tud_folytato, sum(h.tud_UtolsoEves = 1) AS tud_utolsoeves,
+  sum(h.Neme = 2) AS no, sum(h.ElsoDiploma = 1) AS elsodiploma,
+  sum(h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348) AS kulfoldiOsszesen,
+  sum(h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348 AND h.LakhelyOrszag = 348) AS kulfoldiAllando
+FROM Hallgatok h WHERE h.tud_AgKod > 0 GROUP BY h.l_id, h.tud_AgKod, h.tud_Finanszirozas, 4;
+-- a04t03: foreign students per citizenship, by level and scholarship category.
+CREATE VIEW ne_Hallgatoi_a04t03 AS SELECT h.l_id, CASE WHEN h.ElsoBeirEv >= 2006 THEN 1 ELSE 0 END AS ElsoBeirEv, h.Kulfoldi1 AS Kulfoldi1,
+  sum(k.Azonosito = 1) AS Hallg_Felsofoku,
+  sum(k.Azonosito = 2) AS Hallg_Foiskolai,
+  sum(k.Azonosito = 3) AS Hallg_Egyetemi,
+  sum(k.Azonosito = 4) AS Hallg_AlapKepzes,
+  sum(k.Azonosito = 7) AS Hallg_MesterKepzes,
+  sum(k.Azonosito IN (8, 9)) AS Hallg_Osztatlan,
+  sum(k.Azonosito = 5) AS Hallg_Szakiranyu,
+  sum(h.tud_AgKod > 0) AS Hallg_PHD,
+  count(*) AS Hallg_Ossz, sum(h.Neme = 2) AS no, sum(h.LakhelyOrszag = 348) AS Hallg_KulfoldiAllando,
+  sum(h.KulfoldiOsztondijKateg = 1) AS Hallg_OsztondijKatA1,
+  sum(h.KulfoldiOsztondijKateg = 2) AS Hallg_OsztondijKatA2,
+  sum(h.KulfoldiOsztondijKateg = 3) AS Hallg_OsztondijKatA3,
+  sum(h.KulfoldiOsztondijKateg = 4) AS Hallg_OsztondijKatB,
+  sum(h.KulfoldiOsztondijKateg = 5) AS Hallg_OsztondijKatC,
+  sum(h.KulfoldiOsztondijKateg = 6) AS Hallg_OsztondijKatD,
+  sum(h.KulfoldiOsztondijKateg = 7) AS Hallg_OsztondijKatE,
+  sum(h.KulfoldiOsztondijKateg = 8) AS Hallg_OsztondijKatF
+FROM (Hallgatok h LEFT JOIN szakok s ON h.szak1_SzakKod = s.Sorszam) LEFT JOIN KepzesSzintek k ON k.KepzesSzintKod = s.KepzesSzint
+WHERE h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348 GROUP BY h.l_id, 2, h.Kulfoldi1;
+-- a04t10: students per foreign language they learn first or second; the instructors are not part
+-- of the students' data.
+CREATE VIEW ne_Hallgatoi_a04t10 AS SELECT h.l_id, n.Azonosito AS Azonosito, sum(h.nyelv_Idegen1 = n.Azonosito) AS nyelv_Idegen1,
+  sum(h.nyelv_Idegen2 = n.Azonosito) AS nyelv_Idegen2, count(*) AS nyelv_Ossz, 0 AS Oktato
+FROM Hallgatok h INNER JOIN Nyelvek n ON h.nyelv_Idegen1 = n.Azonosito OR h.nyelv_Idegen2 = n.Azonosito
+GROUP BY h.l_id, n.Azonosito;
+-- a04t13: degrees per programme, or pair of programmes, on the degree sheet of the students' section.
+CREATE VIEW ne_Hallgatoi_a04t13 AS SELECT o.l_id, sum(h.Neme = 2) AS no, sum(h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348) AS kulfoldi,
+  sum(h.ElsoDiploma = 1) AS elsoDiploma,
+  v.Vegz1_VegzKod AS vegz1_VegzKod,
+  ifnull(k1.Azonosito, 0) AS szakok_1_KepzesSzint,
+  ifnull(v.Vegz1_Honositott, '') AS vegz1_Honositott,
+  CASE WHEN upper(s1.TanarSzak) = 'T' THEN 't' ELSE '' END AS vegz1_TanarSzak,
+  sum(v.Vegz1_zVizsgMegjelent = 1) AS vegz1_zVizsgMegjelent,
+  sum(v.Vegz1_VegzKod > 0) AS vegz1_osszesen,
+  sum(v.Vegz1_AllamiTam = 1) AS vegz1_allamilagTamogatott,
+  sum(v.Vegz1_AllamiTam = 0) AS vegz1_koltsegTeriteses,
+  v.Vegz2_VegzKod AS vegz2_VegzKod,
+  ifnull(k2.Azonosito, 0) AS szakok_2_KepzesSzint,
+  ifnull(v.Vegz2_Honositott, '') AS vegz2_Honositott,
+  CASE WHEN upper(s2.TanarSzak) = 'T' THEN 't' ELSE '' END AS vegz2_TanarSzak,
+  sum(v.Vegz2_zVizsgMegjelent = 1) AS vegz2_zVizsgMegjelent,
+  sum(v.Vegz2_VegzKod > 0) AS vegz2_osszesen,
+  sum(v.Vegz2_AllamiTam = 1) AS vegz2_allamilagTamogatott,
+  sum(v.Vegz2_AllamiTam = 0) AS vegz2_koltsegTeriteses
+FROM ((((((HallgatoVegzettsegek v INNER JOIN Hallgatok h ON h.HallgID = v.HallgID) INNER JOIN sta4tagokl o ON o.szulo_l_id = h.l_id)
+  LEFT JOIN szakok s1 ON v.Vegz1_VegzKod = s1.Sorszam) LEFT JOIN KepzesSzintek k1 ON k1.KepzesSzintKod = s1.KepzesSzint)
+  LEFT JOIN szakok s2 ON v.Vegz2_VegzKod = s2.Sorszam) LEFT JOIN KepzesSzintek k2 ON k2.KepzesSzintKod = s2.KepzesSzint)
+WHERE v.Vegz1_VegzKod > 0
+GROUP BY o.l_id, v.Vegz1_VegzKod, v.Vegz1_Honositott, v.Vegz2_VegzKod, v.Vegz2_Honositott;

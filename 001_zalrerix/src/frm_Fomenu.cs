@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using zalrerix.Ellenorzes;
+using zalrerix.HallgatoiAdatok;
 using zalrerix.Komponensek;
 using zalrerix.Nyomtatas;
 
@@ -40,6 +41,12 @@ namespace zalrerix
 		public System.Windows.Forms.MenuItem mnuLajstromNyomtatas;
 		public System.Windows.Forms.MenuItem mnuLapNyomtatas;
 		public System.Windows.Forms.MenuItem mnuIntezmenyNyomtatas;
+		private System.Windows.Forms.MenuItem mnuHallgatoi;
+		public System.Windows.Forms.MenuItem mnuHallgatoLista;
+		public System.Windows.Forms.MenuItem mnuHallgatoiImport;
+		public System.Windows.Forms.MenuItem mnuHallgatoiTorles;
+		public System.Windows.Forms.MenuItem mnuSzakOsszesites;
+		public System.Windows.Forms.MenuItem mnuVegzettsegOsszesites;
 		private frm_HibaLista hibaLista;
 
 		private int int_id;
@@ -85,11 +92,17 @@ namespace zalrerix
 			this.mnuLajstromNyomtatas = new System.Windows.Forms.MenuItem();
 			this.mnuLapNyomtatas = new System.Windows.Forms.MenuItem();
 			this.mnuIntezmenyNyomtatas = new System.Windows.Forms.MenuItem();
+			this.mnuHallgatoi = new System.Windows.Forms.MenuItem();
+			this.mnuHallgatoLista = new System.Windows.Forms.MenuItem();
+			this.mnuHallgatoiImport = new System.Windows.Forms.MenuItem();
+			this.mnuHallgatoiTorles = new System.Windows.Forms.MenuItem();
+			this.mnuSzakOsszesites = new System.Windows.Forms.MenuItem();
+			this.mnuVegzettsegOsszesites = new System.Windows.Forms.MenuItem();
 			this.pnl_Lajstrom.SuspendLayout();
 			//
 			// mnu_Fomenu
 			//
-			this.mnu_Fomenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuEllenorzes, this.mnuOsszesites, this.mnuNyomtatas });
+			this.mnu_Fomenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuEllenorzes, this.mnuOsszesites, this.mnuNyomtatas, this.mnuHallgatoi });
 			this.mnuEllenorzes.Text = "&Ellenőrzés";
 			this.mnuEllenorzes.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuTablaEllenorzes, this.mnuLapEllenorzes, this.mnuOsszesLapEllenorzes, this.mnuHibaLista, this.mnuHibaListaUrites });
 			this.mnuTablaEllenorzes.Text = "Az aktív tábla ellenőrzése";
@@ -120,6 +133,18 @@ namespace zalrerix
 			this.mnuHibaListaNyomtatas.Click += new System.EventHandler(this.mnuHibaListaNyomtatas_Click);
 			this.mnuRoviditesNyomtatas.Text = "Rövidítések";
 			this.mnuRoviditesNyomtatas.Click += new System.EventHandler(this.mnuRoviditesNyomtatas_Click);
+			this.mnuHallgatoi.Text = "&Hallgatói adatok";
+			this.mnuHallgatoi.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.mnuHallgatoLista, this.mnuHallgatoiImport, this.mnuHallgatoiTorles, this.mnuSzakOsszesites, this.mnuVegzettsegOsszesites });
+			this.mnuHallgatoLista.Text = "Hallgatók";
+			this.mnuHallgatoLista.Click += new System.EventHandler(this.mnuHallgatoLista_Click);
+			this.mnuHallgatoiImport.Text = "Importálás";
+			this.mnuHallgatoiImport.Click += new System.EventHandler(this.mnuHallgatoiImport_Click);
+			this.mnuHallgatoiTorles.Text = "A hallgatói adatok törlése";
+			this.mnuHallgatoiTorles.Click += new System.EventHandler(this.mnuHallgatoiTorles_Click);
+			this.mnuSzakOsszesites.Text = "Szakok táblái (a04t01, a04t02, a04t03, a04t10)";
+			this.mnuSzakOsszesites.Click += new System.EventHandler(this.mnuSzakOsszesites_Click);
+			this.mnuVegzettsegOsszesites.Text = "Végzettségek táblája (a04t13)";
+			this.mnuVegzettsegOsszesites.Click += new System.EventHandler(this.mnuVegzettsegOsszesites_Click);
 			this.SuspendLayout();
 			//
 			// tb_Eszkoztar
@@ -355,6 +380,38 @@ namespace zalrerix
 		private void mnuRoviditesNyomtatas_Click(object sender, EventArgs e)
 		{
 			NyomtatasHivasok.RoviditesNyomtas();
+		}
+
+		private void mnuHallgatoLista_Click(object sender, EventArgs e)
+		{
+			frm_HallgatoLista lista = new frm_HallgatoLista(Int_id, Lapkod);
+			lista.MdiParent = this;
+			lista.Show();
+		}
+
+		private void mnuHallgatoiImport_Click(object sender, EventArgs e)
+		{
+			new Hallgatoi(Int_id).Importalas();
+		}
+
+		private void mnuHallgatoiTorles_Click(object sender, EventArgs e)
+		{
+			if (MessageBox.Show(this, "Biztosan törli az összes hallgatói adatot?", "Törlés", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+			Tablak.tbl_Hallgatoi.TeljesTorles();
+			Tablak.tbl_HallgatoiVegzettseg.TeljesTorles();
+			Uzen.Info("A hallgatói adatok törlése befejeződött.");
+		}
+
+		private void mnuSzakOsszesites_Click(object sender, EventArgs e)
+		{
+			new HallgatoiOssz(Int_id, 0, "", true).Osszesites();
+			LajstromFrissites(false);
+		}
+
+		private void mnuVegzettsegOsszesites_Click(object sender, EventArgs e)
+		{
+			new HallgatoiOssz(Int_id, 0, "", false).Osszesites();
+			LajstromFrissites(false);
 		}
 	}
 }

@@ -20,6 +20,15 @@ namespace zalrerix.Tests
 			return fomenu.MdiChildren.OfType<frm_FixTabla>().Last();
 		}
 
+		internal static System.Collections.Generic.IEnumerable<Control> Vezerlok(Control szulo)
+		{
+			foreach (Control c in szulo.Controls)
+			{
+				yield return c;
+				foreach (Control gyerek in Vezerlok(c)) yield return gyerek;
+			}
+		}
+
 		internal static T Vezerlo<T>(Control urlap, string nev) where T : Control
 		{
 			return (T)urlap.Controls.Find(nev, true).Single();

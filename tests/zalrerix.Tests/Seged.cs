@@ -32,10 +32,10 @@ namespace zalrerix.Tests
 			Futtat("sqlite3", Path.Combine(Mappa, fajl), File.ReadAllText(Path.Combine(Gyoker, szkript)));
 		}
 
-		/// <summary>Runs SQL of the test itself on zalrerix.wtb.</summary>
-		public void Sql(string sql)
+		/// <summary>Runs SQL of the test itself on a database file of this folder.</summary>
+		public void Sql(string sql, string fajl = "zalrerix.wtb")
 		{
-			Futtat("sqlite3", Path.Combine(Mappa, "zalrerix.wtb"), sql);
+			Futtat("sqlite3", Path.Combine(Mappa, fajl), sql);
 		}
 
 		/// <summary>The result's lines joined by |.</summary>
@@ -47,6 +47,7 @@ namespace zalrerix.Tests
 		private static string Futtat(string program, string argumentum, string bemenet)
 		{
 			ProcessStartInfo psi = new ProcessStartInfo(program, "\"" + argumentum + "\"");
+			psi.WorkingDirectory = Gyoker;
 			psi.UseShellExecute = false;
 			psi.RedirectStandardInput = true;
 			psi.RedirectStandardOutput = true;

@@ -14,6 +14,7 @@ namespace zalrerix.Tablak
 	{
 		private TblFolyamatParameterek folyParam;
 		private volatile bool vege = false;
+		private bool befejezve = false;
 		private Label lbl_FolyamatLeiras;
 		private Label lbl_TablaNev;
 		private Label lbl_LapSorszam;
@@ -61,11 +62,14 @@ namespace zalrerix.Tablak
 			lbl_FolyamatLeiras.Text = folyParam.FolyamatLeiras;
 			lbl_TablaNev.Text = "Tábla: " + folyParam.TablaNev;
 			lbl_LapSorszam.Text = "Lap: " + folyParam.LapSorszam;
-			if (vege)
+			// Closed one tick after the end is reported, so the worker has left its end event and
+			// the caller sees it finished.
+			if (vege && befejezve)
 			{
 				tmr_Frissites.Stop();
 				Close();
 			}
+			befejezve = vege;
 		}
 
 		/// <summary>End of the run; raised on the worker thread, so the window closes on its own.</summary>
