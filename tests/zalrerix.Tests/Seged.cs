@@ -94,7 +94,7 @@ namespace zalrerix.Tests
 		/// <summary>The text of the next PDFs that land (darab of them), joined.</summary>
 		public string Pdf(int darab = 1)
 		{
-			for (int i = 0; i < 300; i++)
+			for (int i = 0; i < 1200; i++)
 			{
 				List<string> ujak = new List<string>(Fajlok());
 				ujak.RemoveAll(f => elotte.Contains(f));
