@@ -92,12 +92,15 @@ namespace zalrerix.Tests
 			using (Valaszolo valaszolo = new Valaszolo(DialogResult.OK))
 			using (frm_Fomenu fomenu = Fomenu())
 			{
-				db.Sql("INSERT INTO a04t01 (int_id, l_id, s_id, o01, o02, o07, o15) VALUES (10001, 4, 1, 0, 1, 4, 10);");
+				db.Sql("INSERT INTO a04t01 (int_id, l_id, s_id, o01, o02, o07, o15) VALUES (10001, 4, 1, 0, 1, 4, 10);" +
+					"INSERT INTO def_OsszesitoMezok VALUES ('a03t18', 'SELECT int_id, l_id, s_id, 5, 6, 7 FROM a03t18 WHERE int_id=*I* AND l_id=*L* AND s_id=1'," +
+					" 'SELECT * FROM a03t18 WHERE int_id=*I* AND l_id=*L* AND s_id=1', 1, 0, 3, 1);");
 				fomenu.lvw_Lapok.Items[2].Selected = true;
 				fomenu.mnuLapOsszesites.PerformClick();
 				Assert.Empty(valaszolo.Uzenetek);
 				Assert.Equal("10", db.Lekerdez("SELECT o04 FROM a03t26 WHERE s_id=7"));
 				Assert.Equal("0", db.Lekerdez("SELECT o04 FROM a02t22 WHERE s_id=7"));
+				Assert.Equal("5|6|7", db.Lekerdez("SELECT o01, o02, o03 FROM a03t18 WHERE s_id=1"));
 			}
 		}
 	}
