@@ -10,12 +10,13 @@ namespace zalrerix
 	/// </summary>
 	public class AdatlapMuveletek
 	{
-		private static readonly string[] lapTipusok = { "sta1int", "sta2kar", "sta3kep", "sta4tag", "sta4tagokl" };
+		/// <summary>The sheet header tables, in the order of their sheet types (1..5).</summary>
+		public static readonly string[] LapTablak = { "sta1int", "sta2kar", "sta3kep", "sta4tag", "sta4tagokl" };
 
 		/// <summary>The sheet type (def_Tablak.LapTipKod) of a sheet header table's name; 0 if unknown.</summary>
 		public static int AdatLapTipusSzam(string lapTipNev)
 		{
-			return Array.IndexOf(lapTipusok, lapTipNev.ToLower()) + 1;
+			return Array.IndexOf(LapTablak, lapTipNev.ToLower()) + 1;
 		}
 
 		/// <summary>The sheet type of a sheet.</summary>

@@ -51,7 +51,7 @@ namespace zalrerix.Ellenorzes
 			new GlobHiba().Ellenorzes(this);
 			if (!SikeresVizsgalat) return;
 			DB db = new DB();
-			foreach (string tabla in Lapok)
+			foreach (string tabla in AdatlapMuveletek.LapTablak)
 			{
 				ParameterLista p = new ParameterLista();
 				p.Add("hibasLapok", "," + hibasLapok);
@@ -69,13 +69,11 @@ namespace zalrerix.Ellenorzes
 			}
 		}
 
-		private static readonly string[] Lapok = { "sta1int", "sta2kar", "sta3kep", "sta4tag", "sta4tagokl" };
-
 		/// <summary>Marks the sheets of a comma list unchecked, so the next run sums and checks them again.</summary>
 		public static void AdalapNemEllenorzott(string lapok)
 		{
 			DB db = new DB();
-			foreach (string tabla in Lapok)
+			foreach (string tabla in AdatlapMuveletek.LapTablak)
 			{
 				ParameterLista p = new ParameterLista();
 				p.Add("lapok", "," + lapok + ",");

@@ -176,8 +176,7 @@ namespace zalrerix.Tablak
 				foreach (DataRow sor in tblAdatok.Rows) sor.EndEdit();
 				new DB().AdatMentes(Lekerdezes(), tblAdatok);
 				tblAdatok.AcceptChanges();
-				string szulok = AdatlapMuveletek.AdatLapSzuloLapSzamok(int_id, l_id);
-				Vizsgalatok.AdalapNemEllenorzott(l_id + (szulok == "" ? "" : "," + szulok));
+				Vizsgalatok.AdalapNemEllenorzott(l_id + "," + AdatlapMuveletek.AdatLapSzuloLapSzamok(int_id, l_id));
 				AdatModosult = false;
 				return true;
 			}

@@ -136,8 +136,7 @@ namespace zalrerix.Tablak
 			}
 			db.AdatMentes("SELECT * FROM " + tablaNev, dt);
 			new Osszesitesek().OsszesitesekFixGumisorok(int_id, l_id, tablaNev);
-			string szulok = AdatlapMuveletek.AdatLapSzuloLapSzamok(int_id, l_id);
-			Vizsgalatok.AdalapNemEllenorzott(l_id + (szulok == "" ? "" : "," + szulok));
+			Vizsgalatok.AdalapNemEllenorzott(l_id + "," + AdatlapMuveletek.AdatLapSzuloLapSzamok(int_id, l_id));
 			return elso;
 		}
 
