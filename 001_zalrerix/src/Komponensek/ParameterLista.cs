@@ -8,18 +8,16 @@ namespace zalrerix.Komponensek
 	/// </summary>
 	public class ParameterLista
 	{
-		private ArrayList nevek = new ArrayList();
 		private ArrayList ertekek = new ArrayList();
 
+		/// <summary>The name documents the parameter at the call; the value binds by its place.</summary>
 		public void Add(string nev, object ertek)
 		{
-			nevek.Add(nev);
 			ertekek.Add(ertek);
 		}
 
 		public void Clear()
 		{
-			nevek.Clear();
 			ertekek.Clear();
 		}
 
