@@ -345,8 +345,8 @@ INSERT INTO jet_Lekerdezesek SELECT 'ne_HallgatoVegzettsegek_Import', 'INSERT IN
 -- The sheets whose expandable tables the students' data fill.
 CREATE VIEW ne_Hallgatoi_FrissithetoLapok AS SELECT l_id FROM sta4tag UNION SELECT l_id FROM sta4tagokl;
 
--- What the students' data give the expandable tables, per sheet (ElsoBeirEv: 1 for students
--- admitted from 2006 on, 0 before). Every value is a number (the teacher flags text), none NULL.
+-- What the students' data give the expandable tables, per sheet that they fill (ElsoBeirEv: 1 for
+-- students admitted from 2006 on, 0 before). Every value is a number (the teacher flags text), none NULL.
 -- a04t01: students per programme, or pair of programmes.
 CREATE VIEW ne_Hallgatoi_a04t01 AS SELECT h.l_id, CASE WHEN h.ElsoBeirEv >= 2006 THEN 1 ELSE 0 END AS ElsoBeirEv, h.Szak_KepzesTipus,
   sum(h.Neme = 2) AS no, sum(h.ElsoDiploma = 1) AS elsodiploma,
@@ -390,7 +390,7 @@ CREATE VIEW ne_Hallgatoi_a04t01 AS SELECT h.l_id, CASE WHEN h.ElsoBeirEv >= 2006
   sum(h.szak2_AllamiFin = 1 AND h.szak2_Evfolyam = 1) AS szak2_elsoEvfAllamilagFin
 FROM ((((Hallgatok h LEFT JOIN szakok s1 ON h.szak1_SzakKod = s1.Sorszam) LEFT JOIN KepzesSzintek k1 ON k1.KepzesSzintKod = s1.KepzesSzint)
   LEFT JOIN szakok s2 ON h.szak2_SzakKod = s2.Sorszam) LEFT JOIN KepzesSzintek k2 ON k2.KepzesSzintKod = s2.KepzesSzint)
-WHERE h.szak1_SzakKod > 0
+WHERE h.szak1_SzakKod > 0 AND h.l_id IN (SELECT l_id FROM ne_Hallgatoi_FrissithetoLapok)
 GROUP BY h.l_id, 2, h.Szak_KepzesTipus, h.szak1_SzakKod, h.szak1_ProgramTipus, h.szak1_KepzesNyelv, h.szak2_SzakKod, h.szak2_ProgramTipus, h.szak2_KepzesNyelv;
 -- a04t02: doctoral students per field of science and funding.
 CREATE VIEW ne_Hallgatoi_a04t02 AS SELECT h.l_id, h.tud_AgKod AS tud_AgKod, h.tud_Finanszirozas AS tud_Finanszirozas, CASE WHEN h.ElsoBeirEv >= 2006 THEN 1 ELSE 0 END AS ElsoBeirEv,
@@ -400,7 +400,7 @@ CREATE VIEW ne_Hallgatoi_a04t02 AS SELECT h.l_id, h.tud_AgKod AS tud_AgKod, h.tu
   sum(h.Neme = 2) AS no, sum(h.ElsoDiploma = 1) AS elsodiploma,
   sum(h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348) AS kulfoldiOsszesen,
   sum(h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348 AND h.LakhelyOrszag = 348) AS kulfoldiAllando
-FROM Hallgatok h WHERE h.tud_AgKod > 0 GROUP BY h.l_id, h.tud_AgKod, h.tud_Finanszirozas, 4;
+FROM Hallgatok h WHERE h.tud_AgKod > 0 AND h.l_id IN (SELECT l_id FROM ne_Hallgatoi_FrissithetoLapok) GROUP BY h.l_id, h.tud_AgKod, h.tud_Finanszirozas, 4;
 -- a04t03: foreign students per citizenship, by level and scholarship category.
 CREATE VIEW ne_Hallgatoi_a04t03 AS SELECT h.l_id, CASE WHEN h.ElsoBeirEv >= 2006 THEN 1 ELSE 0 END AS ElsoBeirEv, h.Kulfoldi1 AS Kulfoldi1,
   sum(k.Azonosito = 1) AS Hallg_Felsofoku,
@@ -421,12 +421,13 @@ CREATE VIEW ne_Hallgatoi_a04t03 AS SELECT h.l_id, CASE WHEN h.ElsoBeirEv >= 2006
   sum(h.KulfoldiOsztondijKateg = 7) AS Hallg_OsztondijKatE,
   sum(h.KulfoldiOsztondijKateg = 8) AS Hallg_OsztondijKatF
 FROM (Hallgatok h LEFT JOIN szakok s ON h.szak1_SzakKod = s.Sorszam) LEFT JOIN KepzesSzintek k ON k.KepzesSzintKod = s.KepzesSzint
-WHERE h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348 GROUP BY h.l_id, 2, h.Kulfoldi1;
+WHERE h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348 AND h.l_id IN (SELECT l_id FROM ne_Hallgatoi_FrissithetoLapok) GROUP BY h.l_id, 2, h.Kulfoldi1;
 -- a04t10: students per foreign language they learn first or second; the instructors are not part
 -- of the students' data.
 CREATE VIEW ne_Hallgatoi_a04t10 AS SELECT h.l_id, n.Azonosito AS Azonosito, sum(h.nyelv_Idegen1 = n.Azonosito) AS nyelv_Idegen1,
   sum(h.nyelv_Idegen2 = n.Azonosito) AS nyelv_Idegen2, count(*) AS nyelv_Ossz, 0 AS Oktato
 FROM Hallgatok h INNER JOIN Nyelvek n ON h.nyelv_Idegen1 = n.Azonosito OR h.nyelv_Idegen2 = n.Azonosito
+WHERE h.l_id IN (SELECT l_id FROM ne_Hallgatoi_FrissithetoLapok)
 GROUP BY h.l_id, n.Azonosito;
 -- a04t13: degrees per programme, or pair of programmes, on the degree sheet of the students' section.
 CREATE VIEW ne_Hallgatoi_a04t13 AS SELECT o.l_id, sum(h.Neme = 2) AS no, sum(h.Kulfoldi1 > 0 AND h.Kulfoldi1 <> 348) AS kulfoldi,

@@ -11,13 +11,16 @@ namespace zalrerix
 	/// Entry form of an expandable table's row (sorszam 0: a new row). Its fields come from
 	/// tip_GumiMezok: one text field per control name, tbx_oNN for column oNN, or tbx_s1oNN and
 	/// tbx_s2oNN for the first and second row of a pair. Tipus: 0 whole number, 1 number not
-	/// below zero, 2 text, 3 programme number (szakok), others a number not below zero.
+	/// below zero, 2 text, 3 programme number (szakok), others a number not below zero; a
+	/// fraction only where the table's column holds fractions.
 	/// </summary>
 	public class frm_GumiSor_k : Frm_Alap
 	{
 		private string tablaNev;
 		private int int_id, l_id, s_id;
 		private DataTable mezok;
+		/// <summary>The table's columns, whose types tell whole numbers from fractions.</summary>
+		private DataTable sema;
 		private Panel pnl_Mezok;
 		public Chk_bool chk_MasodikSor;
 		public Btn_Alap btn_Felvitel;
@@ -74,6 +77,7 @@ namespace zalrerix
 			ParameterLista p = new ParameterLista();
 			p.Add("TablaNev", tablaNev);
 			mezok = new DB().ListaStrSql("SELECT VezElemNev, Felirat, Tipus FROM tip_GumiMezok WHERE TablaNev=? ORDER BY Sorrend, VezElemNev", p);
+			sema = new DB().ListaStrSqlSchema("SELECT * FROM " + tablaNev);
 			int y = 5;
 			foreach (DataRow mezo in mezok.Rows)
 			{
@@ -108,7 +112,7 @@ namespace zalrerix
 			p.Add("l_id", l_id);
 			DataTable dt = new DB().ListaStrSql("SELECT * FROM " + tablaNev + " WHERE int_id=? AND l_id=? ORDER BY s_id", p);
 			DataRow sor = dt.Select("s_id=" + s_id)[0];
-			DataRow[] sorok = chk_MasodikSor.Visible && sor["sorparID"] != DBNull.Value ? dt.Select("sorparID=" + sor["sorparID"], "s_id") : new DataRow[] { sor };
+			DataRow[] sorok = Tablak.tbl_GumiTabla.Paros(tablaNev) && sor["sorparID"] != DBNull.Value ? dt.Select("sorparID=" + sor["sorparID"], "s_id") : new DataRow[] { sor };
 			chk_MasodikSor.Ertek = sorok.Length > 1;
 			foreach (DataRow mezo in mezok.Rows)
 			{
@@ -133,7 +137,13 @@ namespace zalrerix
 			if (tipus == 2) return szoveg;
 			if (szoveg == string.Empty) return 0;
 			double szam;
-			if (!double.TryParse(szoveg, out szam) || (tipus != 0 && szam < 0) || (tipus == 3 && !new Szak((int)szam).Letezik))
+			int sor;
+			string oszlop;
+			MezoHelye(mezo["VezElemNev"].ToString(), out sor, out oszlop);
+			Type oszlopTipus = sema.Columns[oszlop].DataType;
+			bool tort = oszlopTipus == typeof(double) || oszlopTipus == typeof(float);
+			if (!double.TryParse(szoveg, out szam) || (tipus != 0 && szam < 0) || (!tort && szam != Math.Floor(szam))
+				|| (tipus == 3 && !new Szak((int)szam).Letezik))
 			{
 				Uzen.Hiba("Hibás érték: " + mezo["Felirat"] + " (" + szoveg + ")");
 				return null;

@@ -1,6 +1,7 @@
 // Stand-in for the Crystal Reports engine (CrystalDecisions.CrystalReports.Engine): a report has
 // no layout file here. PrintToPrinter prints a plain text rendering on the default printer: the
-// layout's ResourceName, each parameter value, the column names, then one line per data row.
+// layout's ResourceName, each parameter value, the column names, then one line per data row,
+// wrapped within the margins.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -64,14 +65,17 @@ namespace CrystalDecisions.CrystalReports.Engine
             {
                 // Drawn in points; the margins come in hundredths of an inch.
                 e.Graphics.PageUnit = GraphicsUnit.Point;
+                // A line longer than the margins' width wraps onto the next lines.
                 using (Font betu = new Font(FontFamily.GenericMonospace, 7))
                 {
                     float y = e.MarginBounds.Top * 0.72f;
-                    float sorMagassag = betu.GetHeight(e.Graphics);
-                    while (kovetkezo < sorok.Count && y + sorMagassag <= e.MarginBounds.Bottom * 0.72f)
+                    float szelesseg = e.MarginBounds.Width * 0.72f;
+                    while (kovetkezo < sorok.Count)
                     {
-                        e.Graphics.DrawString((string)sorok[kovetkezo++], betu, Brushes.Black, e.MarginBounds.Left * 0.72f, y);
-                        y += sorMagassag;
+                        float magassag = e.Graphics.MeasureString((string)sorok[kovetkezo], betu, (int)szelesseg).Height;
+                        if (y + magassag > e.MarginBounds.Bottom * 0.72f) break;
+                        e.Graphics.DrawString((string)sorok[kovetkezo++], betu, Brushes.Black, new RectangleF(e.MarginBounds.Left * 0.72f, y, szelesseg, magassag));
+                        y += magassag;
                     }
                 }
                 e.HasMorePages = kovetkezo < sorok.Count;

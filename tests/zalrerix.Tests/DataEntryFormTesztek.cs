@@ -125,6 +125,25 @@ namespace zalrerix.Tests
 		}
 
 		[Fact]
+		public void Modositas_AListakErtekeiMegmaradnak()
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (Valaszolo valaszolo = new Valaszolo(DialogResult.Yes))
+			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
+			{
+				db.Sql("INSERT INTO a04t01 (int_id, l_id, s_id, o01, o02, o03, o07, o08, o10, sorparID) VALUES (10001, 4, 1, 1, 1, 2, 4, 7, 3, 1);");
+				frm_GumiTabla urlap = GumiTablaTesztek.Megnyit(fomenu, 3, "a04t01");
+				valaszolo.Kezelo = delegate (Form f)
+				{
+					V<Tbx_string>(f, "tbx_s1o10").Ertek = "5";
+					V<Btn_Alap>(f, "btn_Felvitel").PerformClick();
+				};
+				FixTablaTesztek.Vezerlo<Btn_Alap>(urlap, "btn_Modosit").PerformClick();
+				Assert.Equal("1|2|7|5", db.Lekerdez("SELECT o01, o03, o08, o10 FROM a04t01"));
+			}
+		}
+
+		[Fact]
 		public void ParTorles_SorokEsParokAtszamozasa()
 		{
 			using (Adatbazis db = new Adatbazis())

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using zalrerix.Komponensek;
@@ -89,6 +90,25 @@ namespace zalrerix.Tests
 				Assert.Equal(0, urlap.Tabla.TblAdatok.Rows[0]["o02"]);
 				Beir(urlap, 0, 1, "9999");
 				Assert.Equal(9999, urlap.Tabla.TblAdatok.Rows[0]["o02"]);
+			}
+		}
+
+		[Fact]
+		public void Beiras_ACellaSzovegeMasikSorbaNemKerul()
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
+			{
+				frm_FixTabla urlap = Megnyit(fomenu, 2, "a03t15");
+				Dgrd_FixTabla grid = Vezerlo<Dgrd_FixTabla>(urlap, "dgrd_adat");
+				Beir(urlap, 0, 0, "321");
+				grid.CurrentCell = new DataGridCell(0, 1);
+				// The Tab that left the cell reaches its edit box as a character after the value is in.
+				TextBox doboz = ((DataGridTextBoxColumn)grid.TableStyles[0].GridColumnStyles[0]).TextBox;
+				typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(doboz, new object[] { new KeyPressEventArgs('\t') });
+				grid.CurrentCell = new DataGridCell(1, 0);
+				Beir(urlap, 1, 0, "abc");
+				Assert.Equal("321|0", urlap.Tabla.TblAdatok.Rows[0]["o01"] + "|" + urlap.Tabla.TblAdatok.Rows[1]["o01"]);
 			}
 		}
 

@@ -37,13 +37,13 @@ namespace zalrerix.Tests
 			FixTablaTesztek.Vezerlo<Btn_Alap>(urlap, nev).PerformClick();
 		}
 
-		/// <summary>Types into every field of an entry form: o01 fields 0, the others ertek.</summary>
-		private static Action<Form> Kitolt(string ertek, bool masodikSor)
+		/// <summary>Types into every field of an entry form: o01 fields 0, the others ertek; masodikSor null leaves the pair as loaded.</summary>
+		private static Action<Form> Kitolt(string ertek, bool? masodikSor)
 		{
 			return delegate (Form f)
 			{
 				frm_GumiSor_k urlap = (frm_GumiSor_k)f;
-				urlap.chk_MasodikSor.Ertek = masodikSor;
+				if (masodikSor.HasValue) urlap.chk_MasodikSor.Ertek = masodikSor.Value;
 				foreach (Tbx_string mezo in Mezok(urlap))
 					mezo.Ertek = mezo.Name.EndsWith("o01") ? "0" : (mezo.Name.EndsWith("o05") || mezo.Name.EndsWith("o06")) && urlap.Text.StartsWith("a04t13") ? "t" : ertek;
 				urlap.btn_Felvitel.PerformClick();
@@ -81,7 +81,7 @@ namespace zalrerix.Tests
 				if (fixSor > 0 && tabla != "a04t03") Assert.Equal("2", db.Lekerdez("SELECT " + oszlop + " FROM " + tabla + " WHERE s_id=1"));
 				Assert.Equal(urlap.Tabla.TblAdatok.Rows.Count, int.Parse(db.Lekerdez("SELECT count(*) FROM " + tabla)));
 
-				valaszolo.Kezelo = Kitolt("7", paros);
+				valaszolo.Kezelo = Kitolt("7", null);
 				Kijelol(urlap, fixSor + 1);
 				Gomb(urlap, "btn_Modosit");
 				Assert.Equal(paros ? "1|7|2|7" : (fixSor + 1) + "|7", db.Lekerdez(sor));
@@ -107,6 +107,47 @@ namespace zalrerix.Tests
 				if (fixSor > 0 && tabla != "a04t03") Assert.Equal("0", db.Lekerdez("SELECT " + oszlop + " FROM " + tabla + " WHERE s_id=1"));
 				Assert.Equal("0", db.Lekerdez("SELECT Ellenorizve FROM sta1int"));
 				Assert.Contains("Információ: A sor törlése befejeződött.", valaszolo.Uzenetek);
+			}
+		}
+	
+		[Fact]
+		public void Par_MasodikSorabolModositva()
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (Valaszolo valaszolo = new Valaszolo(DialogResult.Yes))
+			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
+			{
+				db.Sql("INSERT INTO a04t13 (int_id, l_id, s_id, o01, o02, o07, sorparID) VALUES (10001, 5, 1, 1, 1, 11, 1), (10001, 5, 2, 2, 2, 22, 1);");
+				frm_GumiTabla urlap = Megnyit(fomenu, 4, "a04t13");
+				string betoltve = null;
+				valaszolo.Kezelo = delegate (Form f)
+				{
+					betoltve = ((frm_GumiSor_k)f).chk_MasodikSor.Ertek + "|" + FixTablaTesztek.Vezerlo<Tbx_string>(f, "tbx_s1o07").Ertek + "|" + FixTablaTesztek.Vezerlo<Tbx_string>(f, "tbx_s2o07").Ertek;
+					((frm_GumiSor_k)f).btn_Felvitel.PerformClick();
+				};
+				Kijelol(urlap, 2);
+				Gomb(urlap, "btn_Modosit");
+				Assert.Equal("True|11|22", betoltve);
+				Assert.Equal("1|1|11|2|2|22", db.Lekerdez("SELECT s_id, o02, o07 FROM a04t13 ORDER BY s_id"));
+			}
+		}
+
+		[Fact]
+		public void Tort_CsakTortOszlopba()
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (Valaszolo valaszolo = new Valaszolo(DialogResult.OK))
+			{
+				PrgParameterek.Betoltes();
+				foreach (frm_GumiSor_k urlap in new frm_GumiSor_k[] { new frm_a04t10_k(10001, 4, 0), new frm_a03t17_k(10001, 3, 0) })
+				{
+					urlap.Show();
+					FixTablaTesztek.Vezerlo<Tbx_string>(urlap, urlap is frm_a04t10_k ? "tbx_o05" : "tbx_o06").Ertek = "2.5";
+					urlap.btn_Felvitel.PerformClick();
+					urlap.Dispose();
+				}
+				Assert.Equal("Hiba: Hibás érték: o05 (2.5)", valaszolo.Uzenetek.Single());
+				Assert.Equal("0|3|2.5", db.Lekerdez("SELECT count(*) FROM a04t10 WHERE s_id>1; SELECT s_id, o06 FROM a03t17 WHERE s_id>2"));
 			}
 		}
 	}

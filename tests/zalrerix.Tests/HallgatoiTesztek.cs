@@ -1,7 +1,9 @@
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using zalrerix.Ellenorzes;
 using zalrerix.HallgatoiAdatok;
 using zalrerix.Komponensek;
 
@@ -106,12 +108,13 @@ namespace zalrerix.Tests
 			using (Adatbazis db = new Adatbazis())
 			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
 			{
-				db.Sql(JoSorok);
+				db.Sql(JoSorok + "UPDATE Hallgatok SET KollegiumbanLako=1 WHERE HallgID=2;");
 				fomenu.lvw_Lapok.Items[3].Selected = true;
 				fomenu.mnuHallgatoLista.PerformClick();
 				frm_HallgatoLista lista = fomenu.MdiChildren.OfType<frm_HallgatoLista>().Single();
 				using (Valaszolo valaszolo = new Valaszolo(DialogResult.OK))
 				{
+					int kollegium = 0;
 					valaszolo.Kezelo = delegate (Form f)
 					{
 						if (f is frm_Hallgatoi_Szak)
@@ -122,11 +125,13 @@ namespace zalrerix.Tests
 						}
 						Beir(f, "tbx_HallgAzon", "H2-új");
 						FixTablaTesztek.Vezerlo<Btn_Alap>(f, "btn_Szak").PerformClick();
+						kollegium = FixTablaTesztek.Vezerlo<Cbx_short>(f, "cbx_KollegiumbanLako").Ertek;
 						FixTablaTesztek.Vezerlo<Btn_Alap>(f, "btn_Ment").PerformClick();
 					};
 					lista.dgrd_Hallgatok.CurrentCell = new DataGridCell(1, 0);
 					lista.btn_Modosit.PerformClick();
-					Assert.Equal("H2-új|4", db.Lekerdez("SELECT HallgAzon, szak1_Evfolyam FROM Hallgatok WHERE HallgID=2"));
+					Assert.Equal(1, kollegium);
+					Assert.Equal("H2-új|4|1", db.Lekerdez("SELECT HallgAzon, szak1_Evfolyam, KollegiumbanLako FROM Hallgatok WHERE HallgID=2"));
 
 					valaszolo.Kezelo = delegate (Form f)
 					{
@@ -155,9 +160,13 @@ namespace zalrerix.Tests
 			using (Valaszolo valaszolo = new Valaszolo(DialogResult.OK))
 			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
 			{
-				db.Sql(JoSorok + "INSERT INTO a04t01 (int_id, l_id, s_id, o15) VALUES (10001, 4, 1, 99);");
-				fomenu.mnuSzakOsszesites.PerformClick();
-				fomenu.mnuVegzettsegOsszesites.PerformClick();
+				db.Sql(JoSorok + "INSERT INTO a04t01 (int_id, l_id, s_id, o15) VALUES (10001, 4, 1, 99);" +
+					Oszlopok + "(5, 'H5', 10001, 1, 2005, 2, 1980, 642, 348, 4, 1, 1, 9001, 1, 1, -1, -1, 5, 1, 7);");
+				for (int i = 0; i < 2; i++)
+				{
+					fomenu.mnuSzakOsszesites.PerformClick();
+					fomenu.mnuVegzettsegOsszesites.PerformClick();
+				}
 				Assert.Empty(valaszolo.Uzenetek);
 				// Students 3 (admitted in 2005), 2, and 1 with a second programme: a pair tied by sorparID.
 				Assert.Equal("1|1|0|1|9001|4|1|2|2|1|1|9001|4|1|3|3|1|1|9001|4|1|4|3|1|2|9002|7|1",
@@ -167,6 +176,36 @@ namespace zalrerix.Tests
 				Assert.Equal("1|0|3|0|3|2|2|2|0|2|3|7|1|0|1", db.Lekerdez("SELECT s_id, o01, o02, o03, o04 FROM a04t10 ORDER BY s_id"));
 				Assert.Equal("1|1|1|1|9001|4|1|0|2|2|2|1|9001|4|1|1|3|2|3|2|9002|7|1|0",
 					db.Lekerdez("SELECT s_id, sorparID, o01, o02, o03, o04, o08, o12 FROM a04t13 ORDER BY s_id"));
+			}
+		}
+	
+		[Fact]
+		public void UresListak_MegnyilnakAzElsoHallgatoFelveheto()
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (Valaszolo valaszolo = new Valaszolo(DialogResult.OK))
+			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
+			{
+				fomenu.mnuHibaLista.PerformClick();
+				Application.DoEvents();
+				Assert.Empty(((DataTable)fomenu.MdiChildren.OfType<frm_HibaLista>().Single().dgrd_HibaLista.DataSource).Rows);
+				fomenu.lvw_Lapok.Items[3].Selected = true;
+				fomenu.mnuHallgatoLista.PerformClick();
+				Application.DoEvents();
+				frm_HallgatoLista lista = fomenu.MdiChildren.OfType<frm_HallgatoLista>().Single();
+				valaszolo.Kezelo = delegate (Form f)
+				{
+					Beir(f, "tbx_HallgAzon", "H1");
+					Beir(f, "cbx_ElsoBeirEv", System.DateTime.Now.Year);
+					Beir(f, "cbx_Neme", 1);
+					Beir(f, "cbx_SzulEv", 1990);
+					Beir(f, "cbx_Kulfoldi1", 348);
+					FixTablaTesztek.Vezerlo<Btn_Alap>(f, "btn_Ment").PerformClick();
+				};
+				lista.btn_Uj.PerformClick();
+				Application.DoEvents();
+				Assert.Equal("1|H1", db.Lekerdez("SELECT HallgID, HallgAzon FROM Hallgatok"));
+				Assert.Single(((DataTable)lista.dgrd_Hallgatok.DataSource).Rows);
 			}
 		}
 	}

@@ -16,7 +16,8 @@ namespace zalrerix.Tests
 			using (Adatbazis db = new Adatbazis())
 			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
 			{
-				HibaLista.HibaMent("0401", true, 10001, "4", "(3,1,5)", "a04t03", "Az összesen nem egyezik");
+				// A text longer than a line: its end is printed on the next line.
+				HibaLista.HibaMent("0401", true, 10001, "4", "(3,1,5)", "a04t03", "Az összesen nem egyezik a részek összegével: " + string.Join(" + ", Enumerable.Range(2, 30).Select(i => "(3," + i + ",5)")));
 				Nyomtato nyomtato = new Nyomtato();
 				fomenu.mnuHibaListaNyomtatas.PerformClick();
 				string szoveg = nyomtato.Pdf();
@@ -24,6 +25,7 @@ namespace zalrerix.Tests
 				Assert.Contains("int_id: 010001", szoveg);
 				Assert.Contains("0401", szoveg);
 				Assert.Contains("Az összesen nem egyezik", szoveg);
+				Assert.Contains("(3,31,5)", szoveg);
 			}
 		}
 

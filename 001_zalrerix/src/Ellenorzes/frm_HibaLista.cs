@@ -1,3 +1,4 @@
+using System.Data;
 using System.Windows.Forms;
 using zalrerix.Komponensek;
 
@@ -13,7 +14,10 @@ namespace zalrerix.Ellenorzes
 		public frm_HibaLista()
 		{
 			InitializeComponent();
-			dgrd_HibaLista.DataSource = new DB().ListaStrSql("SELECT HibaKod, Kritikus, Lapok, MezoLista, ErintettTablak, HibaLeiras FROM ne_HibaListaNyomtatas");
+			DataTable hibak = new DB().ListaStrSql("SELECT HibaKod, Kritikus, Lapok, MezoLista, ErintettTablak, HibaLeiras FROM ne_HibaListaNyomtatas");
+			// A list that takes no new row: Mono's grid would start editing one on an empty list.
+			hibak.DefaultView.AllowNew = false;
+			dgrd_HibaLista.DataSource = hibak;
 		}
 
 		private void InitializeComponent()

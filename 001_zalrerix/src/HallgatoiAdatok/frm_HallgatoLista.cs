@@ -64,6 +64,7 @@ namespace zalrerix.HallgatoiAdatok
 		private void Frissites()
 		{
 			hallgatok = new DB().ListaStrSql("SELECT * FROM Hallgatok ORDER BY HallgID");
+			hallgatok.DefaultView.AllowNew = false;
 			dgrd_Hallgatok.DataSource = hallgatok;
 		}
 

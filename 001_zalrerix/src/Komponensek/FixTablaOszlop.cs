@@ -32,6 +32,9 @@ namespace zalrerix.Komponensek
 
 		protected override bool Commit(CurrencyManager dataSource, int rowNum)
 		{
+			// Mono's grid also commits the cell it scrolls to before that cell is edited; the
+			// hidden edit box then holds the text of the cell it was last shown in.
+			if (!TextBox.Visible) return true;
 			if (!Szerkesztheto(rowNum) || !Megfelel(mezok[rowNum], TextBox.Text))
 			{
 				Abort(rowNum);

@@ -33,8 +33,10 @@ namespace zalrerix.Komponensek
 			set
 			{
 				if (DataSource == null) return;
-				SelectedValue = value;
-				if (Ertek != value) SelectedIndex = -1;
+				int index = -1;
+				for (int i = 0; i < Items.Count; i++)
+					if (Altalanos.Konv_int(((DataRowView)Items[i])["Ertek"]) == value) index = i;
+				SelectedIndex = index;
 			}
 		}
 
