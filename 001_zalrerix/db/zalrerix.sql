@@ -228,8 +228,10 @@ INSERT INTO spec VALUES
 CREATE TEMP TABLE szamok (n INT);
 WITH RECURSIVE s(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM s WHERE n < 40) INSERT INTO szamok SELECT n FROM s;
 
-INSERT INTO def_Tablak (TablaNev, Felirat, LapTipKod, TablaSzerkezet, OsszSorrend, Sorok, Oszlopok, Bovitheto, FixSor)
-  SELECT TablaNev, TablaNev, LapTipKod, TablaSzerkezet, OsszSorrend, Sorok, Oszlopok, Bovitheto, FixSor FROM spec;
+-- Only an expandable table keeps a fixed column (in its grid of fixed columns); a fixed table's
+-- header spans every column.
+INSERT INTO def_Tablak (TablaNev, Felirat, LapTipKod, TablaSzerkezet, OsszSorrend, Sorok, Oszlopok, Bovitheto, FixSor, FixOszlop)
+  SELECT TablaNev, TablaNev, LapTipKod, TablaSzerkezet, OsszSorrend, Sorok, Oszlopok, Bovitheto, FixSor, Bovitheto FROM spec;
 -- The summary tables are computed, not typed in; a04t09 and a04t11 are typed in and only their
 -- formula cells are computed by the summary run.
 UPDATE def_Tablak SET IrasVedett = 1 WHERE TablaSzerkezet = 2 AND Bovitheto = 0 AND TablaNev NOT IN ('a04t09', 'a04t11');

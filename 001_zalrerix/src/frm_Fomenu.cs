@@ -309,6 +309,7 @@ namespace zalrerix
 		{
 			if (ActiveMdiChild is frm_FixTabla) ((frm_FixTabla)ActiveMdiChild).TablaEllenorzes();
 			else if (ActiveMdiChild is frm_GumiTabla) ((frm_GumiTabla)ActiveMdiChild).TablaEllenorzes();
+			LajstromFrissites(false);
 		}
 
 		private void mnuLapEllenorzes_Click(object sender, EventArgs e)

@@ -960,8 +960,9 @@ namespace zalrerix
             pnl_fej_alap.Width = dgrd_adat.Width - dgrd_adat.FGorditosavSzelesseg;
 
             // The largest size shows every column and every row, with the scrollbars, margins,
-            // caption bar and border.
-            urlapMaxSzelesseg = pnl_fej_alap.Left + pnl_fej.Width + gombTavolsag + SystemInformation.VerticalScrollBarWidth + 10;
+            // caption bar and border, and is at least as wide as the six-button row (GombIgazitas).
+            urlapMaxSzelesseg = Math.Max(pnl_fej_alap.Left + pnl_fej.Width, (btn_Bezar.Width + gombTavolsag) * 6 + gombTavolsag) +
+                gombTavolsag + SystemInformation.VerticalScrollBarWidth + 10;
             urlapMaxMagassag = this.DockPadding.Top + Math.Max(Tabla.TblAdatok.Rows.Count, 1) * tblSorMagassag + 40 +
                 SystemInformation.HorizontalScrollBarHeight + SystemInformation.CaptionHeight + 8;
             this.MaximumSize = new Size(urlapMaxSzelesseg, urlapMaxMagassag);

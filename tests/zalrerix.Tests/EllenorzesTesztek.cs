@@ -52,6 +52,21 @@ namespace zalrerix.Tests
 		}
 
 		[Fact]
+		public void TablaEllenorzes_ALajstromotFrissiti()
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (Valaszolo valaszolo = new Valaszolo(DialogResult.OK))
+			using (frm_Fomenu fomenu = Fomenu())
+			{
+				db.Sql("UPDATE a04t03 SET o05=7 WHERE s_id=1;");
+				GumiTablaTesztek.Megnyit(fomenu, 3, "a04t03");
+				fomenu.mnuTablaEllenorzes.PerformClick();
+				Assert.Equal("1", db.Lekerdez("SELECT Hiba FROM sta4tag"));
+				Assert.Equal("Hibás", fomenu.lvw_Lapok.Items[3].SubItems[3].Text);
+			}
+		}
+
+		[Fact]
 		public void HibaLista_MegjelenitesEsTorles()
 		{
 			using (Adatbazis db = new Adatbazis())

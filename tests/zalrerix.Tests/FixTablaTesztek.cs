@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -109,6 +110,39 @@ namespace zalrerix.Tests
 				grid.CurrentCell = new DataGridCell(1, 0);
 				Beir(urlap, 1, 0, "abc");
 				Assert.Equal("321|0", urlap.Tabla.TblAdatok.Rows[0]["o01"] + "|" + urlap.Tabla.TblAdatok.Rows[1]["o01"]);
+			}
+		}
+
+		/// <summary>
+		/// The cursor goes down the first column and along the last row, as the Down and Tab keys
+		/// move it; every cell it reaches stands beside its row label and under its column label.
+		/// </summary>
+		[Theory]
+		[InlineData(0, "a01t24")]
+		[InlineData(3, "a04t04")]
+		[InlineData(3, "a04t09")]
+		[InlineData(3, "a04t11")]
+		public void Cimkek_ACellakMellett(int lapIndex, string tablaNev)
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
+			{
+				frm_FixTabla urlap = Megnyit(fomenu, lapIndex, tablaNev);
+				Dgrd_FixTabla grid = Vezerlo<Dgrd_FixTabla>(urlap, "dgrd_adat");
+				int sorok = urlap.Tabla.TblAdatok.Rows.Count, oszlopok = grid.TableStyles[0].GridColumnStyles.Count;
+				Size? elteres = null;
+				for (int i = 0; i < sorok + oszlopok - 1; i++)
+				{
+					grid.CurrentCell = i < sorok ? new DataGridCell(i, 0) : new DataGridCell(sorok - 1, i - sorok + 1);
+					Application.DoEvents();
+					DataGridCell cella = grid.CurrentCell;
+					Rectangle hely = grid.RectangleToScreen(grid.GetCellBounds(cella.RowNumber, cella.ColumnNumber));
+					Size cimke = new Size(Vezerlo<Lbl_Alap>(urlap, "lbl_o_" + (cella.ColumnNumber + 1)).PointToScreen(Point.Empty).X,
+						Vezerlo<Lbl_Alap>(urlap, "lbl_s_" + (cella.RowNumber + 1)).PointToScreen(Point.Empty).Y);
+					Size most = new Size(hely.Left, hely.Top) - cimke;
+					if (elteres == null) elteres = most;
+					Assert.True(elteres == most, cella + ": " + most + " (" + elteres + ")");
+				}
 			}
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -148,6 +149,38 @@ namespace zalrerix.Tests
 				}
 				Assert.Equal("Hiba: Hibás érték: o05 (2.5)", valaszolo.Uzenetek.Single());
 				Assert.Equal("0|3|2.5", db.Lekerdez("SELECT count(*) FROM a04t10 WHERE s_id>1; SELECT s_id, o06 FROM a03t17 WHERE s_id>2"));
+			}
+		}
+	
+		/// <summary>
+		/// Every button lies inside the window, and a double-click on a row opens its entry form: the
+		/// first click lands on the grid, the second on the edit box that the first one showed.
+		/// </summary>
+		[Theory]
+		[InlineData("a03t17", 2, 3)]
+		[InlineData("a03t20", 2, 3)]
+		[InlineData("a04t10", 3, 2)]
+		public void Gombok_AzAblakbanDuplaKattintasraModositas(string tabla, int lapIndex, int s_id)
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (Valaszolo valaszolo = new Valaszolo(DialogResult.Cancel))
+			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
+			{
+				db.Sql("INSERT INTO " + tabla + " (int_id, l_id, s_id, o01) VALUES (10001, " + (lapIndex + 1) + ", " + s_id + ", 5);");
+				frm_GumiTabla urlap = Megnyit(fomenu, lapIndex, tabla);
+				Rectangle ablak = urlap.RectangleToScreen(urlap.ClientRectangle);
+				foreach (Btn_Alap gomb in FixTablaTesztek.Vezerlok(urlap).OfType<Btn_Alap>().Where(g => g.Visible))
+					Assert.True(ablak.Contains(gomb.RectangleToScreen(gomb.ClientRectangle)), gomb.Text);
+
+				string megnyitott = null;
+				valaszolo.Kezelo = delegate (Form f) { megnyitott = f.Text; f.Close(); };
+				Dgrd_FixTabla racs = Racs(urlap);
+				Rectangle cella = racs.GetCellBounds(s_id - 1, 0);
+				MethodInfo egerLe = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+				egerLe.Invoke(racs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cella.X + 5, cella.Y + 5, 0) });
+				egerLe.Invoke(((DataGridTextBoxColumn)racs.TableStyles[0].GridColumnStyles[0]).TextBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+				Application.DoEvents();
+				Assert.Equal(tabla + " - " + s_id + ". sor módosítása", megnyitott);
 			}
 		}
 	}

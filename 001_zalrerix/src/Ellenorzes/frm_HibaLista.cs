@@ -17,7 +17,13 @@ namespace zalrerix.Ellenorzes
 			DataTable hibak = new DB().ListaStrSql("SELECT HibaKod, Kritikus, Lapok, MezoLista, ErintettTablak, HibaLeiras FROM ne_HibaListaNyomtatas");
 			// A list that takes no new row: Mono's grid would start editing one on an empty list.
 			hibak.DefaultView.AllowNew = false;
+			// Mono's bool column paints row 0 as an edit in progress, unticked, until that edit is
+			// ended: the grid makes its columns into this style, where the column can be reached.
+			DataGridTableStyle stilus = new DataGridTableStyle();
+			stilus.MappingName = hibak.TableName;
+			dgrd_HibaLista.TableStyles.Add(stilus);
 			dgrd_HibaLista.DataSource = hibak;
+			if (hibak.Rows.Count > 0) dgrd_HibaLista.EndEdit(stilus.GridColumnStyles["Kritikus"], 0, true);
 		}
 
 		private void InitializeComponent()

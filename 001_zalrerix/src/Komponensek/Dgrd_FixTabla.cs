@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
@@ -13,6 +14,55 @@ namespace zalrerix.Komponensek
 		private bool valtozasban = false;
 		private bool beallitasban = false;
 		private object kovetkezo = null;
+		/// <summary>When the grid itself was last clicked (Environment.TickCount).</summary>
+		private int kattintas;
+
+		public Dgrd_FixTabla()
+		{
+			TableStyles.CollectionChanged += new CollectionChangeEventHandler(StilusHozzaadas);
+			VertScrollBar.ValueChanged += new System.EventHandler(GorditoSavValtozas);
+			HorizScrollBar.ValueChanged += new System.EventHandler(GorditoSavValtozas);
+		}
+
+		/// <summary>
+		/// A table style added after the data: Mono's grid keeps its rows at the height they had,
+		/// so the data are bound anew at the style's row height. In Mono's grid a cell's edit box
+		/// takes the second click of a double-click on the cell, or both: a double click on the
+		/// box, or a click there just after the grid's own, is the grid's double-click.
+		/// </summary>
+		private void StilusHozzaadas(object sender, CollectionChangeEventArgs e)
+		{
+			DataGridTableStyle stilus = e.Element as DataGridTableStyle;
+			if (e.Action != CollectionChangeAction.Add || stilus == null) return;
+			foreach (DataGridColumnStyle oszlop in stilus.GridColumnStyles)
+			{
+				if (oszlop is DataGridTextBoxColumn)
+					((DataGridTextBoxColumn)oszlop).TextBox.MouseDown += delegate (object s, MouseEventArgs m)
+					{
+						if (m.Clicks == 2 || System.Environment.TickCount - kattintas <= SystemInformation.DoubleClickTime) OnDoubleClick(System.EventArgs.Empty);
+					};
+			}
+			if (DataSource == null) return;
+			object adatok = DataSource;
+			bool irasVedett = ReadOnly;
+			// Unbound, an editable grid keeps a row for new input, and its height with it.
+			ReadOnly = true;
+			DataSource = null;
+			ReadOnly = irasVedett;
+			DataSource = adatok;
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			kattintas = System.Environment.TickCount;
+			base.OnMouseDown(e);
+		}
+
+		/// <summary>Mono's grid raises Scroll for its scrollbars alone; a scroll by the keys is reported too.</summary>
+		private void GorditoSavValtozas(object sender, System.EventArgs e)
+		{
+			OnScroll(System.EventArgs.Empty);
+		}
 
 		/// <summary>False hides the grid's own tooltips; the header labels have theirs.</summary>
 		public bool VanToolTip
