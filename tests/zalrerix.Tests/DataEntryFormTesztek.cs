@@ -59,6 +59,7 @@ namespace zalrerix.Tests
 				Nyomtato nyomtato = new Nyomtato();
 				FixTablaTesztek.Vezerlo<Btn_Alap>(urlap, "btn_Nyomtat").PerformClick();
 				Assert.Contains("prt_a04t01.rpt", nyomtato.Pdf());
+				valaszolo.Kezelo = null;
 				fomenu.mnuTablaEllenorzes.PerformClick();
 				Assert.Equal("Információ: A vizsgálat nem talált hibát.", valaszolo.Uzenetek.Last());
 			}

@@ -96,6 +96,8 @@ namespace zalrerix.Tests
 				Gomb(urlap, "btn_Nyomtat");
 				Assert.Contains("10001 | " + lap + " | " + (fixSor + 1) + " |", nyomtato.Pdf());
 
+				// The check's progress window is no entry form to fill in.
+				valaszolo.Kezelo = null;
 				valaszolo.Uzenetek.Clear();
 				fomenu.mnuTablaEllenorzes.PerformClick();
 				Assert.Equal("Információ: A vizsgálat nem talált hibát.", valaszolo.Uzenetek.Last());

@@ -14,8 +14,8 @@ namespace zalrerix.Komponensek
 		private bool valtozasban = false;
 		private bool beallitasban = false;
 		private object kovetkezo = null;
-		/// <summary>When the grid itself was last clicked (Environment.TickCount).</summary>
-		private int kattintas;
+		/// <summary>When the grid itself was last clicked.</summary>
+		private System.DateTime kattintas;
 
 		public Dgrd_FixTabla()
 		{
@@ -39,7 +39,7 @@ namespace zalrerix.Komponensek
 				if (oszlop is DataGridTextBoxColumn)
 					((DataGridTextBoxColumn)oszlop).TextBox.MouseDown += delegate (object s, MouseEventArgs m)
 					{
-						if (m.Clicks == 2 || System.Environment.TickCount - kattintas <= SystemInformation.DoubleClickTime) OnDoubleClick(System.EventArgs.Empty);
+						if (m.Clicks == 2 || (System.DateTime.Now - kattintas).TotalMilliseconds <= SystemInformation.DoubleClickTime) OnDoubleClick(System.EventArgs.Empty);
 					};
 			}
 			if (DataSource == null) return;
@@ -54,7 +54,7 @@ namespace zalrerix.Komponensek
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
-			kattintas = System.Environment.TickCount;
+			kattintas = System.DateTime.Now;
 			base.OnMouseDown(e);
 		}
 
