@@ -19,8 +19,8 @@ namespace zalrerix
 		private string tablaNev;
 		private int int_id, l_id, s_id;
 		private DataTable mezok;
-		/// <summary>The table's columns, whose types tell whole numbers from fractions.</summary>
-		private DataTable sema;
+		/// <summary>Which of the table's columns o01..oNN hold fractions.</summary>
+		private bool[] tortOszlopok;
 		private Panel pnl_Mezok;
 		public Chk_bool chk_MasodikSor;
 		public Btn_Alap btn_Felvitel;
@@ -77,7 +77,9 @@ namespace zalrerix
 			ParameterLista p = new ParameterLista();
 			p.Add("TablaNev", tablaNev);
 			mezok = new DB().ListaStrSql("SELECT VezElemNev, Felirat, Tipus FROM tip_GumiMezok WHERE TablaNev=? ORDER BY Sorrend, VezElemNev", p);
-			sema = new DB().ListaStrSqlSchema("SELECT * FROM " + tablaNev);
+			Tablak.tbl_GumiTabla tabla = new Tablak.tbl_GumiTabla(tablaNev, int_id, l_id);
+			tabla.TipusFeltoltes();
+			tortOszlopok = tabla.TortOszlopok;
 			int y = 5;
 			foreach (DataRow mezo in mezok.Rows)
 			{
@@ -140,8 +142,7 @@ namespace zalrerix
 			int sor;
 			string oszlop;
 			MezoHelye(mezo["VezElemNev"].ToString(), out sor, out oszlop);
-			Type oszlopTipus = sema.Columns[oszlop].DataType;
-			bool tort = oszlopTipus == typeof(double) || oszlopTipus == typeof(float);
+			bool tort = tortOszlopok[int.Parse(oszlop.Substring(1)) - 1];
 			if (!double.TryParse(szoveg, out szam) || (tipus != 0 && szam < 0) || (!tort && szam != Math.Floor(szam))
 				|| (tipus == 3 && !new Szak((int)szam).Letezik))
 			{
