@@ -179,8 +179,19 @@ namespace zalrerix.Tests
 			}
 		}
 	
+		/// <summary>The keys that move Mono's grid, each handed to the focused control as the message loop does.</summary>
+		private static void Billentyuk(Form ablak)
+		{
+			foreach (Keys billentyu in new[] { Keys.Tab, Keys.Right, Keys.Left, Keys.Home, Keys.End, Keys.Up, Keys.Down, Keys.PageDown })
+			{
+				Control fokusz = ablak.ActiveControl ?? ablak;
+				Message uzenet = Message.Create(fokusz.Handle, 0x100, (System.IntPtr)billentyu, System.IntPtr.Zero);
+				fokusz.PreProcessMessage(ref uzenet);
+			}
+		}
+
 		[Fact]
-		public void UresListak_MegnyilnakAzElsoHallgatoFelveheto()
+		public void UresListak_BillentyukreNyitvaMaradnakAzElsoHallgatoSzamit()
 		{
 			using (Adatbazis db = new Adatbazis())
 			using (Valaszolo valaszolo = new Valaszolo(DialogResult.OK))
@@ -188,24 +199,36 @@ namespace zalrerix.Tests
 			{
 				fomenu.mnuHibaLista.PerformClick();
 				Application.DoEvents();
-				Assert.Empty(((DataTable)fomenu.MdiChildren.OfType<frm_HibaLista>().Single().dgrd_HibaLista.DataSource).Rows);
-				fomenu.lvw_Lapok.Items[3].Selected = true;
+				frm_HibaLista hibaLista = fomenu.MdiChildren.OfType<frm_HibaLista>().Single();
+				Assert.Empty(((DataTable)hibaLista.dgrd_HibaLista.DataSource).Rows);
+				Billentyuk(hibaLista);
+				// Sheet 1, the institution's, is selected: the student still goes on its division sheet.
 				fomenu.mnuHallgatoLista.PerformClick();
 				Application.DoEvents();
 				frm_HallgatoLista lista = fomenu.MdiChildren.OfType<frm_HallgatoLista>().Single();
+				Billentyuk(lista);
 				valaszolo.Kezelo = delegate (Form f)
 				{
+					if (f is frm_Hallgatoi_Szak)
+					{
+						FixTablaTesztek.Vezerlo<Tbx_string>(f, "szak1_SzakKod").Ertek = "9001";
+						((frm_Hallgatoi_Szak)f).btn_Ment.PerformClick();
+						return;
+					}
 					Beir(f, "tbx_HallgAzon", "H1");
 					Beir(f, "cbx_ElsoBeirEv", System.DateTime.Now.Year);
 					Beir(f, "cbx_Neme", 1);
 					Beir(f, "cbx_SzulEv", 1990);
 					Beir(f, "cbx_Kulfoldi1", 348);
+					FixTablaTesztek.Vezerlo<Btn_Alap>(f, "btn_Szak").PerformClick();
 					FixTablaTesztek.Vezerlo<Btn_Alap>(f, "btn_Ment").PerformClick();
 				};
 				lista.btn_Uj.PerformClick();
 				Application.DoEvents();
-				Assert.Equal("1|H1", db.Lekerdez("SELECT HallgID, HallgAzon FROM Hallgatok"));
 				Assert.Single(((DataTable)lista.dgrd_Hallgatok.DataSource).Rows);
+				valaszolo.Kezelo = null;
+				fomenu.mnuSzakOsszesites.PerformClick();
+				Assert.Equal("4|1|9001", db.Lekerdez("SELECT l_id, o01, o05 FROM a04t01"));
 			}
 		}
 	}

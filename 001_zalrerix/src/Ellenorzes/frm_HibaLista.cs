@@ -15,8 +15,10 @@ namespace zalrerix.Ellenorzes
 		{
 			InitializeComponent();
 			DataTable hibak = new DB().ListaStrSql("SELECT HibaKod, Kritikus, Lapok, MezoLista, ErintettTablak, HibaLeiras FROM ne_HibaListaNyomtatas");
-			// A list that takes no new row: Mono's grid would start editing one on an empty list.
+			// A list that takes no new row, and no keys or clicks while empty: Mono's grid would start
+			// editing a row, or scroll to one, that isn't there.
 			hibak.DefaultView.AllowNew = false;
+			dgrd_HibaLista.Enabled = hibak.Rows.Count > 0;
 			// Mono's bool column paints row 0 as an edit in progress, unticked, until that edit is
 			// ended: the grid makes its columns into this style, where the column can be reached.
 			DataGridTableStyle stilus = new DataGridTableStyle();

@@ -65,6 +65,7 @@ namespace zalrerix.HallgatoiAdatok
 		{
 			hallgatok = new DB().ListaStrSql("SELECT * FROM Hallgatok ORDER BY HallgID");
 			hallgatok.DefaultView.AllowNew = false;
+			dgrd_Hallgatok.Enabled = hallgatok.Rows.Count > 0;
 			dgrd_Hallgatok.DataSource = hallgatok;
 		}
 
@@ -82,7 +83,11 @@ namespace zalrerix.HallgatoiAdatok
 			Szerkesztes(hallgatok.Rows[dgrd_Hallgatok.CurrentRowIndex]);
 		}
 
-		/// <summary>A new student of the selected sheet and the institution: every field empty (-1, 0 for Tagozat).</summary>
+		/// <summary>
+		/// A new student of the institution, on a division sheet (sta4tag), which the student tables
+		/// count: the selected sheet when it is one, else the institution's first. Every field empty
+		/// (-1, 0 for Tagozat).
+		/// </summary>
 		private void btn_Uj_Click(object sender, EventArgs e)
 		{
 			DataRow sor = hallgatok.NewRow();
@@ -90,7 +95,10 @@ namespace zalrerix.HallgatoiAdatok
 				sor[oszlop] = oszlop.DataType == typeof(string) ? (object)"" : (oszlop.ColumnName.IndexOf("Tagozat") >= 0 ? 0 : -1);
 			sor["HallgID"] = Hallgatoi.UjHallgID("Hallgatok");
 			sor["KepzHelyAzon"] = intkod;
-			sor["l_id"] = lapkod;
+			ParameterLista p = new ParameterLista();
+			p.Add("int_id", intkod);
+			DataTable tagozatok = new DB().ListaStrSql("SELECT l_id FROM sta4tag WHERE int_id=? ORDER BY l_id", p);
+			sor["l_id"] = tagozatok.Rows.Count == 0 || tagozatok.Select("l_id=" + lapkod).Length > 0 ? lapkod : tagozatok.Rows[0]["l_id"];
 			hallgatok.Rows.Add(sor);
 			Szerkesztes(sor);
 			Frissites();
