@@ -66,6 +66,7 @@ namespace zalrerix
 			// Closing the outer form also closes this one, which runs the save prompt in
 			// OnClosing.
 			urlap.Closing+=new CancelEventHandler(this.OnClosing_Kulso);
+			this.Closed+=delegate { urlap.Closing-=new CancelEventHandler(this.OnClosing_Kulso); };
 		}
 
 		public frm_FixTabla(string TablaNev,int intkod,int lapkod)
@@ -699,12 +700,12 @@ namespace zalrerix
 				i++;
 				if(fv=="f")
 				{
-					csx=aktSor+Tabla.KezdoSor-1+irany*i;
+					csx=aktSor+irany*i;
 					HibatlanLepes=((csx>=Tabla.KezdoSor-1) && (csx<=Tabla.Sorok-1));
 				}
 				else
 				{
-					csy=aktOszlop+Tabla.KezdoOszlop-1+irany*i;
+					csy=aktOszlop+irany*i;
 					HibatlanLepes=((csy>=Tabla.KezdoOszlop-1) && (csy<=Tabla.Oszlopok-1));
 				}
 				if(HibatlanLepes)
@@ -716,11 +717,11 @@ namespace zalrerix
 
 			if(HibatlanLepes)
 			{
-				dgrd_adat.CurrentCell=new DataGridCell(csx,csy);
+				dgrd_adat.CurrentCell=new DataGridCell(csx-(Tabla.KezdoSor-1),csy-(Tabla.KezdoOszlop-1));
 			}
 			else 
 			{
-				dgrd_adat.CurrentCell=new DataGridCell(oldSor,oldOszlop);
+				dgrd_adat.CurrentCell=new DataGridCell(oldSor-(Tabla.KezdoSor-1),oldOszlop-(Tabla.KezdoOszlop-1));
 			}
 		}
 
@@ -1073,9 +1074,9 @@ namespace zalrerix
 			for(int oszlop=Tabla.KezdoOszlop;oszlop<=Tabla.Oszlopok;oszlop++)
 			{
 				MezoInfo[] MezoArray=new MezoInfo[Tabla.Sorok-Tabla.KezdoSor+1];
-				for (int i=Tabla.KezdoSor;i<=Tabla.Sorok-Tabla.KezdoSor+1;i++)
+				for (int i=Tabla.KezdoSor;i<=Tabla.Sorok;i++)
 				{
-					MezoArray[i-1]=Tabla.MezoTipusok[i-1,oszlop-1];
+					MezoArray[i-Tabla.KezdoSor]=Tabla.MezoTipusok[i-1,oszlop-1];
 				}
 				DataGridTextBoxColumn colObj=new FixTablaOszlop(MezoArray,Tabla.IrasVedett);
 				// Column names are "o" plus two digits, so column 7 maps to "o07". btn_Torol_Click
@@ -1164,7 +1165,7 @@ namespace zalrerix
 					this.Validate();
 					// Commits the cell being edited so its value is part of the saved data.
 					this.BindingContext[Tabla.TblAdatok].EndCurrentEdit();
-					Tabla.AdatMentes();
+					if(!Tabla.AdatMentes()) return;
 					if(PrgParameterek.AutoVizsgalat)
 					{
 						TablaEllenorzes();
@@ -1279,7 +1280,7 @@ namespace zalrerix
 				{
 					// Set around the bulk clear and reset on failure as well.
 					Tabla.SzamitasFolyamatban=true;
-					for(int sor=1;sor<=Tabla.Sorok;sor++)
+					for(int sor=Tabla.KezdoSor;sor<=Tabla.Sorok;sor++)
 					{
 						for(int oszlop=Tabla.KezdoOszlop;oszlop<=Tabla.Oszlopok;oszlop++)
 						{
@@ -1287,7 +1288,7 @@ namespace zalrerix
 							// table, and the result replaces TblAdatok.
 							if(Tabla.MezoTipusok[sor-1,oszlop-1].Engedelyezett)
 							{
-								Tabla.TblAdatok.Rows[sor-1]["o"+oszlop.ToString("00")]=0;
+								Tabla.TblAdatok.Rows[sor-Tabla.KezdoSor]["o"+oszlop.ToString("00")]=0;
 							}
 						}
 					}

@@ -95,6 +95,7 @@ namespace zalrerix
             // With this constructor the form closes itself whenever the given outer form is
             // closing.
             urlap.Closing += new CancelEventHandler(OnClosing_Kulso);
+            Closed += delegate { urlap.Closing -= new CancelEventHandler(OnClosing_Kulso); };
         }
         /// <summary>
         /// Űrlap konstruktora.

@@ -94,6 +94,28 @@ namespace zalrerix.Tests
 			}
 		}
 
+		/// <summary>A table whose grid starts at its second row: the cursor, the cells' rules and clearing follow the grid's rows.</summary>
+		[Fact]
+		public void KezdoSor_AMasodikSortolKezdodoTabla()
+		{
+			using (Adatbazis db = new Adatbazis())
+			using (Valaszolo valaszolo = new Valaszolo(DialogResult.Yes))
+			using (frm_Fomenu fomenu = EllenorzesTesztek.Fomenu())
+			{
+				db.Sql("UPDATE def_Tablak SET KezdoSor=2 WHERE TablaNev='a03t15'; DELETE FROM a03t15 WHERE s_id=1;");
+				frm_FixTabla urlap = Megnyit(fomenu, 2, "a03t15");
+				Dgrd_FixTabla grid = Vezerlo<Dgrd_FixTabla>(urlap, "dgrd_adat");
+				grid.CurrentCell = new DataGridCell(2, 0);
+				grid.CurrentCell = new DataGridCell(3, 0);
+				Assert.Equal(2, grid.CurrentCell.RowNumber);
+				Beir(urlap, 0, 1, "7");
+				Assert.Equal(7, urlap.Tabla.TblAdatok.Rows[0]["o02"]);
+				Vezerlo<Btn_Alap>(urlap, "btn_Torol").PerformClick();
+				Assert.Equal(0, urlap.Tabla.TblAdatok.Rows[0]["o02"]);
+				Assert.Equal("Tartalom törlése: Biztosan törli a tábla tartalmát?", valaszolo.Uzenetek.Single());
+			}
+		}
+
 		[Fact]
 		public void Beiras_ACellaSzovegeMasikSorbaNemKerul()
 		{

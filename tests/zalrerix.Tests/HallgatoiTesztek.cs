@@ -99,6 +99,14 @@ namespace zalrerix.Tests
 				db.Sql("ALTER TABLE Hallgatok ADD COLUMN Megjegyzes TEXT;", "rossz.mdb");
 				using (Valaszolo valaszolo = Importalas(fomenu, db, "rossz.mdb"))
 					Assert.Equal("A befogadó és a befogadni kívánt tábla szerkezete nem egyezik (Hallgatok)!", valaszolo.Uzenetek.Last());
+
+				// A file that isn't a database, and one whose two students without an ID fail on the second insert.
+				File.WriteAllText(Path.Combine(db.Mappa, "szoveg.mdb"), "nem adatbázis");
+				db.Sqlite3("ketto.mdb", "001_zalrerix/db/hallgatoi.sql");
+				db.Sql(Oszlopok + "(NULL, 'A', 10001, 4, 2007, 1, 1988, 348, 348, -1, 1, 1, 9001, 1, 1, -1, -1, -1, -1, -1), (NULL, 'B', 10001, 4, 2007, 1, 1988, 348, 348, -1, 1, 1, 9001, 1, 1, -1, -1, -1, -1, -1);", "ketto.mdb");
+				foreach (string fajl in new[] { "szoveg.mdb", "ketto.mdb" })
+					using (Valaszolo valaszolo = Importalas(fomenu, db, fajl))
+						Assert.StartsWith("Hiba: ", valaszolo.Uzenetek.Last());
 			}
 		}
 

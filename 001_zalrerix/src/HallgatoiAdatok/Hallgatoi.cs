@@ -24,6 +24,8 @@ namespace zalrerix.HallgatoiAdatok
 		private Tablak.TblFolyamatParameterek folyParam = new zalrerix.Tablak.TblFolyamatParameterek("","","-");
 
 		private string hibaUzenet = string.Empty;
+		/// <summary>Set when the import stopped on an error, which was shown; it is then not reported as finished.</summary>
+		private bool sikertelen = false;
 		private Tablak.FajlAdatok fajlInfo =	null;
 
 		#endregion
@@ -162,8 +164,8 @@ namespace zalrerix.HallgatoiAdatok
 			{
 				db.OpenConn();
 				// Target rows are deleted before copying, so a failure partway leaves the table
-				// only partly filled; the exception is reported and swallowed, and the caller
-				// continues with the next table.
+				// only partly filled; the exception is reported and swallowed, the caller
+				// continues with the next table, and the import is not reported as finished.
 				sqlString = "DELETE FROM " + tablaNev;
 				db.FuttatStrSql(sqlString,true);
 
@@ -194,11 +196,15 @@ namespace zalrerix.HallgatoiAdatok
 					
 
 
-				db.CloseConn();
 			}
 			catch(Exception e)
 			{
 				Uzen.Hiba(e.Message);
+				sikertelen = true;
+			}
+			finally
+			{
+				db.CloseConn();
 			}
 
 
@@ -261,7 +267,7 @@ namespace zalrerix.HallgatoiAdatok
 					}
 					else
 					{
-						if (!allapot)
+						if (!allapot && !sikertelen)
 						{
 							Uzen.Info("Az importálás sikeresen befejeződött.");
 						}
@@ -478,6 +484,7 @@ namespace zalrerix.HallgatoiAdatok
 			catch(Exception hiba2)
 			{
 				Uzen.Hiba(hiba2.Message);
+				sikertelen = true;
 			}
 
 			// Raised even after an exception so the progress dialog closes and Importalas can

@@ -242,11 +242,12 @@ namespace zalrerix.HallgatoiAdatok
       DataTable dt;
       String sqlstr;
       int fix = 0;
+      string WherePont = "";
+      if (lapkod > 0)
+        WherePont = " WHERE l_id=" + lapkod.ToString();
       if (!TablaUrit("a04t02", db))
       {
-        // No lapkod filter here, so rows for every sheet in the view are read, while TablaUrit
-        // cleared only the selected sheet when lapkod is set.
-        dt = db.ListaStrSql("SELECT * FROM ne_Hallgatoi_a04t02");
+        dt = db.ListaStrSql("SELECT * FROM ne_Hallgatoi_a04t02" + WherePont);
         foreach (DataRow dr in dt.Rows)
         {
           fix = UjSorID("a04t02", db, (int)dr["l_id"]);
@@ -284,9 +285,12 @@ namespace zalrerix.HallgatoiAdatok
       DataTable dt;
       String sqlstr;
       int fix = 0;
+      string WherePont = "";
+      if (lapkod > 0)
+        WherePont = " WHERE l_id=" + lapkod.ToString();
       if (!TablaUrit("a04t03", db))
       {
-        dt = db.ListaStrSql("SELECT * FROM ne_Hallgatoi_a04t03");
+        dt = db.ListaStrSql("SELECT * FROM ne_Hallgatoi_a04t03" + WherePont);
         foreach (DataRow dr in dt.Rows)
         {
           fix = UjSorID("a04t03", db, (int)dr["l_id"]);
@@ -331,9 +335,12 @@ namespace zalrerix.HallgatoiAdatok
       DataTable dt;
       String sqlstr;
       int fix = 0;
+      string WherePont = "";
+      if (lapkod > 0)
+        WherePont = " WHERE l_id=" + lapkod.ToString();
       if (!TablaUrit("a04t10", db))
       {
-        dt = db.ListaStrSql("SELECT * FROM ne_Hallgatoi_a04t10");
+        dt = db.ListaStrSql("SELECT * FROM ne_Hallgatoi_a04t10" + WherePont);
         foreach (DataRow dr in dt.Rows)
         {
           fix = UjSorID("a04t10", db, (int)dr["l_id"]);

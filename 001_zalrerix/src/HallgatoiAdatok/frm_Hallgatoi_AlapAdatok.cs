@@ -1215,6 +1215,7 @@ namespace zalrerix.HallgatoiAdatok
             // while it is still open.
             _frm.AdatAtadas += new SubFormBezarasEsemenyKezelo(AdatAtvetel);
             _frm.ShowDialog(MdiParent);
+            _frm.Dispose();
         }
 
         /// <summary>
@@ -1227,6 +1228,7 @@ namespace zalrerix.HallgatoiAdatok
             frm_Hallgatoi_Egyeb _frm = new frm_Hallgatoi_Egyeb(dt, _cellaTipusok);
             _frm.AdatAtadas += new SubFormBezarasEsemenyKezelo(AdatAtvetel);
             _frm.ShowDialog(MdiParent);
+            _frm.Dispose();
         }
 
         /// <summary>
