@@ -16,7 +16,7 @@ namespace zalrerix
         {
             foreach (Cbx_short cbx in new Cbx_short[] { cbx_s1o01, cbx_s2o01 })
                 cbx.Feltolt("SELECT Azonosito AS Ertek, Megnevezes AS Szoveg FROM Hallg_IgenNemTabla ORDER BY Azonosito");
-            foreach (IntComboBox cbx in new IntComboBox[] { section1ComboBox03, section2ComboBox03 })
+            foreach (IntComboBox cbx in new IntComboBox[] { cbx_s1o03, cbx_s2o03 })
                 cbx.Feltolt("SELECT Azonosito AS Ertek, Megnevezes AS Szoveg FROM Hallg_ElovegzMunkarendek ORDER BY Azonosito");
             foreach (IntComboBox cbx in new IntComboBox[] { cbx_s1o08, cbx_s2o08 })
                 cbx.Feltolt("SELECT Azonosito AS Ertek, Megnevezes AS Szoveg FROM Nyelvek ORDER BY Megnevezes");
@@ -48,10 +48,10 @@ namespace zalrerix
         private Control[] SorMezoi(int sor)
         {
             return sor == 1
-                ? new Control[] { cbx_s1o01, null, section1ComboBox03, section1Check04A, tbx_s1o05, chk_s1o06, tbx_s1o07, cbx_s1o08,
+                ? new Control[] { cbx_s1o01, null, cbx_s1o03, chk_s1o04_1, tbx_s1o05, chk_s1o06, tbx_s1o07, cbx_s1o08,
                     tbx_s1o09, tbx_s1o10, tbx_s1o11, tbx_s1o12, tbx_s1o13, tbx_s1o14, tbx_s1o15, tbx_s1o16, tbx_s1o17, tbx_s1o18,
                     tbx_s1o19, tbx_s1o20, tbx_s1o21, tbx_s1o22, tbx_s1o23, tbx_s1o24, tbx_s1o25 }
-                : new Control[] { cbx_s2o01, null, section2ComboBox03, section2Check04A, tbx_s2o05, chk_s2o06, tbx_s2o07, cbx_s2o08,
+                : new Control[] { cbx_s2o01, null, cbx_s2o03, chk_s2o04_1, tbx_s2o05, chk_s2o06, tbx_s2o07, cbx_s2o08,
                     tbx_s2o09, tbx_s2o10, tbx_s2o11, tbx_s2o12, tbx_s2o13, tbx_s2o14, tbx_s2o15, tbx_s2o16, tbx_s2o17, tbx_s2o18,
                     tbx_s2o19, tbx_s2o20, tbx_s2o21, tbx_s2o22, tbx_s2o23, tbx_s2o24, tbx_s2o25 };
         }
@@ -66,7 +66,7 @@ namespace zalrerix
                 else if (mezok[i] is IntComboBox) ((IntComboBox)mezok[i]).Ertek = Altalanos.Konv_int(ertek);
             }
             // o04 is 1 or 2 (the exclusive pair of boxes), o06 't' for a teacher training programme.
-            Chk_bool[] tipus = sor == 1 ? new Chk_bool[] { section1Check04A, section1Check04B } : new Chk_bool[] { section2Check04A, section2Check04B };
+            Chk_bool[] tipus = sor == 1 ? new Chk_bool[] { chk_s1o04_1, chk_s1o04_2 } : new Chk_bool[] { chk_s2o04_1, chk_s2o04_2 };
             tipus[0].Ertek = Altalanos.Konv_int(adatok["o04"]) == 1;
             tipus[1].Ertek = Altalanos.Konv_int(adatok["o04"]) == 2;
             (sor == 1 ? chk_s1o06 : chk_s2o06).Ertek = Altalanos.Konv_string(adatok["o06"]).ToLower() == "t";
@@ -97,7 +97,7 @@ namespace zalrerix
                 }
             }
             adatok["o02"] = sor;
-            adatok["o04"] = (sor == 1 ? section1Check04A : section2Check04A).Ertek ? 1 : ((sor == 1 ? section1Check04B : section2Check04B).Ertek ? 2 : 0);
+            adatok["o04"] = (sor == 1 ? chk_s1o04_1 : chk_s2o04_1).Ertek ? 1 : ((sor == 1 ? chk_s1o04_2 : chk_s2o04_2).Ertek ? 2 : 0);
             adatok["o06"] = (sor == 1 ? chk_s1o06 : chk_s2o06).Ertek ? "t" : "";
             if (!SzintEngedelyezett(Altalanos.Konv_int(adatok["o07"])))
             {

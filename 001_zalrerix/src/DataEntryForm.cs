@@ -11,7 +11,7 @@ namespace zalrerix
         private GroupBox groupBox16;
         private GroupBox gpb_szak1;
         private GroupBox groupBox10;
-        private IntComboBox section1ComboBox03;
+        private IntComboBox cbx_s1o03;
         private GroupBox groupBox3;
         private Lbl_Alap lbl_o15;
         private Lbl_Alap lbl_o14;
@@ -72,7 +72,7 @@ namespace zalrerix
         private Panel pnl_s2_adatok;
         private Lbl_Alap lbl_Alap26;
         private GroupBox groupBox7;
-        private IntComboBox section2ComboBox03;
+        private IntComboBox cbx_s2o03;
         private GroupBox groupBox11;
         private Lbl_Alap lbl_Alap2;
         private Lbl_Alap lbl_Alap9;
@@ -118,10 +118,10 @@ namespace zalrerix
         private Chk_bool chk_1es2ugyanaz;
         private Btn_Alap btn_Megsem;
         private Btn_Alap btn_Felvitel;
-        private Chk_bool section1Check04A;
-        private Chk_bool section1Check04B;
-        private Chk_bool section2Check04A;
-        private Chk_bool section2Check04B;
+        private Chk_bool chk_s1o04_1;
+        private Chk_bool chk_s1o04_2;
+        private Chk_bool chk_s2o04_1;
+        private Chk_bool chk_s2o04_2;
         /// <summary>
         /// Programmes chosen for the first and second rows through their selection buttons; either
         /// may be unset while the row is empty.

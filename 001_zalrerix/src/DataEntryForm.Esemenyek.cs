@@ -247,41 +247,41 @@ namespace zalrerix
         /// </summary>
         private void chk_s1o04_1_Click(object sender, EventArgs e)
         {
-            // Makes the B box the opposite of A after a click, so exactly one of the pair ends up
-            // checked. Clicking A when it is already checked and unchecks it will turn B on.
-            section1Check04B.Ertek = !section1Check04A.Ertek;
+            // Makes the second box the opposite of the first after a click, so exactly one of the
+            // pair ends up checked. Unchecking the first box by a click turns the second on.
+            chk_s1o04_2.Ertek = !chk_s1o04_1.Ertek;
         }
 
         private void chk_s1o04_2_Click(object sender, EventArgs e)
         {
-            // Mirror of the A handler: A always becomes the opposite of B's new state.
-            section1Check04A.Ertek = !section1Check04B.Ertek;
+            // Mirror of the handler above: the first box becomes the opposite of the second.
+            chk_s1o04_1.Ertek = !chk_s1o04_2.Ertek;
         }
 
         private void chk_s2o04_1_Click(object sender, EventArgs e)
         {
-            // Same exclusivity rule for the second section's pair. It is handled apart from the
-            // first section's pair, so the two sections never affect each other.
-            section2Check04B.Ertek = !section2Check04A.Ertek;
+            // Same exclusivity rule for the second programme's pair. It is handled apart from the
+            // first programme's pair, so the two never affect each other.
+            chk_s2o04_2.Ertek = !chk_s2o04_1.Ertek;
         }
 
         private void chk_s2o04_2_Click(object sender, EventArgs e)
         {
-            section2Check04A.Ertek = !section2Check04B.Ertek;
+            chk_s2o04_1.Ertek = !chk_s2o04_2.Ertek;
         }
 
         /// <summary>
-        /// Copies the first section's combo value into the second only while the second-row option
+        /// Copies the first programme's combo value into the second only while the second-row option
         /// is selected. If the second row is turned on later, nothing is copied until the first
         /// combo changes again.
         /// </summary>
         private void cbx_s1o03_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Assigning `section2ComboBox03.Ertek` may raise the second combo's own change events.
+            // Assigning `cbx_s2o03.Ertek` may raise the second combo's own change events.
             // During loading `_mostLoad` keeps those events from setting the edited flag, but the
             // copy itself is not blocked here.
             if (rdb_2sorvan.Checked) 
-                section2ComboBox03.Ertek = section1ComboBox03.Ertek;
+                cbx_s2o03.Ertek = cbx_s1o03.Ertek;
         }
     }
 }
