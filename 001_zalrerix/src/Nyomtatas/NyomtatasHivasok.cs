@@ -272,7 +272,7 @@ namespace zalrerix.Nyomtatas
                     #region A04T03
                     case "a04t03":
                         {
-                            ReportNoParameters prt = new ReportNoParameters();
+                            prt_a04t03 prt = new prt_a04t03();
 
                             prt.SetDataSource(dt);
 
@@ -285,7 +285,7 @@ namespace zalrerix.Nyomtatas
                     #region A04T10
                     case "a04t10":
                         {
-                            ReportOneParameter prt = new ReportOneParameter();
+                            prt_a04t10 prt = new prt_a04t10();
 
                             prt.SetDataSource(dt);
 
@@ -298,7 +298,7 @@ namespace zalrerix.Nyomtatas
                     #region A04T13
                     case "a04t13":
                         {
-                            ReportFiveSections prt = new ReportFiveSections();
+                            prt_a04t13 prt = new prt_a04t13();
 
                             prt.SetDataSource(dt);
 

@@ -6,20 +6,20 @@ using CrystalDecisions.CrystalReports.Engine;
 namespace zalrerix.Nyomtatas
 {
     /// <summary>
-    /// Despite the class name, this wraps prt_a04t03.rpt. GumiTablaNyomtatas uses it for the a04t03
-    /// table.
+    /// Typed wrapper for the embedded prt_a04t03.rpt layout. GumiTablaNyomtatas fills it with
+    /// ne_a04t03 rows.
     /// </summary>
-    public class ReportNoParameters : ReportClass
+    public class prt_a04t03 : ReportClass
     {
 
-        public ReportNoParameters()
+        public prt_a04t03()
         {
         }
 
         public override string ResourceName
         {
-            // Renaming the class does not change the layout it loads. Only this string selects the
-            // layout.
+            // The engine loads the layout under this resource name, so it must match the embedded
+            // file. Assigned values are ignored.
             get { return "prt_a04t03.rpt"; }
             set { }
         }
