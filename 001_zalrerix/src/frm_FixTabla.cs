@@ -1035,14 +1035,14 @@ namespace zalrerix
 			pnl_fej_alap.Width=dgrd_adat.Width-dgrd_adat.FGorditosavSzelesseg;
 			pnl_oldal_alap.Height=dgrd_adat.Height-dgrd_adat.VGorditosavMagassag;
 			//Alkalmazás max méretének számolása
-			int ablakdrb=System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
-			int fuggoleges=System.Windows.Forms.SystemInformation.HorizontalScrollBarHeight;
+			int fGorditosavSzelesseg=System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
+			int vGorditosavMagassag=System.Windows.Forms.SystemInformation.HorizontalScrollBarHeight;
 			// The maximum size fits the full header width or all rows, plus scrollbar, margins,
 			// caption bar and border.
 			urlapMaxSzelesseg=pnl_fej_alap.Left+
-				pnl_fej.Width+5+ablakdrb+10;
+				pnl_fej.Width+5+fGorditosavSzelesseg+10;
 			urlapMaxMagassag=pnl_oldal_alap.Top+
-				pnl_oldal.Height+40+fuggoleges+System.Windows.Forms.SystemInformation.CaptionHeight+8;
+				pnl_oldal.Height+40+vGorditosavMagassag+System.Windows.Forms.SystemInformation.CaptionHeight+8;
 			System.Drawing.Size meret=new System.Drawing.Size(urlapMaxSzelesseg,urlapMaxMagassag);
 			this.MaximumSize=meret;
 			UrlapMaxMeret();

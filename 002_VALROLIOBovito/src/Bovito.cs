@@ -405,12 +405,12 @@ namespace VALROLIO_Bovito
 							SQL = "UPDATE a04t03 SET o11=o03+o04+o05+o06+o07+o08+o09+o10 WHERE int_id="+egelem["int_id"]+" AND l_id="+egelem["l_id"]+" AND s_id=4";
 							argus.FuttatStrSql(SQL);
 							SQL = "SELECT o11 FROM a04t03 WHERE int_id="+egelem["int_id"]+" AND l_id="+egelem["l_id"]+" AND s_id=1";
-							int aaa = Altalanos.Konv_int(argus.SkalarErtekStrSQL(SQL));
+							int s01o11 = Altalanos.Konv_int(argus.SkalarErtekStrSQL(SQL));
 							SQL = "SELECT o11 FROM a04t03 WHERE int_id="+egelem["int_id"]+" AND l_id="+egelem["l_id"]+" AND s_id=4";
-							int bbb = Altalanos.Konv_int(argus.SkalarErtekStrSQL(SQL));
+							int s04o11 = Altalanos.Konv_int(argus.SkalarErtekStrSQL(SQL));
 							// The s_id=5 row holds row 1 minus row 4. For example, o11 of 120 in
 							// s_id 1 and 45 in s_id 4 give 75.
-							SQL = "UPDATE a04t03 SET o11="+(aaa-bbb) + " WHERE int_id="+egelem["int_id"]+" AND l_id="+egelem["l_id"]+" AND s_id=5";
+							SQL = "UPDATE a04t03 SET o11="+(s01o11-s04o11) + " WHERE int_id="+egelem["int_id"]+" AND l_id="+egelem["l_id"]+" AND s_id=5";
 							Betolto.ReszNovel();
 							argus.FuttatStrSql(SQL);
 						}

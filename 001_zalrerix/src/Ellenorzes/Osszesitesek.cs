@@ -419,8 +419,8 @@ namespace zalrerix.Ellenorzes
                     {
                     string parancs;
                     DataTable dt;
-                    string ass="";
-                    string ass2="";
+                    string a04t01Szures="";
+                    string a04t02Szures="";
                     string tabl = "";
                     // Comma list of child sheet ids, placed inside IN (...) below.
                     string szlapok = AdatlapMuveletek.AdatLapGyerekLapSzamok(intkod, lapkod, false);
@@ -431,14 +431,14 @@ namespace zalrerix.Ellenorzes
                     // throws.
                     if (tablaNev.Substring(tablaNev.Length - 2, 2) == "_e")
                         {
-                        ass = " and ((a04t01.o01)=0) ";
-                        ass2 = " and ((a04t02.o03)=0) ";
+                        a04t01Szures = " and ((a04t01.o01)=0) ";
+                        a04t02Szures = " and ((a04t02.o03)=0) ";
                         tabl = "_e";
                         }
                     else if (tablaNev.Substring(tablaNev.Length - 2, 2) == "_u")
                         {
-                        ass = " and ((a04t01.o01)=1) ";
-                        ass2 = " and ((a04t02.o03)=1) ";
+                        a04t01Szures = " and ((a04t01.o01)=1) ";
+                        a04t02Szures = " and ((a04t02.o03)=1) ";
                         tabl = "_u";
                         }
 
@@ -450,7 +450,7 @@ namespace zalrerix.Ellenorzes
                     parancs += " FROM a04t01 INNER JOIN sta4tag ON (a04t01.l_id = sta4tag.l_id) AND (a04t01.int_id = sta4tag.int_id)";
                     // sta4tag.a04g02c01=1 selects the first group; the following blocks repeat
                     // with 2, 3 and 4 into rows 16-21, 22-27 and 28-32.
-                    parancs += " WHERE (((sta4tag.a04g02c01)=1) AND ((a04t01.o02)=1) " + ass + " AND ((sta4tag.int_id)=" + intkod.ToString() + ") AND ((sta4tag.l_id) in(" + szlapok + ")))";
+                    parancs += " WHERE (((sta4tag.a04g02c01)=1) AND ((a04t01.o02)=1) " + a04t01Szures + " AND ((sta4tag.int_id)=" + intkod.ToString() + ") AND ((sta4tag.l_id) in(" + szlapok + ")))";
                     parancs += " GROUP BY a04t01.o07, sta4tag.int_id) AS t ON ne_KepzSzintSorrend.Azonosito = t.o07";
                     parancs += " ORDER BY ne_KepzSzintSorrend.TablaOszlopKod";
 
@@ -470,7 +470,7 @@ namespace zalrerix.Ellenorzes
                     parancs = "SELECT ne_KepzSzintSorrend.Azonosito, iif(isnull(t.s1),0,t.s1) as s1, iif(isnull(t.s2),0,t.s2) as s2, iif(isnull(t.s3),0,t.s3) as s3, iif(isnull(t.s4),0,t.s4) as s4, iif(isnull(t.s5),0,t.s5) as s5, iif(isnull(t.s6),0,t.s6) as s6";
                     parancs += " FROM ne_KepzSzintSorrend LEFT JOIN (SELECT a04t01.o07, Sum(a04t01.o15) AS s1, Sum(a04t01.o16) AS s2, Sum(a04t01.o22) AS s3, Sum(a04t01.o20) AS s4, Sum(a04t01.o23) AS s5, Sum(a04t01.o19) AS s6 ";
                     parancs += " FROM a04t01 INNER JOIN sta4tag ON (a04t01.l_id = sta4tag.l_id) AND (a04t01.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (((sta4tag.a04g02c01)=2) AND ((a04t01.o02)=1) " + ass + " AND ((sta4tag.int_id)=" + intkod.ToString() + ") AND ((sta4tag.l_id) in(" + szlapok + ")))";
+                    parancs += " WHERE (((sta4tag.a04g02c01)=2) AND ((a04t01.o02)=1) " + a04t01Szures + " AND ((sta4tag.int_id)=" + intkod.ToString() + ") AND ((sta4tag.l_id) in(" + szlapok + ")))";
                     parancs += " GROUP BY a04t01.o07, sta4tag.int_id) AS t ON ne_KepzSzintSorrend.Azonosito = t.o07";
                     parancs += " ORDER BY ne_KepzSzintSorrend.TablaOszlopKod";
 
@@ -487,7 +487,7 @@ namespace zalrerix.Ellenorzes
                     parancs = "SELECT ne_KepzSzintSorrend.Azonosito, iif(isnull(t.s1),0,t.s1) as s1, iif(isnull(t.s2),0,t.s2) as s2, iif(isnull(t.s3),0,t.s3) as s3, iif(isnull(t.s4),0,t.s4) as s4, iif(isnull(t.s5),0,t.s5) as s5, iif(isnull(t.s6),0,t.s6) as s6";
                     parancs += " FROM ne_KepzSzintSorrend LEFT JOIN (SELECT a04t01.o07, Sum(a04t01.o15) AS s1, Sum(a04t01.o16) AS s2, Sum(a04t01.o22) AS s3, Sum(a04t01.o20) AS s4, Sum(a04t01.o23) AS s5, Sum(a04t01.o19) AS s6 ";
                     parancs += " FROM a04t01 INNER JOIN sta4tag ON (a04t01.l_id = sta4tag.l_id) AND (a04t01.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (((sta4tag.a04g02c01)=3) AND ((a04t01.o02)=1) " + ass + " AND ((sta4tag.int_id)=" + intkod.ToString() + ") AND ((sta4tag.l_id) in(" + szlapok + ")))";
+                    parancs += " WHERE (((sta4tag.a04g02c01)=3) AND ((a04t01.o02)=1) " + a04t01Szures + " AND ((sta4tag.int_id)=" + intkod.ToString() + ") AND ((sta4tag.l_id) in(" + szlapok + ")))";
                     parancs += " GROUP BY a04t01.o07, sta4tag.int_id) AS t ON ne_KepzSzintSorrend.Azonosito = t.o07";
                     parancs += " ORDER BY ne_KepzSzintSorrend.TablaOszlopKod";
 
@@ -504,7 +504,7 @@ namespace zalrerix.Ellenorzes
                     parancs = "SELECT ne_KepzSzintSorrend.Azonosito, iif(isnull(t.s1),0,t.s1) as s1, iif(isnull(t.s2),0,t.s2) as s2, iif(isnull(t.s3),0,t.s3) as s3, iif(isnull(t.s4),0,t.s4) as s4, iif(isnull(t.s5),0,t.s5) as s5, iif(isnull(t.s6),0,t.s6) as s6";
                     parancs += " FROM ne_KepzSzintSorrend LEFT JOIN (SELECT a04t01.o07, Sum(a04t01.o15) AS s1, Sum(a04t01.o16) AS s2, Sum(a04t01.o22) AS s3, Sum(a04t01.o20) AS s4, Sum(a04t01.o23) AS s5, Sum(a04t01.o19) AS s6 ";
                     parancs += " FROM a04t01 INNER JOIN sta4tag ON (a04t01.l_id = sta4tag.l_id) AND (a04t01.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (((sta4tag.a04g02c01)=4) AND ((a04t01.o02)=1) " + ass + " AND ((sta4tag.int_id)=" + intkod.ToString() + ") AND ((sta4tag.l_id) in(" + szlapok + ")))";
+                    parancs += " WHERE (((sta4tag.a04g02c01)=4) AND ((a04t01.o02)=1) " + a04t01Szures + " AND ((sta4tag.int_id)=" + intkod.ToString() + ") AND ((sta4tag.l_id) in(" + szlapok + ")))";
                     parancs += " GROUP BY a04t01.o07, sta4tag.int_id) AS t ON ne_KepzSzintSorrend.Azonosito = t.o07";
                     parancs += " ORDER BY ne_KepzSzintSorrend.TablaOszlopKod";
 
@@ -545,7 +545,7 @@ namespace zalrerix.Ellenorzes
                     // DBNull values; these become 0 at the DataTableNull_Nullazo call below.
                     parancs = "SELECT Sum(a04t02.o07) AS SumOfo07, Sum(a04t02.o08) AS SumOfo08, Sum(a04t02.o12) AS SumOfo12, Sum(a04t02.o13) AS SumOfo13, Sum(a04t02.o11) AS SumOfo11";
                     parancs += " FROM a04t02 INNER JOIN sta4tag ON (a04t02.l_id = sta4tag.l_id) AND (a04t02.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (sta4tag.a04g02c01=1) " + ass2 +
+                    parancs += " WHERE (sta4tag.a04g02c01=1) " + a04t02Szures +
                                " and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in (" + szlapok + "))";
                     dt = db.ListaStrSql(parancs);
                     if (dt.Rows.Count == 0)
@@ -569,7 +569,7 @@ namespace zalrerix.Ellenorzes
 
                     parancs = "SELECT Sum(a04t02.o07) AS SumOfo07";
                     parancs += " FROM a04t02 INNER JOIN sta4tag ON (a04t02.l_id = sta4tag.l_id) AND (a04t02.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (sta4tag.a04g02c01=1) " + ass2 + " and (a04t02.o02=1) and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in(" + szlapok + "))";
+                    parancs += " WHERE (sta4tag.a04g02c01=1) " + a04t02Szures + " and (a04t02.o02=1) and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in(" + szlapok + "))";
                     dt = db.ListaStrSql(parancs);
                     if (dt.Rows.Count == 0)
                     {
@@ -582,7 +582,7 @@ namespace zalrerix.Ellenorzes
 
                     parancs = "SELECT Sum(a04t02.o07) AS SumOfo07, Sum(a04t02.o08) AS SumOfo08, Sum(a04t02.o12) AS SumOfo12, Sum(a04t02.o13) AS SumOfo13, Sum(a04t02.o11) AS SumOfo11";
                     parancs += " FROM a04t02 INNER JOIN sta4tag ON (a04t02.l_id = sta4tag.l_id) AND (a04t02.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (sta4tag.a04g02c01=2) " + ass2 + " and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in (" + szlapok + "))";
+                    parancs += " WHERE (sta4tag.a04g02c01=2) " + a04t02Szures + " and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in (" + szlapok + "))";
                     dt = db.ListaStrSql(parancs);
                     if (dt.Rows.Count == 0)
                     {
@@ -603,7 +603,7 @@ namespace zalrerix.Ellenorzes
 
                     parancs = "SELECT Sum(a04t02.o07) AS SumOfo07";
                     parancs += " FROM a04t02 INNER JOIN sta4tag ON (a04t02.l_id = sta4tag.l_id) AND (a04t02.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (sta4tag.a04g02c01=2) " + ass2 + " and (a04t02.o02=1) and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in(" + szlapok + "))";
+                    parancs += " WHERE (sta4tag.a04g02c01=2) " + a04t02Szures + " and (a04t02.o02=1) and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in(" + szlapok + "))";
                     dt = db.ListaStrSql(parancs);
                     if (dt.Rows.Count == 0)
                     {
@@ -616,7 +616,7 @@ namespace zalrerix.Ellenorzes
 
                     parancs = "SELECT Sum(a04t02.o07) AS SumOfo07, Sum(a04t02.o08) AS SumOfo08, Sum(a04t02.o12) AS SumOfo12, Sum(a04t02.o13) AS SumOfo13, Sum(a04t02.o11) AS SumOfo11";
                     parancs += " FROM a04t02 INNER JOIN sta4tag ON (a04t02.l_id = sta4tag.l_id) AND (a04t02.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (sta4tag.a04g02c01=3) " + ass2 + " and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in (" + szlapok + "))";
+                    parancs += " WHERE (sta4tag.a04g02c01=3) " + a04t02Szures + " and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in (" + szlapok + "))";
                     dt = db.ListaStrSql(parancs);
                     if (dt.Rows.Count == 0)
                     {
@@ -637,7 +637,7 @@ namespace zalrerix.Ellenorzes
 
                     parancs = "SELECT Sum(a04t02.o07) AS SumOfo07";
                     parancs += " FROM a04t02 INNER JOIN sta4tag ON (a04t02.l_id = sta4tag.l_id) AND (a04t02.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (sta4tag.a04g02c01=3) " + ass2 + " and (a04t02.o02=1) and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in(" + szlapok + "))";
+                    parancs += " WHERE (sta4tag.a04g02c01=3) " + a04t02Szures + " and (a04t02.o02=1) and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in(" + szlapok + "))";
                     dt = db.ListaStrSql(parancs);
                     if (dt.Rows.Count == 0)
                     {
@@ -650,7 +650,7 @@ namespace zalrerix.Ellenorzes
 
                     parancs = "SELECT Sum(a04t02.o07) AS SumOfo07, Sum(a04t02.o08) AS SumOfo08, Sum(a04t02.o12) AS SumOfo12, Sum(a04t02.o13) AS SumOfo13, Sum(a04t02.o11) AS SumOfo11";
                     parancs += " FROM a04t02 INNER JOIN sta4tag ON (a04t02.l_id = sta4tag.l_id) AND (a04t02.int_id = sta4tag.int_id)";
-                    parancs += " WHERE (sta4tag.a04g02c01=4) " + ass2 + " and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in (" + szlapok + "))";
+                    parancs += " WHERE (sta4tag.a04g02c01=4) " + a04t02Szures + " and (sta4tag.int_id=" + intkod.ToString() + ") AND (sta4tag.l_id in (" + szlapok + "))";
                     dt = db.ListaStrSql(parancs);
                     if (dt.Rows.Count == 0)
                     {
@@ -774,7 +774,7 @@ namespace zalrerix.Ellenorzes
                     DataTable dt;
                     // A comma list searched with IndexOf, so the test is a substring match against
                     // the whole string.
-                    string pozitive__Tablak = "a01t24,a01t24_e,a01t24_u,a02t22,a02t22_e,a02t22_u,a03t26,a03t26_e,a03t26_u";
+                    string alapOsszesitoTablak = "a01t24,a01t24_e,a01t24_u,a02t22,a02t22_e,a02t22_u,a03t26,a03t26_e,a03t26_u";
 
                     #region Alapok
                         // The same query is reused as the AdatMentes source, so s_id order here is
@@ -784,7 +784,7 @@ namespace zalrerix.Ellenorzes
 
                         // Tests the tablaNev field, which equals ptablaNev when called from the
                         // worker loop.
-                        if (pozitive__Tablak.IndexOf(tablaNev) >= 0)
+                        if (alapOsszesitoTablak.IndexOf(tablaNev) >= 0)
                         {
                             // It saves internally, then leaves dt_tabla holding rows 0..5 and o09;
                             // the save at the end of this method stores them.
@@ -2019,21 +2019,21 @@ namespace zalrerix.Ellenorzes
                                  "Where l_id=" + l_id.ToString() + " AND s_id>2 AND int_id=" + int_id.ToString();
                     DataTable dt_2 = db.ListaStrSql(parancs);
 
-                    double gounter_58=0;
-                    double gounter_912 = 0;
+                    double s5xs8=0;
+                    double s9xs12 = 0;
 
                     if (Altalanos.Konv_int(dt_2.Rows[0]["s5"])>0)
                     {
-                        gounter_58 = Altalanos.Konv_double(dt_2.Rows[0]["s5xs8"]) / Altalanos.Konv_double(dt_2.Rows[0]["s5"]);
+                        s5xs8 = Altalanos.Konv_double(dt_2.Rows[0]["s5xs8"]) / Altalanos.Konv_double(dt_2.Rows[0]["s5"]);
                     }
                     if (Altalanos.Konv_int(dt_2.Rows[0]["s9"])>0)
                     {
-                        gounter_912 = Altalanos.Konv_double(dt_2.Rows[0]["s9xs12"]) / Altalanos.Konv_double(dt_2.Rows[0]["s9"]);
+                        s9xs12 = Altalanos.Konv_double(dt_2.Rows[0]["s9xs12"]) / Altalanos.Konv_double(dt_2.Rows[0]["s9"]);
                     }
 
                     parancs = "Update a03t19"
-                        + " Set o08=" + gounter_58.ToString()
-                        + ", o12=" + gounter_912.ToString()
+                        + " Set o08=" + s5xs8.ToString()
+                        + ", o12=" + s9xs12.ToString()
                         + " Where int_id=" + int_id.ToString()
                         + " AND l_id=" + l_id.ToString() + " And s_id=2";
 

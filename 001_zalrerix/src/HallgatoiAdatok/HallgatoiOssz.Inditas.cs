@@ -20,7 +20,7 @@ namespace zalrerix.HallgatoiAdatok
 		private TblFolyamatParameterek folyParam = new TblFolyamatParameterek("Hallgatói adatok összesítése", "", "-");
 
 		/// <summary>Raised on the worker thread when every table is filled.</summary>
-		private event EventHandler u;
+		private event EventHandler MuveletVege;
 
 		public HallgatoiOssz(int intkod, int lapkod, string tablaNev, bool szakOsszesites)
 		{
@@ -38,7 +38,7 @@ namespace zalrerix.HallgatoiAdatok
 		public void Osszesites()
 		{
 			frm_TblFolyamatok folyamat = new frm_TblFolyamatok(FolyParam, false);
-			u += new EventHandler(folyamat.frm_TblFolyamatok_folyVege);
+			MuveletVege += new EventHandler(folyamat.frm_TblFolyamatok_folyVege);
 			new Thread(new ThreadStart(Muveletek)).Start();
 			folyamat.ShowDialog();
 		}
@@ -52,7 +52,7 @@ namespace zalrerix.HallgatoiAdatok
 			catch (Exception hiba)
 			{
 				Uzen.Hiba(hiba.Message);
-				u(null, null);
+				MuveletVege(null, null);
 			}
 		}
 

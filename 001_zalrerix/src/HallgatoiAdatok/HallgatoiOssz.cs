@@ -63,9 +63,9 @@ namespace zalrerix.HallgatoiAdatok
         }
       }
 
-      // Calls u with null arguments to tell the caller that all tables are finished.
+      // Calls MuveletVege with null arguments to tell the caller that all tables are finished.
       if (!reszFolyamat)
-        u(null, null);
+        MuveletVege(null, null);
     }
 
     private int UjSorID(string tabla, DB db, int lapID)

@@ -14,6 +14,8 @@ namespace zalrerix.HallgatoiAdatok
     {
         /// <summary>
         /// Magyarország OECD kódja.
+        /// Country codes in this form are compared against this value: residence and first
+        /// citizenship equal to it enable the domestic fields, any other value disables them.
         /// </summary>
         private const int MagyarorszagOECDkod = 348;
 
@@ -30,10 +32,6 @@ namespace zalrerix.HallgatoiAdatok
         private Cbx_int_szamsor cbx_ElsoBeirEv;
         private Lbl_Alap lbl_SzulEv;
         private Cbx_int_szamsor cbx_SzulEv;
-        /// <summary>
-        /// Country codes in this form are compared against this value: residence and first
-        /// citizenship equal to it enable the domestic fields, any other value disables them.
-        /// </summary>
         private Lbl_Alap lbl_ElovegzSzint;
         private Cbx_short cbx_ElovegzSzint;
         private Lbl_Alap lbl_ElovegzMunkarend;
@@ -942,10 +940,10 @@ namespace zalrerix.HallgatoiAdatok
             // no matching item in an empty list would have nothing to select.
             try
             {
-                Intezmeny _obj = new Intezmeny(Altalanos.Konv_int(_adatok.Rows[0]["KepzHelyAzon"]));
+                Intezmeny kepzesiHely = new Intezmeny(Altalanos.Konv_int(_adatok.Rows[0]["KepzHelyAzon"]));
                 // The training place is display only: it is read from the institution record and
                 // has no binding in AdatBind.
-                tbx_kepz_hely.Ertek = _obj.Rovid_nev.ToString();
+                tbx_kepz_hely.Ertek = kepzesiHely.Rovid_nev.ToString();
 
                 // 1  Beiratkozás éve
                 cbx_ElsoBeirEv.MinErtek = DateTime.Now.Year - 20;

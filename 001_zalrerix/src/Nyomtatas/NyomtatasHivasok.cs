@@ -359,7 +359,7 @@ namespace zalrerix.Nyomtatas
 
             try
             {
-                DB java = new DB();
+                DB db = new DB();
                 if (!lajstromNyomtatas)
                 {
                     string tablaNev = "";
@@ -378,7 +378,7 @@ namespace zalrerix.Nyomtatas
                         LajstromNyomtas(intkod);
                     }
 
-                    DataTable dt = java.ListaStrSql(sqlstr);
+                    DataTable dt = db.ListaStrSql(sqlstr);
                     foreach (DataRow dr in dt.Rows)
                     {
                         tablaNev = dr["TablaNev"].ToString();
