@@ -67,8 +67,3 @@ namespace zalrerix.HallgatoiAdatok
 		}
 	}
 }
-
-// Named by HallgatoiOssz.cs among its namespaces; nothing of it is used.
-namespace zalrerix.Segedletek
-{
-}

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using zalrerix.Komponensek;
 using zalrerix.Tablak;
-using zalrerix.Segedletek;
 using CrystalDecisions.Shared;
 
 namespace zalrerix.HallgatoiAdatok
