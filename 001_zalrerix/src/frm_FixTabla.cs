@@ -123,378 +123,378 @@ namespace zalrerix
 			// 
 			// lbl_TablaFelirat
 			// 
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).AccessibleDescription = resources.GetString("lbl_TablaFelirat.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).AccessibleName = resources.GetString("lbl_TablaFelirat.AccessibleName");
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("lbl_TablaFelirat.Anchor")));
+			this.lbl_TablaFelirat.AccessibleDescription = resources.GetString("lbl_TablaFelirat.AccessibleDescription");
+			this.lbl_TablaFelirat.AccessibleName = resources.GetString("lbl_TablaFelirat.AccessibleName");
+			this.lbl_TablaFelirat.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("lbl_TablaFelirat.Anchor")));
 			this.lbl_TablaFelirat.AutoSize = ((bool)(resources.GetObject("lbl_TablaFelirat.AutoSize")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).BackColor = System.Drawing.Color.Transparent;
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("lbl_TablaFelirat.Dock")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Enabled = ((bool)(resources.GetObject("lbl_TablaFelirat.Enabled")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Font = ((System.Drawing.Font)(resources.GetObject("lbl_TablaFelirat.Font")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).ForeColor = System.Drawing.Color.Black;
+			this.lbl_TablaFelirat.BackColor = System.Drawing.Color.Transparent;
+			this.lbl_TablaFelirat.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("lbl_TablaFelirat.Dock")));
+			this.lbl_TablaFelirat.Enabled = ((bool)(resources.GetObject("lbl_TablaFelirat.Enabled")));
+			this.lbl_TablaFelirat.Font = ((System.Drawing.Font)(resources.GetObject("lbl_TablaFelirat.Font")));
+			this.lbl_TablaFelirat.ForeColor = System.Drawing.Color.Black;
 			this.lbl_TablaFelirat.Image = ((System.Drawing.Image)(resources.GetObject("lbl_TablaFelirat.Image")));
 			this.lbl_TablaFelirat.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("lbl_TablaFelirat.ImageAlign")));
 			this.lbl_TablaFelirat.ImageIndex = ((int)(resources.GetObject("lbl_TablaFelirat.ImageIndex")));
 			this.lbl_TablaFelirat.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("lbl_TablaFelirat.ImeMode")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Location = ((System.Drawing.Point)(resources.GetObject("lbl_TablaFelirat.Location")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Name = "lbl_TablaFelirat";
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("lbl_TablaFelirat.RightToLeft")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Size = ((System.Drawing.Size)(resources.GetObject("lbl_TablaFelirat.Size")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).TabIndex = ((int)(resources.GetObject("lbl_TablaFelirat.TabIndex")));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Text = resources.GetString("lbl_TablaFelirat.Text");
+			this.lbl_TablaFelirat.Location = ((System.Drawing.Point)(resources.GetObject("lbl_TablaFelirat.Location")));
+			this.lbl_TablaFelirat.Name = "lbl_TablaFelirat";
+			this.lbl_TablaFelirat.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("lbl_TablaFelirat.RightToLeft")));
+			this.lbl_TablaFelirat.Size = ((System.Drawing.Size)(resources.GetObject("lbl_TablaFelirat.Size")));
+			this.lbl_TablaFelirat.TabIndex = ((int)(resources.GetObject("lbl_TablaFelirat.TabIndex")));
+			this.lbl_TablaFelirat.Text = resources.GetString("lbl_TablaFelirat.Text");
 			this.lbl_TablaFelirat.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("lbl_TablaFelirat.TextAlign")));
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.lbl_TablaFelirat)), resources.GetString("lbl_TablaFelirat.ToolTip"));
-			((System.Windows.Forms.Control)(this.lbl_TablaFelirat)).Visible = ((bool)(resources.GetObject("lbl_TablaFelirat.Visible")));
+			this.toolTip1.SetToolTip(this.lbl_TablaFelirat, resources.GetString("lbl_TablaFelirat.ToolTip"));
+			this.lbl_TablaFelirat.Visible = ((bool)(resources.GetObject("lbl_TablaFelirat.Visible")));
 			// 
 			// dgrd_adat
 			// 
-			((System.Windows.Forms.Control)(this.dgrd_adat)).AccessibleDescription = resources.GetString("dgrd_adat.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.dgrd_adat)).AccessibleName = resources.GetString("dgrd_adat.AccessibleName");
+			this.dgrd_adat.AccessibleDescription = resources.GetString("dgrd_adat.AccessibleDescription");
+			this.dgrd_adat.AccessibleName = resources.GetString("dgrd_adat.AccessibleName");
 			this.dgrd_adat.AllowSorting = false;
-			((System.Windows.Forms.Control)(this.dgrd_adat)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("dgrd_adat.Anchor")));
-			((System.Windows.Forms.Control)(this.dgrd_adat)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("dgrd_adat.BackgroundImage")));
+			this.dgrd_adat.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("dgrd_adat.Anchor")));
+			this.dgrd_adat.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("dgrd_adat.BackgroundImage")));
 			this.dgrd_adat.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.dgrd_adat.CaptionFont = ((System.Drawing.Font)(resources.GetObject("dgrd_adat.CaptionFont")));
 			this.dgrd_adat.CaptionText = resources.GetString("dgrd_adat.CaptionText");
 			this.dgrd_adat.CaptionVisible = false;
 			this.dgrd_adat.ColumnHeadersVisible = false;
 			this.dgrd_adat.DataMember = "";
-			((System.Windows.Forms.Control)(this.dgrd_adat)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("dgrd_adat.Dock")));
-			((System.Windows.Forms.Control)(this.dgrd_adat)).Enabled = ((bool)(resources.GetObject("dgrd_adat.Enabled")));
-			((System.Windows.Forms.Control)(this.dgrd_adat)).Font = ((System.Drawing.Font)(resources.GetObject("dgrd_adat.Font")));
+			this.dgrd_adat.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("dgrd_adat.Dock")));
+			this.dgrd_adat.Enabled = ((bool)(resources.GetObject("dgrd_adat.Enabled")));
+			this.dgrd_adat.Font = ((System.Drawing.Font)(resources.GetObject("dgrd_adat.Font")));
 			this.dgrd_adat.HeaderForeColor = System.Drawing.SystemColors.ControlText;
-			((System.Windows.Forms.Control)(this.dgrd_adat)).ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("dgrd_adat.ImeMode")));
-			((System.Windows.Forms.Control)(this.dgrd_adat)).Location = ((System.Drawing.Point)(resources.GetObject("dgrd_adat.Location")));
-			((System.Windows.Forms.Control)(this.dgrd_adat)).Name = "dgrd_adat";
-			((System.Windows.Forms.Control)(this.dgrd_adat)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("dgrd_adat.RightToLeft")));
-			((System.Windows.Forms.Control)(this.dgrd_adat)).Size = ((System.Drawing.Size)(resources.GetObject("dgrd_adat.Size")));
-			((System.Windows.Forms.Control)(this.dgrd_adat)).TabIndex = ((int)(resources.GetObject("dgrd_adat.TabIndex")));
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.dgrd_adat)), resources.GetString("dgrd_adat.ToolTip"));
+			this.dgrd_adat.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("dgrd_adat.ImeMode")));
+			this.dgrd_adat.Location = ((System.Drawing.Point)(resources.GetObject("dgrd_adat.Location")));
+			this.dgrd_adat.Name = "dgrd_adat";
+			this.dgrd_adat.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("dgrd_adat.RightToLeft")));
+			this.dgrd_adat.Size = ((System.Drawing.Size)(resources.GetObject("dgrd_adat.Size")));
+			this.dgrd_adat.TabIndex = ((int)(resources.GetObject("dgrd_adat.TabIndex")));
+			this.toolTip1.SetToolTip(this.dgrd_adat, resources.GetString("dgrd_adat.ToolTip"));
 			this.dgrd_adat.VanToolTip = false;
-			((System.Windows.Forms.Control)(this.dgrd_adat)).Visible = ((bool)(resources.GetObject("dgrd_adat.Visible")));
+			this.dgrd_adat.Visible = ((bool)(resources.GetObject("dgrd_adat.Visible")));
 			this.dgrd_adat.Scroll += new System.EventHandler(this.dgrd_adat_Scroll);
 			this.dgrd_adat.CurrentCellChanged += new System.EventHandler(this.dgrd_adat_CurrentCellChanged);
 			// 
 			// pnl_fej_alap
 			// 
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).AccessibleDescription = resources.GetString("pnl_fej_alap.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).AccessibleName = resources.GetString("pnl_fej_alap.AccessibleName");
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_fej_alap.Anchor")));
+			this.pnl_fej_alap.AccessibleDescription = resources.GetString("pnl_fej_alap.AccessibleDescription");
+			this.pnl_fej_alap.AccessibleName = resources.GetString("pnl_fej_alap.AccessibleName");
+			this.pnl_fej_alap.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_fej_alap.Anchor")));
 			this.pnl_fej_alap.AutoScroll = ((bool)(resources.GetObject("pnl_fej_alap.AutoScroll")));
 			this.pnl_fej_alap.AutoScrollMargin = ((System.Drawing.Size)(resources.GetObject("pnl_fej_alap.AutoScrollMargin")));
 			this.pnl_fej_alap.AutoScrollMinSize = ((System.Drawing.Size)(resources.GetObject("pnl_fej_alap.AutoScrollMinSize")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).BackColor = System.Drawing.Color.FromArgb(255, 255, 128);
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_fej_alap.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Controls.Add(this.pnl_fej);
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_fej_alap.Dock")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Enabled = ((bool)(resources.GetObject("pnl_fej_alap.Enabled")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Font = ((System.Drawing.Font)(resources.GetObject("pnl_fej_alap.Font")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_fej_alap.ImeMode")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Location = ((System.Drawing.Point)(resources.GetObject("pnl_fej_alap.Location")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Name = "pnl_fej_alap";
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_fej_alap.RightToLeft")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Size = ((System.Drawing.Size)(resources.GetObject("pnl_fej_alap.Size")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).TabIndex = ((int)(resources.GetObject("pnl_fej_alap.TabIndex")));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Text = resources.GetString("pnl_fej_alap.Text");
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.pnl_fej_alap)), resources.GetString("pnl_fej_alap.ToolTip"));
-			((System.Windows.Forms.Control)(this.pnl_fej_alap)).Visible = ((bool)(resources.GetObject("pnl_fej_alap.Visible")));
+			this.pnl_fej_alap.BackColor = System.Drawing.Color.FromArgb(255, 255, 128);
+			this.pnl_fej_alap.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_fej_alap.BackgroundImage")));
+			this.pnl_fej_alap.Controls.Add(this.pnl_fej);
+			this.pnl_fej_alap.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_fej_alap.Dock")));
+			this.pnl_fej_alap.Enabled = ((bool)(resources.GetObject("pnl_fej_alap.Enabled")));
+			this.pnl_fej_alap.Font = ((System.Drawing.Font)(resources.GetObject("pnl_fej_alap.Font")));
+			this.pnl_fej_alap.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_fej_alap.ImeMode")));
+			this.pnl_fej_alap.Location = ((System.Drawing.Point)(resources.GetObject("pnl_fej_alap.Location")));
+			this.pnl_fej_alap.Name = "pnl_fej_alap";
+			this.pnl_fej_alap.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_fej_alap.RightToLeft")));
+			this.pnl_fej_alap.Size = ((System.Drawing.Size)(resources.GetObject("pnl_fej_alap.Size")));
+			this.pnl_fej_alap.TabIndex = ((int)(resources.GetObject("pnl_fej_alap.TabIndex")));
+			this.pnl_fej_alap.Text = resources.GetString("pnl_fej_alap.Text");
+			this.toolTip1.SetToolTip(this.pnl_fej_alap, resources.GetString("pnl_fej_alap.ToolTip"));
+			this.pnl_fej_alap.Visible = ((bool)(resources.GetObject("pnl_fej_alap.Visible")));
 			// 
 			// pnl_fej
 			// 
-			((System.Windows.Forms.Control)(this.pnl_fej)).AccessibleDescription = resources.GetString("pnl_fej.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.pnl_fej)).AccessibleName = resources.GetString("pnl_fej.AccessibleName");
-			((System.Windows.Forms.Control)(this.pnl_fej)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_fej.Anchor")));
+			this.pnl_fej.AccessibleDescription = resources.GetString("pnl_fej.AccessibleDescription");
+			this.pnl_fej.AccessibleName = resources.GetString("pnl_fej.AccessibleName");
+			this.pnl_fej.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_fej.Anchor")));
 			this.pnl_fej.AutoScroll = ((bool)(resources.GetObject("pnl_fej.AutoScroll")));
 			this.pnl_fej.AutoScrollMargin = ((System.Drawing.Size)(resources.GetObject("pnl_fej.AutoScrollMargin")));
 			this.pnl_fej.AutoScrollMinSize = ((System.Drawing.Size)(resources.GetObject("pnl_fej.AutoScrollMinSize")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).BackColor = System.Drawing.Color.FromArgb(255, 128, 0);
-			((System.Windows.Forms.Control)(this.pnl_fej)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_fej.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_fej.Dock")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).Enabled = ((bool)(resources.GetObject("pnl_fej.Enabled")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).Font = ((System.Drawing.Font)(resources.GetObject("pnl_fej.Font")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_fej.ImeMode")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).Location = ((System.Drawing.Point)(resources.GetObject("pnl_fej.Location")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).Name = "pnl_fej";
-			((System.Windows.Forms.Control)(this.pnl_fej)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_fej.RightToLeft")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).Size = ((System.Drawing.Size)(resources.GetObject("pnl_fej.Size")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).TabIndex = ((int)(resources.GetObject("pnl_fej.TabIndex")));
-			((System.Windows.Forms.Control)(this.pnl_fej)).Text = resources.GetString("pnl_fej.Text");
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.pnl_fej)), resources.GetString("pnl_fej.ToolTip"));
-			((System.Windows.Forms.Control)(this.pnl_fej)).Visible = ((bool)(resources.GetObject("pnl_fej.Visible")));
+			this.pnl_fej.BackColor = System.Drawing.Color.FromArgb(255, 128, 0);
+			this.pnl_fej.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_fej.BackgroundImage")));
+			this.pnl_fej.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_fej.Dock")));
+			this.pnl_fej.Enabled = ((bool)(resources.GetObject("pnl_fej.Enabled")));
+			this.pnl_fej.Font = ((System.Drawing.Font)(resources.GetObject("pnl_fej.Font")));
+			this.pnl_fej.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_fej.ImeMode")));
+			this.pnl_fej.Location = ((System.Drawing.Point)(resources.GetObject("pnl_fej.Location")));
+			this.pnl_fej.Name = "pnl_fej";
+			this.pnl_fej.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_fej.RightToLeft")));
+			this.pnl_fej.Size = ((System.Drawing.Size)(resources.GetObject("pnl_fej.Size")));
+			this.pnl_fej.TabIndex = ((int)(resources.GetObject("pnl_fej.TabIndex")));
+			this.pnl_fej.Text = resources.GetString("pnl_fej.Text");
+			this.toolTip1.SetToolTip(this.pnl_fej, resources.GetString("pnl_fej.ToolTip"));
+			this.pnl_fej.Visible = ((bool)(resources.GetObject("pnl_fej.Visible")));
 			// 
 			// pnl_oldal_alap
 			// 
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).AccessibleDescription = resources.GetString("pnl_oldal_alap.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).AccessibleName = resources.GetString("pnl_oldal_alap.AccessibleName");
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_oldal_alap.Anchor")));
+			this.pnl_oldal_alap.AccessibleDescription = resources.GetString("pnl_oldal_alap.AccessibleDescription");
+			this.pnl_oldal_alap.AccessibleName = resources.GetString("pnl_oldal_alap.AccessibleName");
+			this.pnl_oldal_alap.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_oldal_alap.Anchor")));
 			this.pnl_oldal_alap.AutoScroll = ((bool)(resources.GetObject("pnl_oldal_alap.AutoScroll")));
 			this.pnl_oldal_alap.AutoScrollMargin = ((System.Drawing.Size)(resources.GetObject("pnl_oldal_alap.AutoScrollMargin")));
 			this.pnl_oldal_alap.AutoScrollMinSize = ((System.Drawing.Size)(resources.GetObject("pnl_oldal_alap.AutoScrollMinSize")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).BackColor = System.Drawing.Color.FromArgb(255, 192, 255);
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_oldal_alap.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Controls.Add(this.pnl_oldal);
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_oldal_alap.Dock")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Enabled = ((bool)(resources.GetObject("pnl_oldal_alap.Enabled")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Font = ((System.Drawing.Font)(resources.GetObject("pnl_oldal_alap.Font")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_oldal_alap.ImeMode")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Location = ((System.Drawing.Point)(resources.GetObject("pnl_oldal_alap.Location")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Name = "pnl_oldal_alap";
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_oldal_alap.RightToLeft")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Size = ((System.Drawing.Size)(resources.GetObject("pnl_oldal_alap.Size")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).TabIndex = ((int)(resources.GetObject("pnl_oldal_alap.TabIndex")));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Text = resources.GetString("pnl_oldal_alap.Text");
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.pnl_oldal_alap)), resources.GetString("pnl_oldal_alap.ToolTip"));
-			((System.Windows.Forms.Control)(this.pnl_oldal_alap)).Visible = ((bool)(resources.GetObject("pnl_oldal_alap.Visible")));
+			this.pnl_oldal_alap.BackColor = System.Drawing.Color.FromArgb(255, 192, 255);
+			this.pnl_oldal_alap.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_oldal_alap.BackgroundImage")));
+			this.pnl_oldal_alap.Controls.Add(this.pnl_oldal);
+			this.pnl_oldal_alap.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_oldal_alap.Dock")));
+			this.pnl_oldal_alap.Enabled = ((bool)(resources.GetObject("pnl_oldal_alap.Enabled")));
+			this.pnl_oldal_alap.Font = ((System.Drawing.Font)(resources.GetObject("pnl_oldal_alap.Font")));
+			this.pnl_oldal_alap.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_oldal_alap.ImeMode")));
+			this.pnl_oldal_alap.Location = ((System.Drawing.Point)(resources.GetObject("pnl_oldal_alap.Location")));
+			this.pnl_oldal_alap.Name = "pnl_oldal_alap";
+			this.pnl_oldal_alap.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_oldal_alap.RightToLeft")));
+			this.pnl_oldal_alap.Size = ((System.Drawing.Size)(resources.GetObject("pnl_oldal_alap.Size")));
+			this.pnl_oldal_alap.TabIndex = ((int)(resources.GetObject("pnl_oldal_alap.TabIndex")));
+			this.pnl_oldal_alap.Text = resources.GetString("pnl_oldal_alap.Text");
+			this.toolTip1.SetToolTip(this.pnl_oldal_alap, resources.GetString("pnl_oldal_alap.ToolTip"));
+			this.pnl_oldal_alap.Visible = ((bool)(resources.GetObject("pnl_oldal_alap.Visible")));
 			// 
 			// pnl_oldal
 			// 
-			((System.Windows.Forms.Control)(this.pnl_oldal)).AccessibleDescription = resources.GetString("pnl_oldal.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.pnl_oldal)).AccessibleName = resources.GetString("pnl_oldal.AccessibleName");
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_oldal.Anchor")));
+			this.pnl_oldal.AccessibleDescription = resources.GetString("pnl_oldal.AccessibleDescription");
+			this.pnl_oldal.AccessibleName = resources.GetString("pnl_oldal.AccessibleName");
+			this.pnl_oldal.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_oldal.Anchor")));
 			this.pnl_oldal.AutoScroll = ((bool)(resources.GetObject("pnl_oldal.AutoScroll")));
 			this.pnl_oldal.AutoScrollMargin = ((System.Drawing.Size)(resources.GetObject("pnl_oldal.AutoScrollMargin")));
 			this.pnl_oldal.AutoScrollMinSize = ((System.Drawing.Size)(resources.GetObject("pnl_oldal.AutoScrollMinSize")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).BackColor = System.Drawing.Color.Red;
-			((System.Windows.Forms.Control)(this.pnl_oldal)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_oldal.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_oldal.Dock")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Enabled = ((bool)(resources.GetObject("pnl_oldal.Enabled")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Font = ((System.Drawing.Font)(resources.GetObject("pnl_oldal.Font")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_oldal.ImeMode")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Location = ((System.Drawing.Point)(resources.GetObject("pnl_oldal.Location")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Name = "pnl_oldal";
-			((System.Windows.Forms.Control)(this.pnl_oldal)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_oldal.RightToLeft")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Size = ((System.Drawing.Size)(resources.GetObject("pnl_oldal.Size")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).TabIndex = ((int)(resources.GetObject("pnl_oldal.TabIndex")));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Text = resources.GetString("pnl_oldal.Text");
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.pnl_oldal)), resources.GetString("pnl_oldal.ToolTip"));
-			((System.Windows.Forms.Control)(this.pnl_oldal)).Visible = ((bool)(resources.GetObject("pnl_oldal.Visible")));
+			this.pnl_oldal.BackColor = System.Drawing.Color.Red;
+			this.pnl_oldal.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_oldal.BackgroundImage")));
+			this.pnl_oldal.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_oldal.Dock")));
+			this.pnl_oldal.Enabled = ((bool)(resources.GetObject("pnl_oldal.Enabled")));
+			this.pnl_oldal.Font = ((System.Drawing.Font)(resources.GetObject("pnl_oldal.Font")));
+			this.pnl_oldal.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_oldal.ImeMode")));
+			this.pnl_oldal.Location = ((System.Drawing.Point)(resources.GetObject("pnl_oldal.Location")));
+			this.pnl_oldal.Name = "pnl_oldal";
+			this.pnl_oldal.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_oldal.RightToLeft")));
+			this.pnl_oldal.Size = ((System.Drawing.Size)(resources.GetObject("pnl_oldal.Size")));
+			this.pnl_oldal.TabIndex = ((int)(resources.GetObject("pnl_oldal.TabIndex")));
+			this.pnl_oldal.Text = resources.GetString("pnl_oldal.Text");
+			this.toolTip1.SetToolTip(this.pnl_oldal, resources.GetString("pnl_oldal.ToolTip"));
+			this.pnl_oldal.Visible = ((bool)(resources.GetObject("pnl_oldal.Visible")));
 			// 
 			// lbl_TablaNev
 			// 
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).AccessibleDescription = resources.GetString("lbl_TablaNev.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).AccessibleName = resources.GetString("lbl_TablaNev.AccessibleName");
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("lbl_TablaNev.Anchor")));
+			this.lbl_TablaNev.AccessibleDescription = resources.GetString("lbl_TablaNev.AccessibleDescription");
+			this.lbl_TablaNev.AccessibleName = resources.GetString("lbl_TablaNev.AccessibleName");
+			this.lbl_TablaNev.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("lbl_TablaNev.Anchor")));
 			this.lbl_TablaNev.AutoSize = ((bool)(resources.GetObject("lbl_TablaNev.AutoSize")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).BackColor = System.Drawing.Color.Transparent;
+			this.lbl_TablaNev.BackColor = System.Drawing.Color.Transparent;
 			this.lbl_TablaNev.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("lbl_TablaNev.Dock")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Enabled = ((bool)(resources.GetObject("lbl_TablaNev.Enabled")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Font = ((System.Drawing.Font)(resources.GetObject("lbl_TablaNev.Font")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).ForeColor = System.Drawing.Color.Black;
+			this.lbl_TablaNev.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("lbl_TablaNev.Dock")));
+			this.lbl_TablaNev.Enabled = ((bool)(resources.GetObject("lbl_TablaNev.Enabled")));
+			this.lbl_TablaNev.Font = ((System.Drawing.Font)(resources.GetObject("lbl_TablaNev.Font")));
+			this.lbl_TablaNev.ForeColor = System.Drawing.Color.Black;
 			this.lbl_TablaNev.Image = ((System.Drawing.Image)(resources.GetObject("lbl_TablaNev.Image")));
 			this.lbl_TablaNev.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("lbl_TablaNev.ImageAlign")));
 			this.lbl_TablaNev.ImageIndex = ((int)(resources.GetObject("lbl_TablaNev.ImageIndex")));
 			this.lbl_TablaNev.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("lbl_TablaNev.ImeMode")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Location = ((System.Drawing.Point)(resources.GetObject("lbl_TablaNev.Location")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Name = "lbl_TablaNev";
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("lbl_TablaNev.RightToLeft")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Size = ((System.Drawing.Size)(resources.GetObject("lbl_TablaNev.Size")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).TabIndex = ((int)(resources.GetObject("lbl_TablaNev.TabIndex")));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Text = resources.GetString("lbl_TablaNev.Text");
+			this.lbl_TablaNev.Location = ((System.Drawing.Point)(resources.GetObject("lbl_TablaNev.Location")));
+			this.lbl_TablaNev.Name = "lbl_TablaNev";
+			this.lbl_TablaNev.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("lbl_TablaNev.RightToLeft")));
+			this.lbl_TablaNev.Size = ((System.Drawing.Size)(resources.GetObject("lbl_TablaNev.Size")));
+			this.lbl_TablaNev.TabIndex = ((int)(resources.GetObject("lbl_TablaNev.TabIndex")));
+			this.lbl_TablaNev.Text = resources.GetString("lbl_TablaNev.Text");
 			this.lbl_TablaNev.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("lbl_TablaNev.TextAlign")));
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.lbl_TablaNev)), resources.GetString("lbl_TablaNev.ToolTip"));
-			((System.Windows.Forms.Control)(this.lbl_TablaNev)).Visible = ((bool)(resources.GetObject("lbl_TablaNev.Visible")));
+			this.toolTip1.SetToolTip(this.lbl_TablaNev, resources.GetString("lbl_TablaNev.ToolTip"));
+			this.lbl_TablaNev.Visible = ((bool)(resources.GetObject("lbl_TablaNev.Visible")));
 			// 
 			// pnl_GombSor
 			// 
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).AccessibleDescription = resources.GetString("pnl_GombSor.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).AccessibleName = resources.GetString("pnl_GombSor.AccessibleName");
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_GombSor.Anchor")));
+			this.pnl_GombSor.AccessibleDescription = resources.GetString("pnl_GombSor.AccessibleDescription");
+			this.pnl_GombSor.AccessibleName = resources.GetString("pnl_GombSor.AccessibleName");
+			this.pnl_GombSor.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_GombSor.Anchor")));
 			this.pnl_GombSor.AutoScroll = ((bool)(resources.GetObject("pnl_GombSor.AutoScroll")));
 			this.pnl_GombSor.AutoScrollMargin = ((System.Drawing.Size)(resources.GetObject("pnl_GombSor.AutoScrollMargin")));
 			this.pnl_GombSor.AutoScrollMinSize = ((System.Drawing.Size)(resources.GetObject("pnl_GombSor.AutoScrollMinSize")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_GombSor.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Controls.Add(this.btn_Nyomtat);
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Controls.Add(this.btn_Torol);
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Controls.Add(this.btn_Frissit);
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Controls.Add(this.btn_Bezar);
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Controls.Add(this.btn_Ment);
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_GombSor.Dock")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Enabled = ((bool)(resources.GetObject("pnl_GombSor.Enabled")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Font = ((System.Drawing.Font)(resources.GetObject("pnl_GombSor.Font")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_GombSor.ImeMode")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Location = ((System.Drawing.Point)(resources.GetObject("pnl_GombSor.Location")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Name = "pnl_GombSor";
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_GombSor.RightToLeft")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Size = ((System.Drawing.Size)(resources.GetObject("pnl_GombSor.Size")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).TabIndex = ((int)(resources.GetObject("pnl_GombSor.TabIndex")));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Text = resources.GetString("pnl_GombSor.Text");
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.pnl_GombSor)), resources.GetString("pnl_GombSor.ToolTip"));
-			((System.Windows.Forms.Control)(this.pnl_GombSor)).Visible = ((bool)(resources.GetObject("pnl_GombSor.Visible")));
+			this.pnl_GombSor.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_GombSor.BackgroundImage")));
+			this.pnl_GombSor.Controls.Add(this.btn_Nyomtat);
+			this.pnl_GombSor.Controls.Add(this.btn_Torol);
+			this.pnl_GombSor.Controls.Add(this.btn_Frissit);
+			this.pnl_GombSor.Controls.Add(this.btn_Bezar);
+			this.pnl_GombSor.Controls.Add(this.btn_Ment);
+			this.pnl_GombSor.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_GombSor.Dock")));
+			this.pnl_GombSor.Enabled = ((bool)(resources.GetObject("pnl_GombSor.Enabled")));
+			this.pnl_GombSor.Font = ((System.Drawing.Font)(resources.GetObject("pnl_GombSor.Font")));
+			this.pnl_GombSor.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_GombSor.ImeMode")));
+			this.pnl_GombSor.Location = ((System.Drawing.Point)(resources.GetObject("pnl_GombSor.Location")));
+			this.pnl_GombSor.Name = "pnl_GombSor";
+			this.pnl_GombSor.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_GombSor.RightToLeft")));
+			this.pnl_GombSor.Size = ((System.Drawing.Size)(resources.GetObject("pnl_GombSor.Size")));
+			this.pnl_GombSor.TabIndex = ((int)(resources.GetObject("pnl_GombSor.TabIndex")));
+			this.pnl_GombSor.Text = resources.GetString("pnl_GombSor.Text");
+			this.toolTip1.SetToolTip(this.pnl_GombSor, resources.GetString("pnl_GombSor.ToolTip"));
+			this.pnl_GombSor.Visible = ((bool)(resources.GetObject("pnl_GombSor.Visible")));
 			// 
 			// btn_Nyomtat
 			// 
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).AccessibleDescription = resources.GetString("btn_Nyomtat.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).AccessibleName = resources.GetString("btn_Nyomtat.AccessibleName");
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Nyomtat.Anchor")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Nyomtat.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Nyomtat.Dock")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Enabled = ((bool)(resources.GetObject("btn_Nyomtat.Enabled")));
+			this.btn_Nyomtat.AccessibleDescription = resources.GetString("btn_Nyomtat.AccessibleDescription");
+			this.btn_Nyomtat.AccessibleName = resources.GetString("btn_Nyomtat.AccessibleName");
+			this.btn_Nyomtat.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Nyomtat.Anchor")));
+			this.btn_Nyomtat.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Nyomtat.BackgroundImage")));
+			this.btn_Nyomtat.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Nyomtat.Dock")));
+			this.btn_Nyomtat.Enabled = ((bool)(resources.GetObject("btn_Nyomtat.Enabled")));
 			this.btn_Nyomtat.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("btn_Nyomtat.FlatStyle")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Font = ((System.Drawing.Font)(resources.GetObject("btn_Nyomtat.Font")));
+			this.btn_Nyomtat.Font = ((System.Drawing.Font)(resources.GetObject("btn_Nyomtat.Font")));
 			this.btn_Nyomtat.Image = ((System.Drawing.Image)(resources.GetObject("btn_Nyomtat.Image")));
 			this.btn_Nyomtat.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Nyomtat.ImageAlign")));
 			this.btn_Nyomtat.ImageIndex = ((int)(resources.GetObject("btn_Nyomtat.ImageIndex")));
 			this.btn_Nyomtat.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("btn_Nyomtat.ImeMode")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Location = ((System.Drawing.Point)(resources.GetObject("btn_Nyomtat.Location")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Name = "btn_Nyomtat";
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Nyomtat.RightToLeft")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Size = ((System.Drawing.Size)(resources.GetObject("btn_Nyomtat.Size")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).TabIndex = ((int)(resources.GetObject("btn_Nyomtat.TabIndex")));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Text = resources.GetString("btn_Nyomtat.Text");
+			this.btn_Nyomtat.Location = ((System.Drawing.Point)(resources.GetObject("btn_Nyomtat.Location")));
+			this.btn_Nyomtat.Name = "btn_Nyomtat";
+			this.btn_Nyomtat.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Nyomtat.RightToLeft")));
+			this.btn_Nyomtat.Size = ((System.Drawing.Size)(resources.GetObject("btn_Nyomtat.Size")));
+			this.btn_Nyomtat.TabIndex = ((int)(resources.GetObject("btn_Nyomtat.TabIndex")));
+			this.btn_Nyomtat.Text = resources.GetString("btn_Nyomtat.Text");
 			this.btn_Nyomtat.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Nyomtat.TextAlign")));
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.btn_Nyomtat)), resources.GetString("btn_Nyomtat.ToolTip"));
-			((System.Windows.Forms.Control)(this.btn_Nyomtat)).Visible = ((bool)(resources.GetObject("btn_Nyomtat.Visible")));
+			this.toolTip1.SetToolTip(this.btn_Nyomtat, resources.GetString("btn_Nyomtat.ToolTip"));
+			this.btn_Nyomtat.Visible = ((bool)(resources.GetObject("btn_Nyomtat.Visible")));
 			this.btn_Nyomtat.Click += new System.EventHandler(this.btn_Nyomtat_Click);
 			// 
 			// btn_Torol
 			// 
-			((System.Windows.Forms.Control)(this.btn_Torol)).AccessibleDescription = resources.GetString("btn_Torol.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.btn_Torol)).AccessibleName = resources.GetString("btn_Torol.AccessibleName");
-			((System.Windows.Forms.Control)(this.btn_Torol)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Torol.Anchor")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Torol.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Torol.Dock")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).Enabled = ((bool)(resources.GetObject("btn_Torol.Enabled")));
+			this.btn_Torol.AccessibleDescription = resources.GetString("btn_Torol.AccessibleDescription");
+			this.btn_Torol.AccessibleName = resources.GetString("btn_Torol.AccessibleName");
+			this.btn_Torol.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Torol.Anchor")));
+			this.btn_Torol.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Torol.BackgroundImage")));
+			this.btn_Torol.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Torol.Dock")));
+			this.btn_Torol.Enabled = ((bool)(resources.GetObject("btn_Torol.Enabled")));
 			this.btn_Torol.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("btn_Torol.FlatStyle")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).Font = ((System.Drawing.Font)(resources.GetObject("btn_Torol.Font")));
+			this.btn_Torol.Font = ((System.Drawing.Font)(resources.GetObject("btn_Torol.Font")));
 			this.btn_Torol.Image = ((System.Drawing.Image)(resources.GetObject("btn_Torol.Image")));
 			this.btn_Torol.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Torol.ImageAlign")));
 			this.btn_Torol.ImageIndex = ((int)(resources.GetObject("btn_Torol.ImageIndex")));
 			this.btn_Torol.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("btn_Torol.ImeMode")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).Location = ((System.Drawing.Point)(resources.GetObject("btn_Torol.Location")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).Name = "btn_Torol";
-			((System.Windows.Forms.Control)(this.btn_Torol)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Torol.RightToLeft")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).Size = ((System.Drawing.Size)(resources.GetObject("btn_Torol.Size")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).TabIndex = ((int)(resources.GetObject("btn_Torol.TabIndex")));
-			((System.Windows.Forms.Control)(this.btn_Torol)).Text = resources.GetString("btn_Torol.Text");
+			this.btn_Torol.Location = ((System.Drawing.Point)(resources.GetObject("btn_Torol.Location")));
+			this.btn_Torol.Name = "btn_Torol";
+			this.btn_Torol.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Torol.RightToLeft")));
+			this.btn_Torol.Size = ((System.Drawing.Size)(resources.GetObject("btn_Torol.Size")));
+			this.btn_Torol.TabIndex = ((int)(resources.GetObject("btn_Torol.TabIndex")));
+			this.btn_Torol.Text = resources.GetString("btn_Torol.Text");
 			this.btn_Torol.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Torol.TextAlign")));
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.btn_Torol)), resources.GetString("btn_Torol.ToolTip"));
-			((System.Windows.Forms.Control)(this.btn_Torol)).Visible = ((bool)(resources.GetObject("btn_Torol.Visible")));
+			this.toolTip1.SetToolTip(this.btn_Torol, resources.GetString("btn_Torol.ToolTip"));
+			this.btn_Torol.Visible = ((bool)(resources.GetObject("btn_Torol.Visible")));
 			this.btn_Torol.Click += new System.EventHandler(this.btn_Torol_Click);
 			// 
 			// btn_Frissit
 			// 
-			((System.Windows.Forms.Control)(this.btn_Frissit)).AccessibleDescription = resources.GetString("btn_Frissit.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.btn_Frissit)).AccessibleName = resources.GetString("btn_Frissit.AccessibleName");
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Frissit.Anchor")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Frissit.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Frissit.Dock")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Enabled = ((bool)(resources.GetObject("btn_Frissit.Enabled")));
+			this.btn_Frissit.AccessibleDescription = resources.GetString("btn_Frissit.AccessibleDescription");
+			this.btn_Frissit.AccessibleName = resources.GetString("btn_Frissit.AccessibleName");
+			this.btn_Frissit.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Frissit.Anchor")));
+			this.btn_Frissit.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Frissit.BackgroundImage")));
+			this.btn_Frissit.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Frissit.Dock")));
+			this.btn_Frissit.Enabled = ((bool)(resources.GetObject("btn_Frissit.Enabled")));
 			this.btn_Frissit.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("btn_Frissit.FlatStyle")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Font = ((System.Drawing.Font)(resources.GetObject("btn_Frissit.Font")));
+			this.btn_Frissit.Font = ((System.Drawing.Font)(resources.GetObject("btn_Frissit.Font")));
 			this.btn_Frissit.Image = ((System.Drawing.Image)(resources.GetObject("btn_Frissit.Image")));
 			this.btn_Frissit.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Frissit.ImageAlign")));
 			this.btn_Frissit.ImageIndex = ((int)(resources.GetObject("btn_Frissit.ImageIndex")));
 			this.btn_Frissit.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("btn_Frissit.ImeMode")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Location = ((System.Drawing.Point)(resources.GetObject("btn_Frissit.Location")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Name = "btn_Frissit";
-			((System.Windows.Forms.Control)(this.btn_Frissit)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Frissit.RightToLeft")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Size = ((System.Drawing.Size)(resources.GetObject("btn_Frissit.Size")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).TabIndex = ((int)(resources.GetObject("btn_Frissit.TabIndex")));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Text = resources.GetString("btn_Frissit.Text");
+			this.btn_Frissit.Location = ((System.Drawing.Point)(resources.GetObject("btn_Frissit.Location")));
+			this.btn_Frissit.Name = "btn_Frissit";
+			this.btn_Frissit.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Frissit.RightToLeft")));
+			this.btn_Frissit.Size = ((System.Drawing.Size)(resources.GetObject("btn_Frissit.Size")));
+			this.btn_Frissit.TabIndex = ((int)(resources.GetObject("btn_Frissit.TabIndex")));
+			this.btn_Frissit.Text = resources.GetString("btn_Frissit.Text");
 			this.btn_Frissit.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Frissit.TextAlign")));
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.btn_Frissit)), resources.GetString("btn_Frissit.ToolTip"));
-			((System.Windows.Forms.Control)(this.btn_Frissit)).Visible = ((bool)(resources.GetObject("btn_Frissit.Visible")));
+			this.toolTip1.SetToolTip(this.btn_Frissit, resources.GetString("btn_Frissit.ToolTip"));
+			this.btn_Frissit.Visible = ((bool)(resources.GetObject("btn_Frissit.Visible")));
 			this.btn_Frissit.Click += new System.EventHandler(this.btn_Frissit_Click);
 			// 
 			// btn_Bezar
 			// 
-			((System.Windows.Forms.Control)(this.btn_Bezar)).AccessibleDescription = resources.GetString("btn_Bezar.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.btn_Bezar)).AccessibleName = resources.GetString("btn_Bezar.AccessibleName");
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Bezar.Anchor")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Bezar.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).CausesValidation = false;
+			this.btn_Bezar.AccessibleDescription = resources.GetString("btn_Bezar.AccessibleDescription");
+			this.btn_Bezar.AccessibleName = resources.GetString("btn_Bezar.AccessibleName");
+			this.btn_Bezar.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Bezar.Anchor")));
+			this.btn_Bezar.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Bezar.BackgroundImage")));
+			this.btn_Bezar.CausesValidation = false;
 			this.btn_Bezar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Bezar.Dock")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Enabled = ((bool)(resources.GetObject("btn_Bezar.Enabled")));
+			this.btn_Bezar.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Bezar.Dock")));
+			this.btn_Bezar.Enabled = ((bool)(resources.GetObject("btn_Bezar.Enabled")));
 			this.btn_Bezar.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("btn_Bezar.FlatStyle")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Font = ((System.Drawing.Font)(resources.GetObject("btn_Bezar.Font")));
+			this.btn_Bezar.Font = ((System.Drawing.Font)(resources.GetObject("btn_Bezar.Font")));
 			this.btn_Bezar.Image = ((System.Drawing.Image)(resources.GetObject("btn_Bezar.Image")));
 			this.btn_Bezar.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Bezar.ImageAlign")));
 			this.btn_Bezar.ImageIndex = ((int)(resources.GetObject("btn_Bezar.ImageIndex")));
 			this.btn_Bezar.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("btn_Bezar.ImeMode")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Location = ((System.Drawing.Point)(resources.GetObject("btn_Bezar.Location")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Name = "btn_Bezar";
-			((System.Windows.Forms.Control)(this.btn_Bezar)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Bezar.RightToLeft")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Size = ((System.Drawing.Size)(resources.GetObject("btn_Bezar.Size")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).TabIndex = ((int)(resources.GetObject("btn_Bezar.TabIndex")));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Text = resources.GetString("btn_Bezar.Text");
+			this.btn_Bezar.Location = ((System.Drawing.Point)(resources.GetObject("btn_Bezar.Location")));
+			this.btn_Bezar.Name = "btn_Bezar";
+			this.btn_Bezar.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Bezar.RightToLeft")));
+			this.btn_Bezar.Size = ((System.Drawing.Size)(resources.GetObject("btn_Bezar.Size")));
+			this.btn_Bezar.TabIndex = ((int)(resources.GetObject("btn_Bezar.TabIndex")));
+			this.btn_Bezar.Text = resources.GetString("btn_Bezar.Text");
 			this.btn_Bezar.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Bezar.TextAlign")));
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.btn_Bezar)), resources.GetString("btn_Bezar.ToolTip"));
-			((System.Windows.Forms.Control)(this.btn_Bezar)).Visible = ((bool)(resources.GetObject("btn_Bezar.Visible")));
+			this.toolTip1.SetToolTip(this.btn_Bezar, resources.GetString("btn_Bezar.ToolTip"));
+			this.btn_Bezar.Visible = ((bool)(resources.GetObject("btn_Bezar.Visible")));
 			this.btn_Bezar.Click += new System.EventHandler(this.btn_Bezar_Click);
 			// 
 			// btn_Ment
 			// 
-			((System.Windows.Forms.Control)(this.btn_Ment)).AccessibleDescription = resources.GetString("btn_Ment.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.btn_Ment)).AccessibleName = resources.GetString("btn_Ment.AccessibleName");
-			((System.Windows.Forms.Control)(this.btn_Ment)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Ment.Anchor")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Ment.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Ment.Dock")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).Enabled = ((bool)(resources.GetObject("btn_Ment.Enabled")));
+			this.btn_Ment.AccessibleDescription = resources.GetString("btn_Ment.AccessibleDescription");
+			this.btn_Ment.AccessibleName = resources.GetString("btn_Ment.AccessibleName");
+			this.btn_Ment.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("btn_Ment.Anchor")));
+			this.btn_Ment.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_Ment.BackgroundImage")));
+			this.btn_Ment.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("btn_Ment.Dock")));
+			this.btn_Ment.Enabled = ((bool)(resources.GetObject("btn_Ment.Enabled")));
 			this.btn_Ment.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("btn_Ment.FlatStyle")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).Font = ((System.Drawing.Font)(resources.GetObject("btn_Ment.Font")));
+			this.btn_Ment.Font = ((System.Drawing.Font)(resources.GetObject("btn_Ment.Font")));
 			this.btn_Ment.Image = ((System.Drawing.Image)(resources.GetObject("btn_Ment.Image")));
 			this.btn_Ment.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Ment.ImageAlign")));
 			this.btn_Ment.ImageIndex = ((int)(resources.GetObject("btn_Ment.ImageIndex")));
 			this.btn_Ment.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("btn_Ment.ImeMode")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).Location = ((System.Drawing.Point)(resources.GetObject("btn_Ment.Location")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).Name = "btn_Ment";
-			((System.Windows.Forms.Control)(this.btn_Ment)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Ment.RightToLeft")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).Size = ((System.Drawing.Size)(resources.GetObject("btn_Ment.Size")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).TabIndex = ((int)(resources.GetObject("btn_Ment.TabIndex")));
-			((System.Windows.Forms.Control)(this.btn_Ment)).Text = resources.GetString("btn_Ment.Text");
+			this.btn_Ment.Location = ((System.Drawing.Point)(resources.GetObject("btn_Ment.Location")));
+			this.btn_Ment.Name = "btn_Ment";
+			this.btn_Ment.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("btn_Ment.RightToLeft")));
+			this.btn_Ment.Size = ((System.Drawing.Size)(resources.GetObject("btn_Ment.Size")));
+			this.btn_Ment.TabIndex = ((int)(resources.GetObject("btn_Ment.TabIndex")));
+			this.btn_Ment.Text = resources.GetString("btn_Ment.Text");
 			this.btn_Ment.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("btn_Ment.TextAlign")));
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.btn_Ment)), resources.GetString("btn_Ment.ToolTip"));
-			((System.Windows.Forms.Control)(this.btn_Ment)).Visible = ((bool)(resources.GetObject("btn_Ment.Visible")));
+			this.toolTip1.SetToolTip(this.btn_Ment, resources.GetString("btn_Ment.ToolTip"));
+			this.btn_Ment.Visible = ((bool)(resources.GetObject("btn_Ment.Visible")));
 			this.btn_Ment.Click += new System.EventHandler(this.btn_Ment_Click);
 			// 
 			// pnl_fej2_alap
 			// 
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).AccessibleDescription = resources.GetString("pnl_fej2_alap.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).AccessibleName = resources.GetString("pnl_fej2_alap.AccessibleName");
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_fej2_alap.Anchor")));
+			this.pnl_fej2_alap.AccessibleDescription = resources.GetString("pnl_fej2_alap.AccessibleDescription");
+			this.pnl_fej2_alap.AccessibleName = resources.GetString("pnl_fej2_alap.AccessibleName");
+			this.pnl_fej2_alap.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_fej2_alap.Anchor")));
 			this.pnl_fej2_alap.AutoScroll = ((bool)(resources.GetObject("pnl_fej2_alap.AutoScroll")));
 			this.pnl_fej2_alap.AutoScrollMargin = ((System.Drawing.Size)(resources.GetObject("pnl_fej2_alap.AutoScrollMargin")));
 			this.pnl_fej2_alap.AutoScrollMinSize = ((System.Drawing.Size)(resources.GetObject("pnl_fej2_alap.AutoScrollMinSize")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).BackColor = System.Drawing.Color.FromArgb(255, 255, 128);
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_fej2_alap.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Controls.Add(this.pnl_fej2);
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_fej2_alap.Dock")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Enabled = ((bool)(resources.GetObject("pnl_fej2_alap.Enabled")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Font = ((System.Drawing.Font)(resources.GetObject("pnl_fej2_alap.Font")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_fej2_alap.ImeMode")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Location = ((System.Drawing.Point)(resources.GetObject("pnl_fej2_alap.Location")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Name = "pnl_fej2_alap";
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_fej2_alap.RightToLeft")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Size = ((System.Drawing.Size)(resources.GetObject("pnl_fej2_alap.Size")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).TabIndex = ((int)(resources.GetObject("pnl_fej2_alap.TabIndex")));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Text = resources.GetString("pnl_fej2_alap.Text");
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.pnl_fej2_alap)), resources.GetString("pnl_fej2_alap.ToolTip"));
-			((System.Windows.Forms.Control)(this.pnl_fej2_alap)).Visible = ((bool)(resources.GetObject("pnl_fej2_alap.Visible")));
+			this.pnl_fej2_alap.BackColor = System.Drawing.Color.FromArgb(255, 255, 128);
+			this.pnl_fej2_alap.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_fej2_alap.BackgroundImage")));
+			this.pnl_fej2_alap.Controls.Add(this.pnl_fej2);
+			this.pnl_fej2_alap.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_fej2_alap.Dock")));
+			this.pnl_fej2_alap.Enabled = ((bool)(resources.GetObject("pnl_fej2_alap.Enabled")));
+			this.pnl_fej2_alap.Font = ((System.Drawing.Font)(resources.GetObject("pnl_fej2_alap.Font")));
+			this.pnl_fej2_alap.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_fej2_alap.ImeMode")));
+			this.pnl_fej2_alap.Location = ((System.Drawing.Point)(resources.GetObject("pnl_fej2_alap.Location")));
+			this.pnl_fej2_alap.Name = "pnl_fej2_alap";
+			this.pnl_fej2_alap.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_fej2_alap.RightToLeft")));
+			this.pnl_fej2_alap.Size = ((System.Drawing.Size)(resources.GetObject("pnl_fej2_alap.Size")));
+			this.pnl_fej2_alap.TabIndex = ((int)(resources.GetObject("pnl_fej2_alap.TabIndex")));
+			this.pnl_fej2_alap.Text = resources.GetString("pnl_fej2_alap.Text");
+			this.toolTip1.SetToolTip(this.pnl_fej2_alap, resources.GetString("pnl_fej2_alap.ToolTip"));
+			this.pnl_fej2_alap.Visible = ((bool)(resources.GetObject("pnl_fej2_alap.Visible")));
 			// 
 			// pnl_fej2
 			// 
-			((System.Windows.Forms.Control)(this.pnl_fej2)).AccessibleDescription = resources.GetString("pnl_fej2.AccessibleDescription");
-			((System.Windows.Forms.Control)(this.pnl_fej2)).AccessibleName = resources.GetString("pnl_fej2.AccessibleName");
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_fej2.Anchor")));
+			this.pnl_fej2.AccessibleDescription = resources.GetString("pnl_fej2.AccessibleDescription");
+			this.pnl_fej2.AccessibleName = resources.GetString("pnl_fej2.AccessibleName");
+			this.pnl_fej2.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("pnl_fej2.Anchor")));
 			this.pnl_fej2.AutoScroll = ((bool)(resources.GetObject("pnl_fej2.AutoScroll")));
 			this.pnl_fej2.AutoScrollMargin = ((System.Drawing.Size)(resources.GetObject("pnl_fej2.AutoScrollMargin")));
 			this.pnl_fej2.AutoScrollMinSize = ((System.Drawing.Size)(resources.GetObject("pnl_fej2.AutoScrollMinSize")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).BackColor = System.Drawing.Color.FromArgb(255, 128, 0);
-			((System.Windows.Forms.Control)(this.pnl_fej2)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_fej2.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_fej2.Dock")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Enabled = ((bool)(resources.GetObject("pnl_fej2.Enabled")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Font = ((System.Drawing.Font)(resources.GetObject("pnl_fej2.Font")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_fej2.ImeMode")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Location = ((System.Drawing.Point)(resources.GetObject("pnl_fej2.Location")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Name = "pnl_fej2";
-			((System.Windows.Forms.Control)(this.pnl_fej2)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_fej2.RightToLeft")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Size = ((System.Drawing.Size)(resources.GetObject("pnl_fej2.Size")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).TabIndex = ((int)(resources.GetObject("pnl_fej2.TabIndex")));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Text = resources.GetString("pnl_fej2.Text");
-			this.toolTip1.SetToolTip(((System.Windows.Forms.Control)(this.pnl_fej2)), resources.GetString("pnl_fej2.ToolTip"));
-			((System.Windows.Forms.Control)(this.pnl_fej2)).Visible = ((bool)(resources.GetObject("pnl_fej2.Visible")));
+			this.pnl_fej2.BackColor = System.Drawing.Color.FromArgb(255, 128, 0);
+			this.pnl_fej2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnl_fej2.BackgroundImage")));
+			this.pnl_fej2.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("pnl_fej2.Dock")));
+			this.pnl_fej2.Enabled = ((bool)(resources.GetObject("pnl_fej2.Enabled")));
+			this.pnl_fej2.Font = ((System.Drawing.Font)(resources.GetObject("pnl_fej2.Font")));
+			this.pnl_fej2.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("pnl_fej2.ImeMode")));
+			this.pnl_fej2.Location = ((System.Drawing.Point)(resources.GetObject("pnl_fej2.Location")));
+			this.pnl_fej2.Name = "pnl_fej2";
+			this.pnl_fej2.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("pnl_fej2.RightToLeft")));
+			this.pnl_fej2.Size = ((System.Drawing.Size)(resources.GetObject("pnl_fej2.Size")));
+			this.pnl_fej2.TabIndex = ((int)(resources.GetObject("pnl_fej2.TabIndex")));
+			this.pnl_fej2.Text = resources.GetString("pnl_fej2.Text");
+			this.toolTip1.SetToolTip(this.pnl_fej2, resources.GetString("pnl_fej2.ToolTip"));
+			this.pnl_fej2.Visible = ((bool)(resources.GetObject("pnl_fej2.Visible")));
 			// 
 			// frm_FixTabla
 			// 
@@ -596,7 +596,7 @@ namespace zalrerix
 				pnl_oldal_alap.Height=dgrd_adat.Height-dgrd_adat.VGorditosavMagassag;
 				// Scrolling to column 0 and back to the current column realigns the grid after the
 				// size change. The scroll handler then moves the header panels to match.
-				int oszlop=((System.Windows.Forms.DataGridCell)dgrd_adat.CurrentCell).ColumnNumber;
+				int oszlop=dgrd_adat.CurrentCell.ColumnNumber;
 				dgrd_adat.OszlopScroll(0);
 				dgrd_adat.OszlopScroll(oszlop);
 				dgrd_adat_Scroll(null,null);
@@ -641,9 +641,9 @@ namespace zalrerix
 		/// </summary>
 		private void dgrd_adat_Scroll(object sender, System.EventArgs e)
 		{
-			if(((System.Windows.Forms.ScrollBar)dgrd_adat.VGorditoSav).Visible)
+			if(dgrd_adat.VGorditoSav.Visible)
 			{
-				pnl_fej.Left=-((System.Windows.Forms.ScrollBar)dgrd_adat.VGorditoSav).Value;
+				pnl_fej.Left=-dgrd_adat.VGorditoSav.Value;
 			}
 			else
 			{
@@ -654,8 +654,8 @@ namespace zalrerix
 
 		private void dgrd_adat_CurrentCellChanged(object sender, System.EventArgs e)
 		{
-			int aktSor=((System.Windows.Forms.DataGridCell)dgrd_adat.CurrentCell).RowNumber+(Tabla.KezdoSor-1);
-			int aktOszlop=((System.Windows.Forms.DataGridCell)dgrd_adat.CurrentCell).ColumnNumber+(Tabla.KezdoOszlop-1);
+			int aktSor=dgrd_adat.CurrentCell.RowNumber+(Tabla.KezdoSor-1);
+			int aktOszlop=dgrd_adat.CurrentCell.ColumnNumber+(Tabla.KezdoOszlop-1);
 			// Grid coordinates are shifted into table coordinates by KezdoSor-1 and KezdoOszlop-1,
 			// so with KezdoSor 3 grid row 0 is table row 2. Setting CurrentCell inside TovabbLepes
 			// raises this event again, and the target cell is then checked the same way.
@@ -729,15 +729,15 @@ namespace zalrerix
 		{
 			// Read-only tables get no row and column highlighting.
 			if(Tabla.IrasVedett) return;
-			int aktSor=((System.Windows.Forms.DataGridCell)dgrd_adat.CurrentCell).RowNumber+(Tabla.KezdoSor-1);
-			int aktOszlop=((System.Windows.Forms.DataGridCell)dgrd_adat.CurrentCell).ColumnNumber+(Tabla.KezdoOszlop-1);
+			int aktSor=dgrd_adat.CurrentCell.RowNumber+(Tabla.KezdoSor-1);
+			int aktOszlop=dgrd_adat.CurrentCell.ColumnNumber+(Tabla.KezdoOszlop-1);
 			string s="";
 			//Aktuális oszlop/sor beszinezése
 			foreach(System.Windows.Forms.Control c in pnl_oldal.Controls)
 			{
 				if(c is zalrerix.Komponensek.Lbl_Alap)
 				{
-					s=c.Name.ToString();
+					s=c.Name;
 					// Substring(0,6) throws for a label name shorter than six characters. Every
 					// label created in FejlecFeltoltes has a longer name.
 					if(s.Substring(0,6)=="lbl_s_")
@@ -760,7 +760,7 @@ namespace zalrerix
 			{
 				if(c is zalrerix.Komponensek.Lbl_Alap)
 				{
-					s=c.Name.ToString();
+					s=c.Name;
 					if(s.Substring(0,6)=="lbl_o_")
 					{
 						if(s=="lbl_o_"+(aktOszlop+1))
@@ -1085,7 +1085,7 @@ namespace zalrerix
 				colObj.MappingName="o"+oszlop.ToString("00");
 				colObj.Width=tblOszlopSzelesseg;
 				colObj.NullText="";
-				((FixTablaOszlop)colObj).Format="0.##;-0.##;#.##";
+				colObj.Format="0.##;-0.##;#.##";
 				ts.GridColumnStyles.Add(colObj);
 			}
 
@@ -1193,11 +1193,11 @@ namespace zalrerix
 		{
 			this.Cursor=Cursors.WaitCursor;
 			// Scrolls to the origin and realigns the headers before printing.
-			if(((System.Windows.Forms.ScrollBar)dgrd_adat.VGorditoSav).Visible)
+			if(dgrd_adat.VGorditoSav.Visible)
 			{
-				((System.Windows.Forms.ScrollBar)dgrd_adat.VGorditoSav).Value=0;
+				dgrd_adat.VGorditoSav.Value=0;
 			}
-			if(((System.Windows.Forms.ScrollBar)dgrd_adat.FGorditoSav).Visible)
+			if(dgrd_adat.FGorditoSav.Visible)
 			{
 				dgrd_adat.FGorditoSav.Value=0;
 			}

@@ -666,7 +666,7 @@ namespace zalrerix
             {
                 if (c is zalrerix.Komponensek.Lbl_Alap)
                 {
-                    nev = c.Name.ToString();
+                    nev = c.Name;
                     // Only the column number labels are recoloured. The current column is
                     // highlighted and every other one is reset to the form colours.
                     if (nev.Substring(0, 6) == "lbl_o_")
@@ -1335,7 +1335,7 @@ namespace zalrerix
                 string szoveg = "Biztosan törölni szeretné a kijelölt sort?";
                 if (MessageBox.Show(szoveg, "Sortörlés", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    if (SorTorles(Int_Id, L_id, S_Id, Tabla.Nev.ToString()))
+                    if (SorTorles(Int_Id, L_id, S_Id, Tabla.Nev))
                     {
                         Uzen.Info("A sor törlése befejeződött.");
                     }
@@ -1390,12 +1390,12 @@ namespace zalrerix
                 Komponensek.DB DB = new zalrerix.Komponensek.DB();
                 if (sorparos)
                 {
-                    sqlstr = "select sorparID from " + tablaNev.ToString() +
+                    sqlstr = "select sorparID from " + tablaNev +
                     " WHERE Int_id=" + int_id.ToString() + " AND l_id=" + l_id.ToString() +
                     " And s_id=" + s_id.ToString();
                     sorparID = Altalanos.Konv_int(DB.SkalarErtekStrSQL(sqlstr));
                     s_idSzures = " And sorparID=" + sorparID.ToString();
-                    sqlstr = "select count(*)  from " + tablaNev.ToString() +
+                    sqlstr = "select count(*)  from " + tablaNev +
                     " WHERE Int_id=" + int_id.ToString() + " AND l_id=" + l_id.ToString() +
                     s_idSzures;
                     // With a pair of two rows valtozo becomes 2, so a later row with s_id 7
@@ -1405,14 +1405,14 @@ namespace zalrerix
 
                 // The delete must run before the renumbering. Otherwise the shifted rows would
                 // collide with the row that is still present.
-                sqlstr = "Delete * From " + tablaNev.ToString() +
+                sqlstr = "Delete * From " + tablaNev +
                     " WHERE Int_id=" + int_id.ToString() + " AND l_id=" + l_id.ToString() +
                     s_idSzures;
                 DB.FuttatStrSql(sqlstr);
 
                 // The rows after the deleted one close the gap, so s_id stays a continuous
                 // sequence within one Int_id and l_id.
-                sqlstr = "Update " + tablaNev.ToString() + " set s_id=s_id-" + valtozo.ToString() +
+                sqlstr = "Update " + tablaNev + " set s_id=s_id-" + valtozo.ToString() +
                     " WHERE Int_id=" + int_id.ToString() + " AND l_id=" + l_id.ToString() +
                     " And s_id>" + s_id.ToString();
                 DB.FuttatStrSql(sqlstr);
@@ -1422,7 +1422,7 @@ namespace zalrerix
                 // with the renumbered s_id values.
                 if (sorparos)
                 {
-                    sqlstr = "Update " + tablaNev.ToString() + " set sorparID=sorparID-" + valtozo.ToString() +
+                    sqlstr = "Update " + tablaNev + " set sorparID=sorparID-" + valtozo.ToString() +
                         " WHERE Int_id=" + int_id.ToString() + " AND l_id=" + l_id.ToString() +
                         " And sorparID>" + s_id.ToString();
                     DB.FuttatStrSql(sqlstr);
@@ -1547,8 +1547,7 @@ namespace zalrerix
         public void TablaEllenorzes()
         {
             ((zalrerix.frm_Fomenu)this.MdiParent).HibaListaBezaras();
-            zalrerix.Ellenorzes.frm_VizsgFolyamat frm = null;
-            frm = new zalrerix.Ellenorzes.frm_VizsgFolyamat(Tabla.Int_id, Tabla.L_id, Tabla.Nev, this.MdiParent);
+            zalrerix.Ellenorzes.frm_VizsgFolyamat frm = new zalrerix.Ellenorzes.frm_VizsgFolyamat(Tabla.Int_id, Tabla.L_id, Tabla.Nev, this.MdiParent);
             frm.ShowDialog(this);
             // The check ends in one of three ways: no errors, errors found with the error list
             // opened, or cancelled by the user.

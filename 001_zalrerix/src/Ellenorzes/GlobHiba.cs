@@ -27,7 +27,7 @@ namespace zalrerix.Ellenorzes
         {
             vizsgalat = pvizsgalat;
             int       intkod   = vizsgalat.Intkod;
-            int       lapkod   = vizsgalat.Lapkod; ;
+            int       lapkod   = vizsgalat.Lapkod;
             string    tablanev = vizsgalat.TablaNev;
             frm_Fomenu fomenu  = vizsgalat.SzuloForm;
 
@@ -64,7 +64,7 @@ namespace zalrerix.Ellenorzes
                 dt_GdefHiba = db.ListaStrSql(strSql);
                 foreach (DataRow dr in dt_GdefHiba.Rows)
                 {
-                    rekord.ID = dr["ID"].ToString(); ;
+                    rekord.ID = dr["ID"].ToString();
                     rekord.LapNev = dr["LapNev"].ToString();
                     rekord.ErintettTablak = dr["ErintettTablak"].ToString();
                     rekord.ValtY = dr["ValtY"].ToString();

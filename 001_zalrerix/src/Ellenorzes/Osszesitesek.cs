@@ -123,7 +123,7 @@ namespace zalrerix.Ellenorzes
                         {
                             // Single quotes are doubled so the name stays inside the SQL string
                             // literal.
-                            WhereErtek = " AND TablaNev='" + tabla_nev.ToString().Replace("'", "''") + "' ";
+                            WhereErtek = " AND TablaNev='" + tabla_nev.Replace("'", "''") + "' ";
                         }
 
                         DataTable dt = db.ListaStrSql(parancs);
@@ -154,7 +154,7 @@ namespace zalrerix.Ellenorzes
 
                                 //Adatok a folyamatinformációhoz
                                 folyParam.FolyamatLeiras = "Összesítő mezők számítása folyamatban. (1/3)";
-                                folyParam.TablaNev = tablaNev.ToString();
+                                folyParam.TablaNev = tablaNev;
                                 folyParam.LapSorszam = lapkod.ToString();
 
 
@@ -283,14 +283,14 @@ namespace zalrerix.Ellenorzes
                     {
                         folyParam.TablaNev = dr["TablaNev"].ToString() + "/" + dr["OsszSorrend"].ToString();
                         parancs_0 = dr["SQLForras"].ToString().Replace(SQLIntID, this.intkod.ToString());
-                        parancs_0 = parancs_0.Replace(SQLLapID.ToString(), lapkod.ToString());
+                        parancs_0 = parancs_0.Replace(SQLLapID, lapkod.ToString());
                         parancs_2 = dr["SQLCel"].ToString().Replace(SQLIntID, this.intkod.ToString());
                         parancs_2 = parancs_2.Replace(SQLLapID, lapkod.ToString());
 
                         // A direct bool cast, so a DBNull in CsereGyerekLapKod throws
                         // InvalidCastException.
                         if ((bool)dr["CsereGyerekLapKod"] == true)
-                            parancs_0 = parancs_0.Replace(SQLGyerekLapok, AdatlapMuveletek.AdatLapGyerekLapSzamok(this.intkod, this.lapkod, false).ToString());
+                            parancs_0 = parancs_0.Replace(SQLGyerekLapok, AdatlapMuveletek.AdatLapGyerekLapSzamok(this.intkod, this.lapkod, false));
 
                         DataTable dt_ertekek = db.ListaStrSql(parancs_0);
                         // A rule with an empty target query only runs its source query; nothing is
@@ -2072,7 +2072,6 @@ namespace zalrerix.Ellenorzes
                 }
               case "a04t03":
                 {
-                    parancs = "";
                         //FTE
                     parancs = "SELECT Sum (o03), Sum (o04), Sum (o05),Sum (o06),Sum (o07),"
                               + "Sum (o08),Sum (o09),Sum (o10),Sum (o11),Sum (o12),Sum (o13),Sum (o14),Sum (o15),Sum (o16),Sum (o17),Sum (o18),Sum (o19),Sum (o20),Sum (o21)"
@@ -2253,7 +2252,7 @@ namespace zalrerix.Ellenorzes
         // Applied in MezoSorrend order, so a formula can read a field written by an earlier one.
         string parancs = "SELECT Mezo, Keplet, OszlopCalc FROM def_CalcMezok WHERE TablaNev='" + tablaNev.Replace("'", "''") + "'" + oszlopCalcErtek + " ORDER BY MezoSorrend,Mezo";
         DataTable dt = db.ListaStrSql(parancs);
-        double EredEr = 0; ;
+        double EredEr = 0;
         double SegEr = 0;
         foreach (DataRow dr in dt.Rows)
         {
@@ -2273,7 +2272,7 @@ namespace zalrerix.Ellenorzes
                 if (dt_Adat.Rows[ssz1 - 1][ossz].Equals(System.DBNull.Value))
                     SegEr = 0;
                 else
-                    SegEr = (double)Convert.ToDouble(dt_Adat.Rows[ssz1 - 1][ossz]);
+                    SegEr = Convert.ToDouble(dt_Adat.Rows[ssz1 - 1][ossz]);
                 // The result starts at 0, so a leading "/" gives 0. Division by 0 also gives 0,
                 // and unknown operators are ignored.
                 switch (sz_tomb[i].Substring(0, 1))

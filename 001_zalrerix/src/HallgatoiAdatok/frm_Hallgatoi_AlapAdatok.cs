@@ -943,7 +943,7 @@ namespace zalrerix.HallgatoiAdatok
                 Intezmeny kepzesiHely = new Intezmeny(Altalanos.Konv_int(_adatok.Rows[0]["KepzHelyAzon"]));
                 // The training place is display only: it is read from the institution record and
                 // has no binding in AdatBind.
-                tbx_kepz_hely.Ertek = kepzesiHely.Rovid_nev.ToString();
+                tbx_kepz_hely.Ertek = kepzesiHely.Rovid_nev;
 
                 // 1  Beiratkozás éve
                 cbx_ElsoBeirEv.MinErtek = DateTime.Now.Year - 20;
@@ -1192,10 +1192,9 @@ namespace zalrerix.HallgatoiAdatok
             _adatok.Rows[0].EndEdit();
  
             // másolati tábla bázisa az eredeti tábla
-            DataTable _dt = new DataTable();
             // Clone copies only the columns; ImportRow then adds the current values as the single
             // row.
-            _dt = _adatok.Clone();
+            DataTable _dt = _adatok.Clone();
             _dt.ImportRow(_adatok.Rows[0]);
             return _dt;
         }
