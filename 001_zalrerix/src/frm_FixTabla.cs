@@ -1022,13 +1022,13 @@ namespace zalrerix
 			// The side panel sits at the left edge, the top header to its right, and the side
 			// panel below the header. The dock padding then lines the grid up with both.
 			pnl_fej_alap.Top=urlapMargoFennt;
-			pnl_oldal_alap.Left=5;
+			pnl_oldal_alap.Left=urlapMargoBal;
 			pnl_fej_alap.Height=pnl_fej.Height;
 			pnl_oldal_alap.Width=pnl_oldal.Width;
 			pnl_fej_alap.Left=pnl_oldal_alap.Left+pnl_oldal_alap.Width;
 			pnl_oldal_alap.Top=pnl_fej_alap.Top+pnl_fej_alap.Height;
-			this.DockPadding.Bottom=40;
-			this.DockPadding.Right=5;
+			this.DockPadding.Bottom=urlapMargoLennt;
+			this.DockPadding.Right=urlapMargoJobb;
 			this.DockPadding.Left=pnl_fej_alap.Left;
 			this.DockPadding.Top=pnl_oldal_alap.Top;
 
@@ -1040,9 +1040,9 @@ namespace zalrerix
 			// The maximum size fits the full header width or all rows, plus scrollbar, margins,
 			// caption bar and border.
 			urlapMaxSzelesseg=pnl_fej_alap.Left+
-				pnl_fej.Width+5+fGorditosavSzelesseg+10;
+				pnl_fej.Width+urlapMargoJobb+fGorditosavSzelesseg+10;
 			urlapMaxMagassag=pnl_oldal_alap.Top+
-				pnl_oldal.Height+40+vGorditosavMagassag+System.Windows.Forms.SystemInformation.CaptionHeight+8;
+				pnl_oldal.Height+urlapMargoLennt+vGorditosavMagassag+System.Windows.Forms.SystemInformation.CaptionHeight+8;
 			System.Drawing.Size meret=new System.Drawing.Size(urlapMaxSzelesseg,urlapMaxMagassag);
 			this.MaximumSize=meret;
 			UrlapMaxMeret();
@@ -1050,7 +1050,7 @@ namespace zalrerix
 			if(fixOszlopFejlec)
 			{
 				pnl_fej2_alap.Top=urlapMargoFennt;
-				pnl_fej2_alap.Left=5;
+				pnl_fej2_alap.Left=urlapMargoBal;
 				pnl_fej2_alap.Height=pnl_fej_alap.Height;
 				pnl_fej2_alap.Width=pnl_oldal_alap.Width;
 
@@ -1122,22 +1122,22 @@ namespace zalrerix
 			}
 			if(btn_Ment.Visible)
 			{
-				btn_Ment.Left=maxPozicio-btn_Ment.Width-5;
+				btn_Ment.Left=maxPozicio-btn_Ment.Width-gombTavolsag;
 				maxPozicio=btn_Ment.Left;
 			}
 			if(btn_Nyomtat.Visible)
 			{
-				btn_Nyomtat.Left=maxPozicio-btn_Nyomtat.Width-5;
+				btn_Nyomtat.Left=maxPozicio-btn_Nyomtat.Width-gombTavolsag;
 				maxPozicio=btn_Nyomtat.Left;
 			}
 			if(btn_Frissit.Visible)
 			{
-				btn_Frissit.Left=maxPozicio-btn_Frissit.Width-5;
+				btn_Frissit.Left=maxPozicio-btn_Frissit.Width-gombTavolsag;
 				maxPozicio=btn_Frissit.Left;
 			}
 			if(btn_Torol.Visible)
 			{
-				btn_Torol.Left=maxPozicio-btn_Torol.Width-5;
+				btn_Torol.Left=maxPozicio-btn_Torol.Width-gombTavolsag;
 				maxPozicio=btn_Torol.Left;
 			}
 			pnl_GombSor.Left=dgrd_adat.Left+dgrd_adat.Width-pnl_GombSor.Width-5;

@@ -956,7 +956,7 @@ namespace zalrerix
             this.DockPadding.Left = pnl_fej_alap.Left;
             this.DockPadding.Top = fejTeto + pnl_fej.Height;
             this.DockPadding.Right = gombTavolsag;
-            this.DockPadding.Bottom = 40;
+            this.DockPadding.Bottom = urlapMargoLennt;
             dgrd_FixOszlopok.SetBounds(gombTavolsag, this.DockPadding.Top, pnl_fej2.Width, dgrd_adat.Height - dgrd_adat.VGorditosavMagassag);
             pnl_fej_alap.Width = dgrd_adat.Width - dgrd_adat.FGorditosavSzelesseg;
 
@@ -964,7 +964,7 @@ namespace zalrerix
             // caption bar and border, and is at least as wide as the six-button row (GombIgazitas).
             urlapMaxSzelesseg = Math.Max(pnl_fej_alap.Left + pnl_fej.Width, (btn_Bezar.Width + gombTavolsag) * 6 + gombTavolsag) +
                 gombTavolsag + SystemInformation.VerticalScrollBarWidth + 10;
-            urlapMaxMagassag = this.DockPadding.Top + Math.Max(Tabla.TblAdatok.Rows.Count, 1) * tblSorMagassag + 40 +
+            urlapMaxMagassag = this.DockPadding.Top + Math.Max(Tabla.TblAdatok.Rows.Count, 1) * tblSorMagassag + urlapMargoLennt +
                 SystemInformation.HorizontalScrollBarHeight + SystemInformation.CaptionHeight + 8;
             this.MaximumSize = new Size(urlapMaxSzelesseg, urlapMaxMagassag);
             UrlapMaxMeret();
